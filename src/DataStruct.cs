@@ -1,0 +1,310 @@
+using UnityEngine;
+
+/// <summary>
+/// Each member's value is its position in the list, starting at 0 for NO_VAR, so inserting or
+/// reordering shifts every later value; new variables belong just above MAX.
+/// </summary>
+public enum MISSION_VARIABLES
+{
+	// 평시
+	NO_VAR,
+	GET_B_HIT1,
+	GET_B_HIT2,
+	GET_B_HIT3,
+	GET_B_HOMERUN,
+	GET_B_BALLS,
+	GET_B_STEAL_SUCCESS,
+	GET_B_SACRIFICE_HIT,
+	GET_B_SACRIFICE_FLY,
+	GET_B_CYCLING_HIT, 
+	GET_B_3030_CLUB,
+	GET_B_1IP10R,
+	GET_B_DOUBLEPLAY,
+	GET_B_PERFECTGAME,
+	GET_B_NOHITNORUN,
+	GET_B_SEASONV,
+	GET_B_POSTSEASONV,
+	GET_B_HOF,
+	GET_B_POSTSEASONMVP,
+	GET_B_MONTHLYMVP,
+	GET_B_5COMBOH,
+	GET_B_1000MH,
+	GET_B_PLAYERCOMBINATION,
+	GET_B_PLAYERBUILDUP,
+	GET_B_PLAYERPICK,
+	GET_B_HANDPLAY,
+	
+	GET_P_STRIKEOUTS,
+	GET_P_CG,
+	GET_P_SHO,
+	GET_P_RUNS,
+	GET_P_SAVE,
+	GET_P_QS,
+	
+	GET_H_HIT1,
+	GET_H_HIT2,
+	GET_H_HIT3,
+	GET_H_HOMERUN,
+	GET_H_BALLS,
+	GET_H_STEAL_SUCCESS,
+	GET_H_SACRIFICE_HIT,
+	GET_H_SACRIFICE_FLY,
+	GET_H_STRIKEOUTS,
+	GET_H_CG,
+	GET_H_SHO,
+	GET_H_RUNS,
+	GET_H_SAVE,
+	GET_H_QS,	
+	GET_H_CYCLING_HIT,
+	GET_H_3030_CLUB_EMBLEM,
+	GET_H_1IP10R,
+	GET_H_DOUBLEPLAY,
+	GET_H_PERFECTGAME,
+	GET_H_NOHITNORUN,
+	GET_H_SEASONV,
+	GET_H_POSTSEASONV,
+	GET_H_HOF,
+	GET_H_POSTSEASONMVP,
+	GET_H_MONTHLYMVP,
+	GET_H_5COMBOH,
+	GET_H_1000MH,
+	GET_H_PLAYERCOMBINATION,
+	GET_H_PLAYERBUILDUP,
+	GET_H_PLAYERPICK,
+	GET_H_HANDPLAY,	
+	
+	/// <summary>
+	/// The IS_ members read as yes/no flags and the GET_ members as counts, but they share one
+	/// numbering.
+	/// </summary>
+	IS_COMPLETE_MISSION,
+	IS_FIRST_GAME,
+	IS_EXERCISE_GAME_ENTER,
+	IS_CHECK_DEFENCE,
+	IS_CHECK_OFFENCE,
+	IS_CHECK_AUTOCONTACT,
+	IS_ENTRY_TEAMMENU,
+	IS_LOOK_PLAYERCARD_DETAIL,
+	IS_CHANGED_LINEUP,
+	IS_CHANGED_BATTINGORDER,
+	IS_CHANGED_POSITION,
+	IS_CHANGED_PLAYER,	
+	IS_USED_AUTOCONTACT,
+	IS_CHANGED_FORMATION,
+	IS_USED_PERFECTBALL,
+	IS_ENCHANT_PLAYERCARD,
+	IS_COMBINATION_PLAYERCARD,
+	IS_PICK_PLAYERCARD,
+	IS_ENTRY_LEAGUEMENU,
+	IS_ENTRY_LEAGUE_SCHEDULE,
+	IS_ENTRY_PLAY_TO_AIPLAY,
+	IS_ENTRY_AIPLAY_TO_PLAY,
+	IS_LOOK_LEAGUE_RANKING,
+	IS_USED_GAMEINSURANCE,
+	IS_USED_REMATCH,	
+	IS_HOMERUN_GAME_END,
+	IS_ENCHANT_EXPUP_PLAYERCARD,
+	IS_CHECK_2S,
+	IS_CHECK_RUNNER_BASE,
+	IS_CHECK_FIRST_BATTERBOX,
+	IS_GAMEPLAY_SCENE,
+	IS_CHECK_GAME_EVENT_END,
+	IS_CHECK_AUTOPLAY,
+	IS_CHECK_MANUALPLAY,
+	IS_MAINMENU_SCENE,
+
+	/// <summary>
+	/// TODAY_ variables cover only a subset of the GET_B_ and GET_P_ kinds, so a lifetime variable
+	/// is not guaranteed a daily twin.
+	/// </summary>
+	TODAY_GET_B_HIT1,
+	TODAY_GET_B_HIT2,
+	TODAY_GET_B_HIT3,
+	TODAY_GET_B_HOMERUN,
+	TODAY_GET_B_BALLS,
+	TODAY_GET_B_STEAL_SUCCESS,
+	TODAY_GET_B_SACRIFICE_HIT,
+	TODAY_GET_B_SACRIFICE_FLY,
+	
+	TODAY_GET_P_STRIKEOUTS,
+	TODAY_GET_P_CG,
+	TODAY_GET_P_SHO,
+	TODAY_GET_P_RUNS,
+	TODAY_GET_P_SAVE,
+	TODAY_GET_P_QS,
+	
+	TODAY_GET_B_CYCLING_HIT, 
+	TODAY_GET_B_1IP10R,
+	TODAY_GET_B_DOUBLEPLAY,
+	TODAY_GET_B_PERFECTGAME,
+	TODAY_GET_B_NOHITNORUN,
+	
+	TODAY_GET_B_5COMBOH,
+	TODAY_GET_B_1000MH,
+	TODAY_GET_B_PLAYERCOMBINATION,
+	TODAY_GET_B_PLAYERBUILDUP,
+	TODAY_GET_B_PLAYERPICK,
+	TODAY_GET_B_HANDPLAY,
+	
+	// 임무변수 
+	GET_TEAM_NUMBER,			// 팀 번호
+	/// <summary>
+	/// The variables from here on were appended after the original groups, which keeps the values
+	/// of all earlier members unchanged.
+	/// </summary>
+	GET_D_MISSION_COMPLETE_COUNT,	// 현재 일일임무 완료 개수
+	IS_CHECK_SEASONPLAY,		// 시즌경기진행중?
+	IS_CHECK_STEAL,				// 도루우선던지기모드
+	IS_CHECK_RALRATIAL_LIVE,		// 라이브(생방송)
+	IS_CHECK_SELECT_PITCH,		// земРъл¦╣
+	IS_CHECK_BUNT,				// 버드우선던지기모드
+	IS_CHECK_PERFECT_PITCH,		// v║ио╤м╖┴ядм╟
+	IS_CHANGED_BATTER,			// 타자к д╘║лт╙╙╤?
+	IS_CHANGED_RUNNER,			// 주자 д╘║лт╙╙╤?
+	IS_CHANGED_PITCHER,			// 투수 д╘║лт╙╙╤?
+	IS_CHANGED_DEFENDER,		// 수비수 д╘║лт╙╙╤?
+    IS_USED_STAMINA,			// 체력 회복 아이템 사용
+	IS_USED_CONDITION,			// 컨디션 아이템 사용
+	IS_CHANGED_SP,				// SP д╘║лт╙╙╤?
+	IS_CHECK_DHBUTTON,			// DH д╘║лт╙╙╤?
+	IS_CHECK_TEAMDECK_APPLY,	// д╘║лю½ тр║ид¼?
+	IS_CHECK_LINEUP,			// 라인업 설정페이지 들어가기
+    IS_CHECK_PLAYMODE,			// 랭킹 혹은 연습 모드
+	IS_MIXUP_PLAYERCARD,		// 플레이어카드 조합
+	
+	//이벤트 변수
+	TODAY_CHECK_FIRSTVISIT,		// 최초 출석 유무
+	TODAY_CHECK_HANDPLAY,		// 핸드플레이 유저??
+	
+	// 2011년 추가 변수
+	IS_CHECK_HOLDRUN,			// 홀드런모드
+	GET_B_SEASON_TRIPLECROWN,	// 시즌 타격 트리플 크라운
+	GET_P_SEASON_TRIPLECROWN,	// 시즌 투수 트리플 크라운
+	GET_B_SEASON_HOMRUN73,		// 시즌 홈런 73개 이상
+	GET_B_SEASON_HIT262,		// 시즌 안타 262개 이상
+	/// <summary>
+	/// The name says 191 while the comment says 190 or more; the threshold used lives wherever this
+	/// variable is evaluated.
+	/// </summary>
+	GET_B_SEASON_RUNSBATTEDIN191,// 시즌 타점 190개 이상
+	GET_B_SEASON_STEAL130,		// 시즌 도루 130개 이상
+	GET_B_SEASON_BALL232,		// 시즌 볼넷 232개 이상
+	GET_B_SEASON_HITBYPITCH,	// 시즌 사구 20개 이상
+	GET_B_SEASON_GRANDSLAM15,	// 시즌 만루홈런 15개 이상
+	GET_P_SEASON_SAVE63,		// 시즌 세이브 63개 이상
+	G_INNING22,					// 연장 22회
+	GET_B_ONEGAME_HIT7,			// 1경기 안타 7개 이상
+	GET_B_DOUBLEPLAY4,			// 1경기 병살 4개
+	GET_B_GRANDSLAM2,			// 경기 내 만루홈런 2개
+	GET_P_POSTSEASON_NOHITNORUN,// 포스트시즌 미니멈
+	GET_P_WORLD_PERFECTGAME,	// 월드시리즈 퍼펙트
+	GET_B_BA424,				// 1게임 최고 타율 4할 2푼 4리 
+	GET_P_HOMRUN8WIN,			// 홈런 8허용 승리
+	GET_P_INNING12PERFECT,		// 퍼펙트 12이닝
+	TODAY_HANDPLAY,				// 핸드플레이 게임수 참여
+	
+	// 2특성 이벤트 2012.01.05
+	GET_H_PITCHERWIN,			// 등판승리
+
+	// 2012.07.19
+	GET_B_SEASON_STEAL40,		// 시즌 도루 40개 이상
+	GET_B_SEASON_STEAL80, 		// 시즌 도루 80개 이상
+	GET_P_SEASON_SAVE30,		// 시즌 세이브 30개 이상
+	GET_P_SEASON_SAVE50,		// 시즌 세이브 50개 이상
+
+	GET_B_ONEGAME_HIT3,			// 1경기 안타 3개 이상
+
+
+	//2012.09.17
+	GET_P_PERFECT_9INNING,      // 9이닝 퍼팩트 게임
+	GET_C_MISSION_COMPLETE_COUNT,
+
+	//2012.09.20 이벤트임무추가
+	IS_CHECK_SEASON_END,       // 시즌 마지막 경기 진행 중
+
+	//2012.09.21 이벤트임무추가
+	GET_E_HOMERUN,
+	GET_E_P_HANDPLAY_WIN,
+	GET_E_STRIKEOUTS,
+	GET_E_STEAL_SUCCESS,
+	GET_E_3030_CLUB_EMBLEM,
+	GET_E_NOHITNORUN,
+	GET_E_PERFECTGAME,
+	GET_E_CG,
+	GET_E_SHO,
+	GET_E_QS,
+	GET_E_CYCLING_HIT,
+	GET_E_POSTSEASON_MVP,
+	GET_E_PLAYERBUILDUP,
+	GET_E_PLAYERPICK,
+
+	/// <summary>
+	/// Each IS_CHECK_E_ member pairs by name with the GET_E_ member of the same suffix, and both
+	/// lists run in the same order.
+	/// </summary>
+	IS_CHECK_E_HOMERUN,
+	IS_CHECK_E_P_HANDPLAY_WIN,
+	IS_CHECK_E_STRIKEOUTS,
+	IS_CHECK_E_STEAL_SUCCESS,
+	IS_CHECK_E_3030_CLUB_EMBLEM,
+	IS_CHECK_E_NOHITNORUN,
+	IS_CHECK_E_PERFECTGAME,
+	IS_CHECK_E_CG,
+	IS_CHECK_E_SHO,
+	IS_CHECK_E_QS,
+	IS_CHECK_E_CYCLING_HIT,
+	IS_CHECK_E_POSTSEASON_MVP,
+	IS_CHECK_E_PLAYERBUILDUP,
+	IS_CHECK_E_PLAYERPICK,
+
+	//2012.11.15 HEADTOHEADPLAY
+	IS_CHECK_HEAD2HEADPLAY,
+	IS_LOOK_HEAD2HEAD_REWARD,
+	IS_CHECK_HEAD2HEAD_MATCH,
+
+	//2012.01.31 PlayerCardTrade.
+	IS_TRADE_PLAYERCARD,
+	GET_E_P_HEAD2HEAD_WIN,
+	GET_E_PLAYERTRADE,
+
+	IS_CHECK_E_HEAD2HEAD_WIN,
+	IS_CHECK_E_PLAYERTRADE,
+	
+	//2012.04.23
+	TODAY_CHECK_SEASONPLAY,
+	TODAY_CHECK_HEAD2HEADPLAY,
+	TODAY_CHECK_SEASONMVP,
+	TODAY_CHECK_HIT1,
+	TODAY_CHECK_HIT2,
+	TODAY_CHECK_HIT3,
+	TODAY_CHECK_HOMERUN,
+	TODAY_CHECK_STEAL_SUCCESS,
+	TODAY_CHECK_STRIKEOUTS,
+	TODAY_CHECK_PLAYERTRADE,
+	TODAY_CHECK_PLAYERTRAINING,
+	TODAY_CHECK_PLAYERPICK,
+
+	//2012.06.29 훈련장 임무
+	IS_CHECK_TUTORIAL_BATTER_COMPLETE,						//!< 훈련장 타자 튜토리얼 완료
+	IS_CHECK_TUTORIAL_PITCHER_COMPLETE,						//!< 훈련장 투수 튜토리얼 완료
+
+	// 2013.08.15 MatchDay 임무
+	TODAY_CHECK_MATCHDAYPLAY,								//!< 내 팀의 경기날 진행 체크
+	TODAY_CHECK_MATCHDAYPOINT,								//!< 내 팀의 경기날 포인트 체크
+	IS_CHECK_MATCHDAYPLAY,									//!< 시즌할 때 경기날 체크
+	/// <summary>
+	/// MAX equals the number of real variables and can size per-variable arrays or bound loops; it
+	/// is not itself a variable.
+	/// </summary>
+	MAX
+};
+
+/// <summary>
+/// Pairs a mission id with the screen object that shows it, so one list entry can be found from the
+/// other.
+/// </summary>
+public struct MissionListItem
+{
+	public uint missionID;
+	public GameObject missionItem;
+};

@@ -1,0 +1,37 @@
+public enum E_COMMON_SOUND_EFFECT
+{
+	/// <summary>
+	/// e_CSE_NONE is -1; real effects count from 0 and e_CSE_MAX is 18.
+	/// </summary>
+	e_CSE_NONE = -1,
+	e_CSE_CLICK = 0,
+	e_CSE_MAINSELECT,
+	e_CSE_POPUP_CANCEL,
+	e_CSE_POPUP_CONFIRM,
+	e_CSE_POPUP_OPEN,
+	e_CSE_MISSION_SUCCESS,
+	e_CSE_TUTORIAL,
+	e_CSE_TEAMMGR_DRAFT,
+	e_CSE_TEAMMGR_DRAFT_GOLD,
+	e_CSE_TEAMMGR_DRAFT_PLATINUM,
+	e_CSE_TEAMMGR_DRAFT_REGULAR,
+	e_CSE_TEAMMGR_DRAFT_SE_GOLD,
+	e_CSE_TEAMMGR_DRAFT_SE_PLATINUM,
+	e_CSE_TEAMMGR_DRAFT_SE_REGULAR,
+	e_CSE_TEAMMGR_LEVELUP,
+	e_CSE_TEAMMGR_TRADE_GOLD,
+	e_CSE_TEAMMGR_TRAINING_EXP,
+	e_CSE_TEAMMGR_TRAINING_STAT,
+	e_CSE_MAX,
+}
+
+public enum E_BGM_TRACK
+{
+	/// <summary>
+	/// eBGM_Max is 3, the number of tracks.
+	/// </summary>
+	eBGM_Track1	= 0,
+	eBGM_Track2	= 1,
+	eBGM_Track3	= 2,
+	eBGM_Max	= 3,
+}

@@ -1,0 +1,6 @@
+public enum HIT_BALL_RANGE
+{
+	eHBR_SHORT,
+	eHBR_MIDDLE,
+	eHBR_LONG
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// The single int argument is named idx.
+/// </summary>
+public delegate void IntDelegate(int idx);

@@ -1,0 +1,5 @@
+public enum LEAGUEMAIN_STATE
+{
+	VS,
+	PLAYBALL
+}

@@ -1,0 +1,5 @@
+public enum LOG_SYSTEM_TYPE
+{
+	eLST_LIST,
+	eLST_STRING
+}

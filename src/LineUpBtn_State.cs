@@ -1,0 +1,7 @@
+public enum LineUpBtn_State
+{
+	NORMAL,
+	Lock,
+	SELECT,
+	Fix
+}

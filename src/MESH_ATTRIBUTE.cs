@@ -1,0 +1,16 @@
+/// <summary>
+/// eMATTR_NONE is -1, so eMATTR_NN_NORMAL is zero and the default value.
+/// </summary>
+public enum MESH_ATTRIBUTE
+{
+	eMATTR_NONE = -1,
+	eMATTR_NN_NORMAL,
+	eMATTR_IR_WIREMESH,
+	eMATTR_HD_CEMENT,
+	eMATTR_FS_FENSE,
+	eMATTR_WB_WEB,
+	eMATTR_MD_MOUND,
+	eMATTR_HR_HOMERUN_CHECKER,
+	eMATTR_HD_STAND,
+	eMATTR_OT_STADIUM
+}

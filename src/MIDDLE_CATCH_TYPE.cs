@@ -1,0 +1,6 @@
+public enum MIDDLE_CATCH_TYPE
+{
+	eMCT_NONE,
+	eMCT_POSSIBLE,
+	eMCT_NEAREAST
+}

@@ -1,0 +1,8 @@
+public enum MINIMAP
+{
+	eMM_1ST_BASE,
+	eMM_2ST_BASE,
+	eMM_3ST_BASE,
+	eMM_HOME_BASE,
+	eMM_BASE_MAX
+}

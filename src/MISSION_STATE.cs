@@ -1,0 +1,7 @@
+public enum MISSION_STATE
+{
+	NONE,
+	ACCEPT,
+	COMPLETE,
+	COMPLETE_READY
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using SBPacket;
+using UnityEngine.SceneManagement;
+
+public enum SCENEUI_TYPE
+{
+    eSUT_NONE,
+    eSUT_HIT_LOCALSCENE,
+    eSUT_HIT_SCENE,
+    eSUT_THROW_LOCALSCENE,
+    eSUT_THROW_SCENE,
+    eSUT_PLAY_SCENE,
+    eSUT_MENU_SCENE,
+    /// <summary>
+    /// Forced to 5, so it shares the value of eSUT_PLAY_SCENE. Auto-numbering then continues from
+    /// 6, so eSUT_MYTEAM_MANAGEMENT also equals eSUT_MENU_SCENE. Code that compares or switches on
+    /// these values cannot tell such pairs apart.
+    /// </summary>
+    eSUT_TEAM_SELECT_SCENE = 5,
+    eSUT_MYTEAM_MANAGEMENT,
+    eSUT_SHOP,
+    eSUT_MAILBOX,
+    eSUT_MYITEM,
+    eSUT_PLAYERCARD_DETAIL,
+    eSUT_PLAYERCARD_MIX,
+    eSUT_PLAYERCARD_ENCHANT,
+    eSUT_MISSION,
+    eSUT_TEAMMANAGEMENT_SCENE,
+    eSUT_ACHIEVEMENT,
+    eSUT_LEAGUE_HISTORY,
+}
