@@ -1,0 +1,52 @@
+// Stands in for the Google Play Games plug-in's social platform (GPGSocial): no Google account is
+// signed in here, so sign-in answers false, nothing is reported and no achievement is loaded.
+using System;
+
+namespace UnityEngine.SocialPlatforms
+{
+	public class GPGSocial : ISocialPlatform
+	{
+		class NotSignedIn : ILocalUser
+		{
+			public string userName { get { return string.Empty; } }
+			public string id { get { return string.Empty; } }
+			public bool authenticated { get { return false; } }
+
+			public void Authenticate(Action<bool> callback)
+			{
+				if (callback != null)
+					callback(false);
+			}
+		}
+
+		ILocalUser m_LocalUser = new NotSignedIn();
+
+		public ILocalUser localUser { get { return m_LocalUser; } }
+
+		public void LoadAchievements(Action<IAchievement[]> callback)
+		{
+			if (callback != null)
+				callback(new IAchievement[0]);
+		}
+
+		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			if (callback != null)
+				callback(false);
+		}
+
+		public void ReportScore(long score, string board, Action<bool> callback)
+		{
+			if (callback != null)
+				callback(false);
+		}
+
+		public void ShowAchievementsUI()
+		{
+		}
+
+		public void ShowLeaderboardUI()
+		{
+		}
+	}
+}

@@ -1,0 +1,145 @@
+// Stands in for UnityToApp, the game's native Android/iOS bridge: device facts, the install's UUID,
+// the publisher's live sign-in, ad banners, local push, billing and the analytics events that
+// FlurryAgent, FacebookAgent and MobileAppTrackerAgent hand to it. On this machine: the Android (AOS)
+// build flavour, no phone, no signed-in live account, no banner, offerwall, vibrator or clipboard,
+// trackers that do nothing, and a store where every purchase answers unpaid unless a test sets
+// otherwise (SetPurchaseAnswerForTest).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+public static class UnityToApp
+{
+	/// <summary>
+	/// Store flavour of the build, as getVersion returns it (0 Google Play, 4 App Store).
+	/// </summary>
+	public enum AppVersion
+	{
+		AV_AOS = 0,
+		AV_IOS_NAVER = 4,
+	}
+
+	public enum OSTYPE
+	{
+		IOS = 4,
+	}
+
+	const string VersionName = "1.0.0";
+	const string UUIDFile = "UnityToApp_UUID.txt";
+
+	static GameObject s_Listener;
+	static bool s_AcceptC2dm = true;
+	static Dictionary<int, string> s_LocalPush = new Dictionary<int, string>();
+	static string s_PurchaseAnswer;
+
+	public static int getVersion() { return (int)AppVersion.AV_AOS; }
+	public static string getVersionName() { return VersionName; }
+	/// <summary>
+	/// Android API level; 0 as this is no Android device.
+	/// </summary>
+	public static int getSDKVersion() { return 0; }
+	public static byte getPlatform() { return (byte)AppVersion.AV_AOS; }
+
+	/// <summary>
+	/// The install's own id: made once and kept in the data folder, so it stays the same across runs.
+	/// </summary>
+	public static string getUUID()
+	{
+		string path = Path.Combine(Application.persistentDataPath, UUIDFile);
+		if (File.Exists(path))
+		{
+			string id = File.ReadAllText(path).Trim();
+			if (id.Length > 0)
+				return id;
+		}
+		Directory.CreateDirectory(Application.persistentDataPath);
+		string uuid = Guid.NewGuid().ToString("N");
+		File.WriteAllText(path, uuid);
+		return uuid;
+	}
+
+	/// <summary>
+	/// Advertising id: none on this machine.
+	/// </summary>
+	public static string getUDID() { return string.Empty; }
+	public static string getPhoneNumber() { return string.Empty; }
+	/// <summary>
+	/// The machine's locale in Android's form, e.g. "ko_KR".
+	/// </summary>
+	public static string getLanguage() { return CultureInfo.CurrentCulture.Name.Replace('-', '_'); }
+
+	public static bool IsCheetVersion() { return false; }
+	public static bool getOfferwallEnabled() { return false; }
+
+	// The live sign-in service: no account is signed in, and a login request gets no answer.
+	public static string getRalratiaLiveID() { return string.Empty; }
+	public static int isRalratiaLiveLogined() { return 0; }
+	public static void requestRalratiaLiveLogin() { }
+	public static void requestRalratiaLiveOpen(GameObject listener) { }
+	public static void requestRalratiaGift() { }
+	public static void showRalratiaLiveButton(bool show) { }
+
+	/// <summary>
+	/// The object that native answers are sent to.
+	/// </summary>
+	public static void setUnityListerner(GameObject listener) { s_Listener = listener; }
+
+	public static bool isUserAcceptC2dm() { return s_AcceptC2dm; }
+	public static void setUserAcceptC2dm(bool accept) { s_AcceptC2dm = accept; }
+
+	public static void setLocalPushNotification(int id, string title, string tag, string message, string sound, int seconds)
+	{
+		s_LocalPush[id] = message;
+	}
+
+	public static void cancelLocalPushNotification(int id)
+	{
+		s_LocalPush.Remove(id);
+	}
+
+	public static void Viration(int milliseconds) { }
+	public static void setBanner(bool show, Enum bannerType) { }
+	public static void ShowOfferScreen() { }
+	public static void SetClipboardUUID() { }
+
+	public static void GameExit()
+	{
+		Application.Quit();
+	}
+
+	// Google billing: the store holds no pending purchase; the service sends no answer.
+	public static void GoogleStartBilling() { }
+	public static void GoogleLoadInventory() { }
+	public static void GoogleConsumePurchase() { }
+
+	/// <summary>
+	/// Answers the listener at once: onGoogleBillingPurchaseFailed (unpaid), or, only after a test has
+	/// called SetPurchaseAnswerForTest, onGoogleBillingPurchaseSuccess with the answer it set.
+	/// </summary>
+	public static void requestPurchase(string listenerName, string pID, string pName, string pTID, string pBPInfo)
+	{
+		GameObject listener = GameObject.Find(listenerName);
+		if (listener == null)
+			return;
+		if (s_PurchaseAnswer == null)
+			listener.SendMessage("onGoogleBillingPurchaseFailed", pID, SendMessageOptions.DontRequireReceiver);
+		else
+			listener.SendMessage("onGoogleBillingPurchaseSuccess", s_PurchaseAnswer, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>
+	/// For tests only: the answer ("pid|tid|signature|json|orderId") later purchases get; null puts
+	/// back the unpaid answer.
+	/// </summary>
+	public static void SetPurchaseAnswerForTest(string answer)
+	{
+		s_PurchaseAnswer = answer;
+	}
+
+	// Trackers: nothing is sent.
+	public static void FacebookEvent(int eventType, string param1, string param2, float value) { }
+	public static void FlurryLogEvent(string category, string key, string param) { }
+	public static void MobileAppTrackerEvent(int eventType, string param, double value) { }
+}

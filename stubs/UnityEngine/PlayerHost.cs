@@ -1,0 +1,48 @@
+// Stands in for the Unity player's host side (not a Unity API): the start and the tests register the scene
+// builders, run frames and look at the live objects through it.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class PlayerHost
+	{
+		// The builder runs on Application.LoadLevel/LoadLevelAsync(levelName), after the old scene's objects
+		// that are not kept are destroyed.
+		public static void RegisterScene(string levelName, Action build)
+		{
+			Engine.s_Scenes[levelName] = build;
+		}
+
+		// One frame: time; pending Start; Update; coroutines; Invoke timers; LateUpdate; FixedUpdate;
+		// animations; end-of-frame Destroy; level loads.
+		public static void Step()
+		{
+			Engine.Step();
+		}
+
+		// Frames until that much game time has passed (counted unscaled, so a paused game still runs frames).
+		public static void Run(float seconds)
+		{
+			int frames = Math.Max(1, (int)Math.Ceiling(seconds / Engine.kFrameTime - 0.001f));
+			for (int i = 0; i < frames; i++) Engine.Step();
+		}
+
+		// Destroys every object (kept ones too), clears the scheduler, time and the registry of live objects.
+		// Scene builders stay registered.
+		public static void Reset()
+		{
+			Engine.Reset();
+		}
+
+		public static IEnumerable<GameObject> AllObjects
+		{
+			get { return new List<GameObject>(Engine.LiveObjects()); }
+		}
+
+		public static string LoadedLevel
+		{
+			get { return Engine.s_LoadedLevel; }
+		}
+	}
+}

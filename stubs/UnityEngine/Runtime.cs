@@ -1,0 +1,178 @@
+// Stands in for Unity's runtime services: Application (editor play mode, levels through the scene builders,
+// persistentDataPath from GAME_DATA_DIR), Time (game time: fixed 1/60 s frames), Debug (to standard error),
+// Screen, Input (no touches, no keys), SystemInfo, QualitySettings and their enums.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		WindowsEditor = 7,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13,
+	}
+
+	public enum SystemLanguage
+	{
+		Chinese = 6,
+		English = 10,
+		Japanese = 22,
+		Korean = 23,
+		Spanish = 34,
+		Thai = 36,
+		Unknown = 40,
+	}
+
+	public sealed class Application
+	{
+		internal static bool s_Quit;
+		static string s_PersistentDataPath;
+
+		// The stand-in plays the project's own assets from Resources/ as the Editor's play mode does.
+		public static bool isEditor { get { return true; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
+		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+		public static int targetFrameRate { get; set; }
+
+		public static string dataPath
+		{
+			get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); }
+		}
+
+		public static string persistentDataPath
+		{
+			get
+			{
+				if (s_PersistentDataPath == null)
+				{
+					string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+					if (string.IsNullOrEmpty(dir)) dir = "GameData";
+					s_PersistentDataPath = Path.GetFullPath(dir).TrimEnd('/', '\\');
+				}
+				Directory.CreateDirectory(s_PersistentDataPath);
+				return s_PersistentDataPath;
+			}
+		}
+
+		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
+		public static AsyncOperation LoadLevelAsync(string levelName) { return Engine.LoadLevelAsync(levelName); }
+
+		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
+
+		public static void Quit()
+		{
+			if (s_Quit) return;
+			s_Quit = true;
+			Engine.Quit();
+		}
+	}
+
+	public sealed class Time
+	{
+		public static float time { get { return Engine.s_Time; } }
+		public static float deltaTime { get { return Engine.s_DeltaTime; } }
+		public static float smoothDeltaTime { get { return Engine.s_DeltaTime; } }
+		public static float realtimeSinceStartup { get { return Engine.s_RealTime; } }
+		public static int frameCount { get { return Engine.s_FrameCount; } }
+		public static float timeScale
+		{
+			get { return Engine.s_TimeScale; }
+			set { Engine.s_TimeScale = value < 0f ? 0f : value; }
+		}
+	}
+
+	public sealed class Debug
+	{
+		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
+
+		public static void Log(object message) { Console.Error.WriteLine(Text(message)); }
+		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + Text(message)); }
+		public static void LogError(object message) { Console.Error.WriteLine("Error: " + Text(message)); }
+		public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
+	}
+
+	public sealed class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public sealed class Screen
+	{
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+		public static int sleepTimeout { get; set; }
+	}
+
+	public enum KeyCode
+	{
+		None = 0,
+		Escape = 27,
+		Space = 32,
+		Alpha1 = 49,
+		Alpha2 = 50,
+		Alpha3 = 51,
+		Alpha4 = 52,
+		Alpha5 = 53,
+		Alpha6 = 54,
+		F = 102,
+		S = 115,
+		UpArrow = 273,
+		DownArrow = 274,
+		F5 = 286,
+		F6 = 287,
+	}
+
+	public enum TouchPhase
+	{
+		Began = 0,
+		Moved = 1,
+		Stationary = 2,
+		Ended = 3,
+		Canceled = 4,
+	}
+
+	public struct Touch
+	{
+		internal int m_FingerId;
+		internal Vector2 m_Position;
+		internal TouchPhase m_Phase;
+
+		public int fingerId { get { return m_FingerId; } }
+		public Vector2 position { get { return m_Position; } }
+		public TouchPhase phase { get { return m_Phase; } }
+	}
+
+	// No touches, no keys, the mouse at zero: the start sends clicks as messages, not input.
+	public sealed class Input
+	{
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static int touchCount { get { return 0; } }
+		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
+		public static bool GetMouseButton(int button) { return false; }
+		public static bool GetMouseButtonUp(int button) { return false; }
+	}
+
+	public sealed class SystemInfo
+	{
+		public static string deviceModel { get { return "PC"; } }
+		public static string deviceName { get { return Environment.MachineName; } }
+		public static string graphicsDeviceName { get { return "Null Device"; } }
+		public static string graphicsDeviceVendor { get { return "Unknown"; } }
+		public static int graphicsMemorySize { get { return 1024; } }
+		public static int systemMemorySize { get { return 4096; } }
+		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+	}
+
+	public sealed class QualitySettings
+	{
+		public static int vSyncCount { get; set; }
+	}
+}
