@@ -32,7 +32,7 @@ class AIBallEffectTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)eDataClassType.eDCT_AIBallEffectTBL;
+        return (int)CLASS_OBJECT.eCO_AI_BALL_EFFECT_TBL;
     }
 
     public bool Initialize(string tblName)

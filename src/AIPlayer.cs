@@ -1744,8 +1744,8 @@ public class AIPlayer {
 		}
 		
 		//-- 가장 인접한 장소.
-		Vector3 v3BallMinTarget = Vector3.zero;
-		if(PhysicsUtil.GetNearestPosition(ball, v3PlayerPos, out v3BallMinTarget, out fBallReachTime) == false)
+		Vector3 v3BallMinTarget = PhysicsUtil.GetNearestPosition(ball, BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT, v3PlayerPos, out fBallReachTime);
+		if(v3BallMinTarget == Vector3.zero)
 		{
 			rPlayerPos = Vector3.zero;
 			rCatchPos = Vector3.zero;
@@ -3089,7 +3089,7 @@ public class AIPlayer {
 		
 		//(*.*)체형번호의 끝 수만 따온다.
 		uint pantsType = bParts.m_BodyType % 10;
-		for(TEAM_UNIFORM_MATCH i = TEAM_UNIFORM_MATCH.eTUM_START; i < TEAM_UNIFORM_MATCH.eTUM_COUNT; i++)
+		for(TEAM_UNIFORM_MATCH i = TEAM_UNIFORM_MATCH.eTUM_START; i < TEAM_UNIFORM_MATCH.eTUM_MAX; i++)
 		{
 			switch(i)
 			{
@@ -3334,7 +3334,7 @@ public class AIPlayer {
 			}
 			else
 			{
-				for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_COUNT; i++)
+				for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_MAX; i++)
 				{
 					// Only the bat for the batting side is attached. The cap slot is always
 					// skipped, because the team cap covers it.
@@ -3368,7 +3368,7 @@ public class AIPlayer {
 			break;
 		case PLAYER_EQUIP_TYPE.ePET_CATCHER:
 		
-			for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_COUNT; i++)
+			for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_MAX; i++)
 			{
 				if(GameRule.CheckCatcherItem(i) && equip[(int)i] > 0)
 				{
@@ -3404,7 +3404,7 @@ public class AIPlayer {
 			break;
 		case PLAYER_EQUIP_TYPE.ePET_DEFENDER:
 		
-			for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_COUNT; i++)
+			for(ITEM_EQUIP i = ITEM_EQUIP.eIE_BODY; i < ITEM_EQUIP.eIE_MAX; i++)
 			{
 				if(GameRule.CheckDefenderItem(i) && equip[(int)i] > 0)
 				{

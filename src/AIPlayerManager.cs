@@ -3978,7 +3978,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatter1B();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHit();
 		this.BatterLog();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.HIT1);
 		}
@@ -4000,7 +4000,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_TeamManager.AddHit();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatter2B();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHit();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.HIT2);
 		}
@@ -4023,7 +4023,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_TeamManager.AddHit();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatter3B();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHit();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.HIT3);
 		}
@@ -4039,7 +4039,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_TeamManager.AddHit();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatterHR();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHR();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.HOMERUN);
 		}
@@ -4053,7 +4053,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatterHR();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatterGS();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHR();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.HOMERUN);
 		}
@@ -4083,7 +4083,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_TeamManager.AddBall();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatterBB();
 		this.GetPitcher().m_AIPlayerData.AddPitcherBB();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.BASEONBALL);
 		}
@@ -4096,7 +4096,7 @@ public class AIPlayerManager
 		this.m_BattingInfo.m_Hitter.m_TeamManager.AddBall();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBaterHBP();
 		this.GetPitcher().m_AIPlayerData.AddPitcherHBP();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.BASEONBALL);
 		}
@@ -4107,7 +4107,7 @@ public class AIPlayerManager
 		this.SetNextBatterOrder();
 		this.m_BattingInfo.m_Hitter.m_AIPlayerData.AddBatterSO();
 		this.GetPitcher().m_AIPlayerData.AddPitcherSO();
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.STRIKEOUT);
 		}
@@ -4195,7 +4195,7 @@ public class AIPlayerManager
 		aiPlayer.m_AIPlayerData.AddBatterTrySB();
 		aiPlayer.m_AIPlayerData.AddBatterSB();
 		this.m_HDLSceneManager.m_CommentaryManager.PlayCommentary(COMMENTATOR_SITUATION.eBS_RUNNER_STEAL_SUCCESS, false, aiPlayer);
-		if (GlobalData.g_eGameMode == GAME_MODE_TYPE.eGMT_MATCHDAY)
+		if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 		{
 			this.m_HDLSceneManager.UpdateMatchDayPoint(MATCHDAYRECORD.STEAL);
 		}

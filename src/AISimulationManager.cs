@@ -232,13 +232,13 @@ public class AISimulationManager
     {
         this.Init();
         this.m_IsGameOn = true;
-        this.m_Team[1].m_UID = (uint)homeTeam;
-        this.m_Team[0].m_UID = (uint)awayTeam;
+        this.m_Team[1].m_UID = homeTeam;
+        this.m_Team[0].m_UID = awayTeam;
         this.m_Team[1].m_teamType = TEAM_TYPE.eTM_HOME;
         this.m_Team[0].m_teamType = TEAM_TYPE.eTM_AWAY;
         // The league comes from the home team, and both teams build their lineups under that
         // league's rules.
-        this.m_eLeague = Utility.GetLeague((uint)homeTeam);
+        this.m_eLeague = Utility.GetLeague(homeTeam);
         if (GlobalData.g_bNetworkBattleMode)
         {
             this.m_Team[1].TeamPlayerSetting_Network(homeRot, this.m_eLeague);
@@ -258,7 +258,7 @@ public class AISimulationManager
             // Chance play uses 999 as the play count.
             this.m_PlayCount = 999;
         }
-        else if (this.m_Type == eGAME_PLAY_TYPE.eGPT_HAND)
+        else if (this.m_Type == eGAME_PLAY_TYPE.eGPT_ALL)
         {
             this.m_bHandPlay = true;
         }
@@ -465,7 +465,7 @@ public class AISimulationManager
             // Random.Range with ints excludes the max, so the pitch count is 1 to MAX-1. Example:
             // MAX 8 gives 1..7.
             int num = UnityEngine.Random.Range(1, this.m_aiSimulData.GetDataInt(AI_SIMULATION_DATA.eASD_AB_PITCHING_COUNT_MAX));
-            aISimulationPlayer2.GetPlayerCardInfo().AddTodayRecord(PLAYERCARD_RECORD.PITCHCOUNT, (double)num);
+            aISimulationPlayer2.GetPlayerCardInfo().AddTodayRecord(PLAYERCARD_RECORD.PITCHCOUNT, num);
             // Strike and ball counts are split from the pitch count for display only and are
             // clamped to 3 and 4. Example: 7 pitches, 5 strikes drawn gives 3 strikes and 2 balls,
             // clamped to 3 and 2.

@@ -380,6 +380,17 @@ public class AISimulationTeam
     }
 
     /// <summary>
+    /// Friendly match (CreateTeamManager): this side plays as team teamUID on the given side, set
+    /// up as TeamPlayerSetting does under that team's league.
+    /// </summary>
+    public void FriendShipTeamPlayerSetting(int pitcherRot, byte teamUID, TEAM_TYPE teamType)
+    {
+        m_UID = teamUID;
+        m_teamType = teamType;
+        TeamPlayerSetting(pitcherRot, Utility.GetLeague(teamUID));
+    }
+
+    /// <summary>
     /// Replaces every slot with a new object instead of resetting it. Any reference taken earlier
     /// keeps its old state.
     /// </summary>

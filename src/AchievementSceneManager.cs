@@ -16,13 +16,13 @@ public class AchievementSceneManager : MonoBehaviourExtend, INetwork
 
 	}
 
-	public override int			GetClassType() { return (int)CLASS.GAME_MANAGER;		}
+	public override int			GetClassType() { return (int)CLASS_TYPE.CT_ACHIEVEMENT_SCENE_MGR;		}
 	
 	public override void		Destroy() { GlobalData.SetGameManager(null); }
 	
 	public override void		SceneChangeSetting()
 	{
-        GamePopupUI.ClosePopup(true);
+        GamePopupUI.ClosePopup(true, false);
         BroadcastPopupUI.PopBroadcastPopup();
 	}
 

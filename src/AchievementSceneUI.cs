@@ -31,7 +31,7 @@ public class AchievementSceneUI : SceneUI
 	{
     }
 				
-	public override int GetClassType() { return (int)CLASS.SINGLE_MODE_SCENE_UI; }
+	public override int GetClassType() { return (int)CLASS_TYPE.CT_SCENE_UI; }
 
 	public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj = null)
 	{
@@ -140,7 +140,7 @@ public class AchievementSceneUI : SceneUI
 
         // Walks the steps in order; the first step whose mission is not complete becomes the shown
         // row and ends the loop.
-        for (int i = 0; i < (int)ACHIEVEMENT_STEP.COUNT; i++)
+        for (int i = 0; i < (int)EMBLEM_STEP.MAX; i++)
         {  
             if (!GlobalData.GetLevelManager().m_MissionManager.IsCompleteMission(emblemData.MissionID[i]))
             {
@@ -182,13 +182,13 @@ public class AchievementSceneUI : SceneUI
                         item.missionItem.transform.FindChild("RewardBtn").GetComponent<UIImageButton>().parameter = item.missionID;
                         item.missionItem.transform.FindChild("RewardBtn").GetComponent<UIImageButton>().onClickData = this.OnClickRewardBtn;
                         item.missionItem.transform.FindChild("RewardBtn/Label").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1005005u);
-                        item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetMaxValue().ToString();
+                        item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetMaxValue(0).ToString();
                     }
                     else
                     {
                         item.missionItem.transform.FindChild("BG").GetComponent<UISprite>().spriteName = "bar-ahievement-1";
                         item.missionItem.transform.FindChild("RewardBtn").gameObject.SetActive(false);
-                        item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetCurrentValue().ToString();
+                        item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetCurrentValue(0).ToString();
                     }
                 }
 
@@ -197,7 +197,7 @@ public class AchievementSceneUI : SceneUI
 
             // Reached only when every step before the last was complete, including the last step's
             // own check; the row then shows the final step as finished with no reward button.
-            if (i == (int)ACHIEVEMENT_STEP.COUNT - 1)
+            if (i == (int)EMBLEM_STEP.MAX - 1)
             {
                 MissionInfo mi = GlobalData.GetLevelManager().m_MissionManager.GetCompletedMissionInfo(emblemData.MissionID[i]);
                 if (mi != null)
@@ -213,7 +213,7 @@ public class AchievementSceneUI : SceneUI
                     item.missionItem.transform.FindChild("Emblem").GetComponent<UISprite>().spriteName = Icon;
                     item.missionItem.transform.FindChild("Title").GetComponent<UILabel>().text = m_CommonStringTBL.GetString(mi.NameID);
                     item.missionItem.transform.FindChild("Desc").GetComponent<UILabel>().text = m_CommonStringTBL.GetString(mi.DescID);
-                    item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetCurrentValue().ToString();
+                    item.missionItem.transform.FindChild("Count").GetComponent<UILabel>().text = mi.GetCurrentValue(0).ToString();
                     item.missionItem.transform.FindChild("BG").GetComponent<UISprite>().spriteName = "bar-ahievement-1";
                     item.missionItem.transform.FindChild("RewardBtn").gameObject.SetActive(false);
                 }

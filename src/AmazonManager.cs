@@ -9,7 +9,6 @@ using System.Security;
 using System.Net.Security;
 using System.Globalization;
 
-using MyUtil;
 
 
 public enum AMAZON_RESULT

@@ -20,7 +20,7 @@ public class BBattleModeCommonTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)eDataClassType.eDCT_BBattleModeCommonTBL;
+        return (int)CLASS_OBJECT.eCO_BATTLEMODE_COMMON_TBL;
     }
 
     private bool LoadData(string tblName)
@@ -28,7 +28,7 @@ public class BBattleModeCommonTBL : ClassObject
         UnityEngine.TextAsset pTxt = AssetBundleManager.LoadAssetBundleData("AssetBundle_TBL", tblName) as UnityEngine.TextAsset;
         if (pTxt == null)
         {
-            Debug.LogError(" BBattleModeCommonTBL LoadData Resource Error!! : " + tblName);
+            UnityEngine.Debug.LogError(" BBattleModeCommonTBL LoadData Resource Error!! : " + tblName);
             return false;
         }
 
@@ -43,7 +43,7 @@ public class BBattleModeCommonTBL : ClassObject
             eGBC_DEFAULT_USER_TICKET_DAILY = int.Parse(split[(int)eBBCD.eGBC_DEFAULT_USER_TICKET_DAILY]);
         }
 
-        Debug.LogWarning("-BBattleModeCommonTBL Data Loaded!!");
+        UnityEngine.Debug.LogWarning("-BBattleModeCommonTBL Data Loaded!!");
         rd.Close();
         Stream.Close();
 

@@ -37,7 +37,7 @@ public class BBattleModeRewardTBL : ClassObject
     public override int GetClassType()
     {
         // Returns the same class type as BBattleModeCommonTBL.
-        return (int)eDataClassType.eDCT_BBattleModeCommonTBL;
+        return (int)CLASS_OBJECT.eCO_BATTLEMODE_COMMON_TBL;
     }
 
     private bool LoadData(string tblName)

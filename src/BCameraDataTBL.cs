@@ -31,7 +31,7 @@ public class BCameraDataTBL : ClassObject
     }
     public override int GetClassType()
     {
-		return (int)eDataClassType.eDCT_BCameraDataTBL;
+		return (int)CLASS_OBJECT.eCO_CAMERA_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -19,7 +19,7 @@ public class BCommentatorListTBL : ClassObject
     public override int GetClassType()
     {
         // Returns the same class type as BCommentatorTBL.
-        return (int)eDataClassType.eDCT_BCommentatorTBL;
+        return (int)CLASS_OBJECT.eCO_COMMENTATOR_LIST_TBL;
     }
 
     private bool LoadData(string tblName)

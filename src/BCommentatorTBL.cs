@@ -32,7 +32,7 @@ public class BCommentatorTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)eDataClassType.eDCT_BCommentatorTBL;
+        return (int)CLASS_OBJECT.eCO_COMMENTATOR_LIST_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -26,7 +26,7 @@ public class BCommonChargeTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONCHARGETBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_CHARGE_TBL;
     }
 
     bool LoadData(string tblName)

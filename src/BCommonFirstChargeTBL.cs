@@ -25,7 +25,7 @@ public class BCommonFirstChargeTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONCHARGETBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_CHARGE_TBL;
     }
 
     bool LoadData(string tblName)

@@ -51,7 +51,7 @@ public class BCommonGroundTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONGROUNDTBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_GROUND_TBL;
     }
 
     bool LoadData(string tblName)

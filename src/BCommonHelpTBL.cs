@@ -35,7 +35,7 @@ public class BCommonHelpTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONHELPTBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_HELP_TBL;
     }
 
     bool LoadData(string tblName)

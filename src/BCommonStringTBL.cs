@@ -25,32 +25,32 @@ public class BCommonStringTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONSTRINGTBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_STRING_TBL;
     }
 
     bool LoadData(string tblName)
     {
         // Appends a language suffix: "_ENG", "_KOR", "_CHI", "_JP" or "_ESP". For any other
         // language the bare name is loaded unchanged.
-        if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == LANG_TYPE.LANG_ENG)
+        if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == (int)LANGUAGE.ENG)
         {
             tblName += "_ENG";
         }
-        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == LANG_TYPE.LANG_KOR)
+        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == (int)LANGUAGE.KOR)
         {
             tblName += "_KOR";
         }
-        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == LANG_TYPE.LANG_CHI)
+        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == (int)LANGUAGE.CHI)
         {
             tblName += "_CHI";
         }
-        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == LANG_TYPE.LANG_JP)
+        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == (int)LANGUAGE.JP)
         {
             tblName += "_JP";
         }
         #region #16751 스페인어 추가
 
-        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == LANG_TYPE.LANG_ESP)
+        else if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang == (int)LANGUAGE.ESP)
         {
             tblName += "_ESP";
         }

@@ -36,7 +36,7 @@ public class BCommonTeamRateTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONTEAMRATETBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_TEAM_RATE_TBL;
     }
 
     bool LoadData(string tblName)

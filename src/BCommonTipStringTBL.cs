@@ -25,7 +25,7 @@ public class BCommonTipStringTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BCOMMONTIPSTRINGTBL;
+        return (int)CLASS_OBJECT.eCO_BCOMMON_TIP_STRING_TBL;
     }
 
     bool LoadData(string tblName)

@@ -28,7 +28,7 @@ public class BEmblemTBL : ClassObject
 	//------------------------------------------------------------------------
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BEMBLEM;
+        return (int)CLASS_OBJECT.eCO_EMBLEM_TBL;
     }
     //------------------------------------------------------------------------
     public bool Initialize(string tblName)

@@ -6,8 +6,8 @@ public class BGMManager : MonoBehaviour
 {
     private static BGMManager								m_Instance              = null;
 
-    private static AudioSource[]                            m_BgmList               = new AudioSource[(int)E_BGM_TRACK.eBGM_TrackMax];
-    private static string[]                                 m_BgmTitle              = new string[(int)E_BGM_TRACK.eBGM_TrackMax]
+    private static AudioSource[]                            m_BgmList               = new AudioSource[(int)E_BGM_TRACK.eBGM_Max];
+    private static string[]                                 m_BgmTitle              = new string[(int)E_BGM_TRACK.eBGM_Max]
     {
         "BGM - It's About Time",
         "BGM - The Walker",
@@ -43,7 +43,7 @@ public class BGMManager : MonoBehaviour
         m_Instance = this;
         DontDestroyOnLoad(gameObject);
 
-        for (int i = 0; i < (int)E_BGM_TRACK.eBGM_TrackMax; ++i )
+        for (int i = 0; i < (int)E_BGM_TRACK.eBGM_Max; ++i )
         {
             m_BgmList[i] = gameObject.transform.FindChild("Bgm_Track" + (i + 1)).GetComponent<AudioSource>();
 
@@ -131,7 +131,7 @@ public class BGMManager : MonoBehaviour
 
     private static void RandomTrack()
     {
-        m_eCurrentTrack = (E_BGM_TRACK)Random.Range(0, (int)E_BGM_TRACK.eBGM_TrackMax);
+        m_eCurrentTrack = (E_BGM_TRACK)Random.Range(0, (int)E_BGM_TRACK.eBGM_Max);
     }
 
 
@@ -147,7 +147,7 @@ public class BGMManager : MonoBehaviour
             return;
         }
 
-        if (E_BGM_TRACK.eBGM_TrackMax <= eTrack)
+        if (E_BGM_TRACK.eBGM_Max <= eTrack)
         {
 			Debug.LogError("ERROR : BGMManager::PlayBGM() Invalid Track");
             return;
@@ -175,7 +175,7 @@ public class BGMManager : MonoBehaviour
 
         E_BGM_TRACK eTrack;
 
-        if ((int)m_eCurrentTrack + 1 >= (int)E_BGM_TRACK.eBGM_TrackMax)
+        if ((int)m_eCurrentTrack + 1 >= (int)E_BGM_TRACK.eBGM_Max)
         {
             eTrack = E_BGM_TRACK.eBGM_Track1;
         }

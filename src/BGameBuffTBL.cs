@@ -37,7 +37,7 @@ public class BGameBuffTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)MLB_CONSTRAINT.eCLASS_CLIENT_TYPE.CLIENT_TABLE_BGAMEBUFF;		
+		return (int)CLASS_OBJECT.eCO_BGAME_BUFF_TBL;		
 	}
 
 	/// <summary>

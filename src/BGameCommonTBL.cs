@@ -24,7 +24,7 @@ public class BGameCommonTBL : ClassObject
     // methods
     override public int GetClassType()
     {
-        return (int)CLASS_ID.CLASSID_BGAMECOMMONTBL;
+        return (int)CLASS_OBJECT.eCO_BGAMECOMMON_TBL;
     }
 
     bool LoadData(string tblName)

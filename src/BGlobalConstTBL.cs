@@ -19,7 +19,7 @@ public class BGlobalConstTBL : ClassObject
     }
     ~BGlobalConstTBL() { }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BGLOBALCONSTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BGLOBAL_CONST_TBL; }
 
     // CSV 파일에서 데이터 리스트를 읽어, 상수 데이터 리스트 생성
     private bool LoadData(string tblName)

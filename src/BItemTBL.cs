@@ -112,7 +112,7 @@ public class BItemTBL : ClassObject
         m_dicItemDataList = null;
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BITEMTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_ITEM_TBL; }
 
     public bool Initialize(string tblName)
     {

@@ -29,7 +29,7 @@ public class BLeagueFameResultTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BFAMEOFLEAGUERESULTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_FAME_RESULT_TBL; }
 
     private bool LoadData(string tblName)
     {

@@ -29,7 +29,7 @@ public class BLeagueMatchResultTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BLEAGUEMATCHRESULTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_MATCH_RESULT_TBL; }
 
     private bool LoadData(string tblName)
     {

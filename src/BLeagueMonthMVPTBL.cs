@@ -24,7 +24,7 @@ public class BLeagueMonthMVPTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BLEAGUEMONTHMVPTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_MONTH_MVP_TBL; }
 
     private bool LoadData(string tblName)
     {

@@ -18,7 +18,7 @@ public class BLeaguePostSeasonResultTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BLEAGUEPOSTSEASONRESULTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_POSTSEASON_RESULT_TBL; }
 
     private bool LoadData(string tblName)
     {

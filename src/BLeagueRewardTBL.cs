@@ -26,7 +26,7 @@ public class BLeagueRewardTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BFAMEOFLEAGUERESULTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_FAME_RESULT_TBL; }
 
     private bool LoadData(string tblName)
     {

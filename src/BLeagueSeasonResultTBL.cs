@@ -28,7 +28,7 @@ public class BLeagueSeasonResultTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BLEAGUESEASONRESULTTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_SEASON_RESULT_TBL; }
 
     private bool LoadData(string tblName)
     {

@@ -17,7 +17,7 @@ public class BLeagueStartTBL : ClassObject
     {
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.eLT_BLEAGUEGOALTABLE; }
+    public override int GetClassType() { return (int)CLASS_OBJECT.eCO_BLEAGUE_GOAL_TBL; }
 
     private bool LoadData(string tblName)
     {

@@ -23,7 +23,7 @@ public class BLeagueTextTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_LEAGUE_TEXT_TBL;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_TEXT_TBL;
 	}
 	
 	private bool LoadData(string tblName)

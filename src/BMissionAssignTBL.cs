@@ -21,7 +21,7 @@ public class BMissionAssignTBL : ClassObject {
 	}
 	
 	public override int GetClassType() {
-		return (int)CLASS_IDENTITY.CI_MISSION_ASSIGN_TBL;
+		return (int)CLASS_OBJECT.eCO_MISSION_ASSIGN_TBL;
 	}
 
     public bool Initialize(string tblName) {

@@ -23,7 +23,7 @@ public class BMissionStringTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_MISSION_STRING_TBL;
+		return (int)CLASS_OBJECT.eCO_MISSION_STRING_TBL;
 	}
 	
 	private bool LoadData(string tblName)

@@ -56,7 +56,7 @@ public class BMissionTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_MISSION_TBL;
+		return (int)CLASS_OBJECT.eCO_MISSION_TBL;
 	}
 
     public bool Initialize(string tblName) 

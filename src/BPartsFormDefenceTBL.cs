@@ -29,7 +29,7 @@ public class BPartsFormDefenceTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_FORMDEFENCE_TBL;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMDEFENCE_TBL;
 	}
 	
 	private bool LoadData(string tblName)

@@ -29,7 +29,7 @@ public class BPartsFormHitTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_FORMHIT_TBL;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMHIT_TBL;
 	}
 	
 	private bool LoadData(string tblName)

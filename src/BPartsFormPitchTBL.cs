@@ -29,7 +29,7 @@ public class BPartsFormPitchTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_FORMPITCH_TBL;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMPITCH_TBL;
 	}
 	
 	private bool LoadData(string tblName)

@@ -32,7 +32,7 @@ public class BPartsItemTBL : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_IDENTITY.CI_PITEM_TBL;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_PARTSITEM_TBL;
 	}
 	
 	private bool LoadData(string tblName)

@@ -183,7 +183,7 @@ public class BPlayerCardTBL : ClassObject
         if (m_PlayerCardTBL.TryGetValue(cardID, out pCardSource))
         {
             // 카드가 최고 카드면 다음 카드는 없어요~
-            if (pCardSource.m_Kind == (uint)EPLAYER_CARD_KIND.eCK_LEGEND)
+            if (pCardSource.m_Kind == (uint)PLAYERCARD_KIND.LEGEND)
             {
                 return null;
             }

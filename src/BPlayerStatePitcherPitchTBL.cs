@@ -24,7 +24,7 @@ public class BPlayerStatePitcherPitchTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_PLAYER_STATPITCHER_PITCH_TBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_STATPITCHERPITCH_TBL;
     }
     private bool LoadData(string tblName)
     {

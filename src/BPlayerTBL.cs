@@ -62,7 +62,7 @@ public class BPlayerTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_PLAYER_TBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TBL;
     }
     private bool LoadData(string tblName)
     {

@@ -34,7 +34,7 @@ public class BPlayerTeamColorTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_PLAYER_TEAMCOLORTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TEAM_COLOR_TBL;
     }
 
 

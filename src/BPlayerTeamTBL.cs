@@ -49,7 +49,7 @@ public class BPlayerTeamTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_PLAYER_TEAMTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TEAM_TBL;
     }
 
 

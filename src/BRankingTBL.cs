@@ -27,7 +27,7 @@ public class BRankingTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_RANKINGTBL;
+        return (int)CLASS_OBJECT.eCO_BRANKING_TBL;
     }
 
 

@@ -21,7 +21,7 @@ public class BRewardTBL : ClassObject
 
     override public int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_REWARDTBL;
+        return (int)CLASS_OBJECT.eCO_REWARD_TBL;
     }
 
     public bool Initialize(string tblName)

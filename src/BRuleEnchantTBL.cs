@@ -23,7 +23,7 @@ public class BRuleEnchantTBL : ClassObject
 
     override public int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_RULEENCHANTTBL;
+        return (int)CLASS_OBJECT.eCO_CARD_ENCHANTRULE_TBL;
     }
 
     public bool Initialize(string tblName)

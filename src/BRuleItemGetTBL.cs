@@ -90,7 +90,7 @@ public class BRuleItemGetTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_RULEITEMGETTBL;
+        return (int)CLASS_OBJECT.eCO_RULE_ITEMGET_TBL;
     }
 
     public bool Initialize(string tblName)

@@ -35,7 +35,7 @@ public class BRuleMixTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_PLAYER_TBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TBL;
     }
 
     public bool Initialize(string tblName)

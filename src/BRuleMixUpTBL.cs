@@ -26,7 +26,7 @@ public class BRuleMixUpTBL : ClassObject
 
     override public int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_RULEMIXUPTBL;
+        return (int)CLASS_OBJECT.eCO_CARD_MIXRULE_TBL;
     }
 
     public bool Initialize(string tblName)

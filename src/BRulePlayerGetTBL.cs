@@ -35,7 +35,7 @@ public class BRulePlayerGetTBL : ClassObject
 	}
 
 	// TABALE Geometry를 정의할때, ClassObject의 virtual 함수를 정의해야 한다.
-	public override int				GetClassType()								{ return (int)TBL_NAME.eTN_PLAYER_GET_TBL;	}
+	public override int				GetClassType()								{ return (int)TBL_NAME.eTN_SHOP_CARDRULE_TBL;	}
 
 	public bool						Initialize( string tblName )				{ return LoadRuleData(tblName);				}
 

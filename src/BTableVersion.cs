@@ -22,7 +22,7 @@ public class BTableVersion : ClassObject
 
     #region override Methods
 
-    public override int GetClassType() { return (int)TBL_NAME.eTN_TABLE_VERSION; }
+    public override int GetClassType() { return (int)TBL_NAME.eTN_TABLE_VERSION_TBL; }
 
     #endregion
 

@@ -35,7 +35,7 @@ public class BattendanceTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.BCOMMONTBL;
+		return (int)CLASS_OBJECT.eCO_BCOMMON_TBL;
 	}
 
 	/////////////////////////////////////////////////////////////////////

@@ -239,7 +239,7 @@ public class BattleModeCountrySelectSceneManager : MonoBehaviourExtend, INetwork
         if (NETMANAGER.Write != null)
         {
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-            NETMANAGER.Write.Serialize((byte)E_GAME_SCENE_CODE.BATTLEMODE_REGION_SELECT_SCENE);
+            NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_BATTLE);
             NETMANAGER.Write.SerializeEnd();
         }
     }
@@ -256,7 +256,7 @@ public class BattleModeCountrySelectSceneManager : MonoBehaviourExtend, INetwork
 
     public override void SceneChangeSetting()
     {
-        GamePopupUI.ClosePopup(true);
+        GamePopupUI.ClosePopup(true, false);
     }
 
     public override bool OnBackButton()// 네비게이션 키에 설정된 자료형 리턴

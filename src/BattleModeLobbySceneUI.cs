@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MLB.Extension.DebugWnd;
 using UnityEngine;
 
 public class BattleModeLobbySceneUI
@@ -1043,7 +1042,7 @@ public class BattleModeLobbySceneUI
                 int pos = card[i].GetDefensePosition();
 
                 // A pitcher in the batting order is skipped and gets no slot in the batter layout.
-                if (pos == (int)POSITION.PITCHER)
+                if (pos == (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER)
                     continue;
 
                 // Position n goes to slot n - 1, e.g. a card at position 3 fills BattercardPos[2].

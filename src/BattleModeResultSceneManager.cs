@@ -19,7 +19,7 @@ public class BattleModeResultSceneManager : MonoBehaviourExtend, INetwork
 
     public override int GetClassType()
     {
-        return (int)CynoLor.WeClassType.WCT_BATTLE_MATCHRESULT_MANAGER;
+        return (int)CLASS_TYPE.CT_BATTLEMODE_RESULT_SCENE_MGR;
     }
 
     void Start()
@@ -304,7 +304,7 @@ public class BattleModeResultSceneManager : MonoBehaviourExtend, INetwork
         if (NETMANAGER.Write != null)
         {
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-            NETMANAGER.Write.Serialize((byte)GAME_SCENE_TYPE.GST_BATTLE_RESULT);
+            NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_BATTLE);
             NETMANAGER.Write.SerializeEnd();
         }
     }

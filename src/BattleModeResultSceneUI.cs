@@ -54,7 +54,7 @@ public class BattleModeResultSceneUI : SceneUI
     //---------------------------------------------------------------
     public override int GetClassType()
 	{
-		return( (int)( eGameSceneUIClassID.eGSUI_BATTLE_MODE_RESULT ) );
+		return( (int)( CLASS_TYPE.CT_SCENE_UI ) );
 	}
 	
 	// Use this for initialization
@@ -248,26 +248,26 @@ public class BattleModeResultSceneUI : SceneUI
 
         // Both team IDs must be found before anything is drawn. If either lookup fails, the whole
         // result, line score and player records are left unset.
-        if (m_TeamIDTBL.FindFromTBL(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_UID, out HomeTeamID) == false)
+        if (m_TeamIDTBL.FindFromTBL(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_UID, out HomeTeamID) == false)
         {
-            Debug.LogError("TeamIDTBL ID not Exist!! ID : " + simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_UID);
+            Debug.LogError("TeamIDTBL ID not Exist!! ID : " + simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_UID);
             return;
         }
-        if (m_TeamIDTBL.FindFromTBL(simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_UID, out VisitTeamID) == false)
+        if (m_TeamIDTBL.FindFromTBL(simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_UID, out VisitTeamID) == false)
         {
-            Debug.LogError("TeamIDTBL ID not Exist!! ID : " + simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_UID);
+            Debug.LogError("TeamIDTBL ID not Exist!! ID : " + simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_UID);
             return;
         }
 
-        m_HomeTeamScore.GetComponent<UILabel>().text = simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_Score.ToString();
-        m_AwayTeamScore.GetComponent<UILabel>().text = simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_Score.ToString();
+        m_HomeTeamScore.GetComponent<UILabel>().text = simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score.ToString();
+        m_AwayTeamScore.GetComponent<UILabel>().text = simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score.ToString();
         m_GameResultMainGroup.transform.FindChild("HomeTeamLogo").GetComponent<UISprite>().spriteName = TeamIDTBL.GetIcon(HomeTeamID.m_UID, TEAM_ICON.SIZE_76x33);
         m_GameResultMainGroup.transform.FindChild("AwayTeamLogo").GetComponent<UISprite>().spriteName = TeamIDTBL.GetIcon(VisitTeamID.m_UID, TEAM_ICON.SIZE_76x33);
 
         m_InningScoreUI.SetTeamName(HomeTeamID.m_Initial, VisitTeamID.m_Initial);
-        m_InningScoreUI.SetRun(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_Score, simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_Score);
-        m_InningScoreUI.SetHit(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_HCount, simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_HCount);
-        m_InningScoreUI.SetBall(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_BBCount, simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_BBCount);
+        m_InningScoreUI.SetRun(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score, simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score);
+        m_InningScoreUI.SetHit(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_HCount, simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_HCount);
+        m_InningScoreUI.SetBall(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_BBCount, simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_BBCount);
         m_InningScoreUI.ClearLIst();
         // One column is added per inning played, numbered from 1, so extra innings simply add more
         // columns.
@@ -280,43 +280,43 @@ public class BattleModeResultSceneUI : SceneUI
             if ((i + 1) == simul.m_Inning)
             {
                 bool tempX = false;
-                if (simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_Score > simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_Score && simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetInningScore(i) == 0)
+                if (simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score > simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score && simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetInningScore(i) == 0)
                 {
                     tempX = true;
                 }
 
                 if (tempX)
                 {
-                    m_InningScoreUI.AddInningScore((i + 1), "X", simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetInningScore(i).ToString());
+                    m_InningScoreUI.AddInningScore((i + 1), "X", simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetInningScore(i).ToString());
                 }
                 else
                 {
-                    m_InningScoreUI.AddInningScore((i + 1), simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetInningScore(i).ToString(), simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetInningScore(i).ToString());
+                    m_InningScoreUI.AddInningScore((i + 1), simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetInningScore(i).ToString(), simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetInningScore(i).ToString());
                 }
             }
             else
             {
                 m_InningScoreUI.AddInningScore((i + 1),
-                    simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetInningScore(i).ToString(),
-                    simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetInningScore(i).ToString());
+                    simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetInningScore(i).ToString(),
+                    simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetInningScore(i).ToString());
             }
         }
         
         bool resultWin = false;
         // The team with more runs supplies the winning and save pitchers, and the other team
         // supplies the loser. A tie takes the else branch, so the visitors are treated as winners.
-        if (simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].m_Score > simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].m_Score)
+        if (simul.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score > simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score)
         {
             resultWin = true;
-            m_InningScoreUI.SetWinningPitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetRecordPlayer(PLAYERCARD_RECORD.WIN));
-            m_InningScoreUI.SetSavePitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetRecordPlayer(PLAYERCARD_RECORD.SAVE));
-            m_InningScoreUI.SetLosingPitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetRecordPlayer(PLAYERCARD_RECORD.LOSE));
+            m_InningScoreUI.SetWinningPitcher(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetRecordPlayer(PLAYERCARD_RECORD.WIN));
+            m_InningScoreUI.SetSavePitcher(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetRecordPlayer(PLAYERCARD_RECORD.SAVE));
+            m_InningScoreUI.SetLosingPitcher(simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetRecordPlayer(PLAYERCARD_RECORD.LOSE));
         }
         else
         {
-            m_InningScoreUI.SetWinningPitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetRecordPlayer(PLAYERCARD_RECORD.WIN));
-            m_InningScoreUI.SetSavePitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT].GetRecordPlayer(PLAYERCARD_RECORD.SAVE));
-            m_InningScoreUI.SetLosingPitcher(simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME].GetRecordPlayer(PLAYERCARD_RECORD.LOSE));
+            m_InningScoreUI.SetWinningPitcher(simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetRecordPlayer(PLAYERCARD_RECORD.WIN));
+            m_InningScoreUI.SetSavePitcher(simul.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetRecordPlayer(PLAYERCARD_RECORD.SAVE));
+            m_InningScoreUI.SetLosingPitcher(simul.m_Team[(int)TEAM_TYPE.eTM_HOME].GetRecordPlayer(PLAYERCARD_RECORD.LOSE));
         }
 
         m_InningScoreUI.RepositionList();
@@ -405,11 +405,11 @@ public class BattleModeResultSceneUI : SceneUI
         AISimulationTeam team = null;
         if(GlobalData.g_bMyHomeGround)
         {
-            team = simul.m_Team[(int)MATCHTEAM_TYPE.MT_HOME];
+            team = simul.m_Team[(int)TEAM_TYPE.eTM_HOME];
         }
         else
         {
-            team = simul.m_Team[(int)MATCHTEAM_TYPE.MT_VISIT];
+            team = simul.m_Team[(int)TEAM_TYPE.eTM_AWAY];
         }
 
         //Batter
@@ -469,7 +469,7 @@ public class BattleModeResultSceneUI : SceneUI
 
     public void AddBatterList(PlayerCard card)
     {
-        GameObject item = Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
+        GameObject item = GameObject.Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
         item.transform.parent = m_BatterListGrid.transform;
         item.transform.localScale = Vector3.one;
 
@@ -500,7 +500,7 @@ public class BattleModeResultSceneUI : SceneUI
 
     public void AddPitcherList(PlayerCard card, int order)
     {
-        GameObject item = Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
+        GameObject item = GameObject.Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
         item.transform.parent = m_PitcherListGrid.transform;
         item.transform.localScale = Vector3.one;
 

@@ -123,8 +123,8 @@ public class BipedLinker : MonoBehaviour
 	    }
 
 	    // One slot per TEXTURE_MESH. A mesh that is not found leaves its slot null.
-	    m_SkinMeshList = new GameObject[(int)TEXTURE_MESH.eTM_END];
-	    for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_END; ++texMesh)
+	    m_SkinMeshList = new GameObject[(int)TEXTURE_MESH.eTM_MAX];
+	    for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_MAX; ++texMesh)
 	    {
 		    m_SkinMeshList[(int)texMesh] = FindBiped(MotionUtil.GetMeshName(texMesh));
 	    }
@@ -160,7 +160,7 @@ public class BipedLinker : MonoBehaviour
         }
 
         MonoBehaviourExtend mgr = GlobalData.GetGameManager();
-        if (mgr != null && mgr.GetClassType() == MonoType.MT_TITLE && GlobalData.g_bUseShadow == false)
+        if (mgr != null && mgr.GetClassType() == CLASS_TYPE.CT_LOGO_SCENE_MGR && GlobalData.g_bUseShadow == false)
         {
             m_SHProjector.SetActive(false);
         }
@@ -346,7 +346,7 @@ public class BipedLinker : MonoBehaviour
 	{
 		string texDataName = null;
 		Texture tex = null;
-		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_END; ++texMesh)
+		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_MAX; ++texMesh)
 		{
 			// The load path is the folder plus the per-mesh name. A missing texture is logged and
 			// null is still assigned.
@@ -362,7 +362,7 @@ public class BipedLinker : MonoBehaviour
 
 	public void ShaderChange(string ShaderName)
 	{
-		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_END; ++texMesh)
+		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_MAX; ++texMesh)
 		{
 			if (m_SkinMeshList[(int)texMesh] != null)
 			{		
@@ -380,7 +380,7 @@ public class BipedLinker : MonoBehaviour
 	/// </summary>
 	void ResetShader()
 	{
-		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_END; ++texMesh)
+		for (TEXTURE_MESH texMesh = TEXTURE_MESH.eTM_START; texMesh < TEXTURE_MESH.eTM_MAX; ++texMesh)
 		{
 			if (m_SkinMeshList[(int)texMesh] != null)
 			{

@@ -22,7 +22,7 @@ public class BplayerTeamUniformTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.BPLAYERTEAMUNIFORMTBL;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_TEAM_UNIFORM_TBL;
 	}
 
 	private bool LoadData(string tblName)
@@ -51,12 +51,12 @@ public class BplayerTeamUniformTBL : ClassObject
 			data.m_TeamUID = uint.Parse(splitString[i++]);
 			data.m_DugOut = splitString[i++];
 
-			for(TEAM_UNIFORM eType = TEAM_UNIFORM.eTU_START; eType < TEAM_UNIFORM.eTU_END; eType++)
+			for(TEAM_UNIFORM eType = TEAM_UNIFORM.eTU_START; eType < TEAM_UNIFORM.eTU_MAX; eType++)
 			{
 				data.m_Mesh[(int)eType] = int.Parse(splitString[i++]);
 			}
 
-			for(PJ_COLOR eType = PJ_COLOR.ePC_NUMBER1; eType < PJ_COLOR.ePC_END; eType++)
+			for(PJ_COLOR eType = PJ_COLOR.ePC_NUMBER1; eType < PJ_COLOR.ePC_MAX; eType++)
 			{
 				data.m_ColorID[(int)eType] = uint.Parse(splitString[i++]);
 			}

@@ -559,7 +559,7 @@ class BroadCast
 
         // In the top half the batter comes from team 0. In the bottom half it comes from team 1,
         // so team 0 bats first.
-        if (m_Manager.m_SimulationManager.m_InningType == InningType.eIT_Up)
+        if (m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
             target = m_Manager.m_SimulationManager.m_Team[0].GetCurrBatter();
         else
             target = m_Manager.m_SimulationManager.m_Team[1].GetCurrBatter();
@@ -587,7 +587,7 @@ class BroadCast
 
         // The pitcher comes from the fielding side, which is the opposite team from the one used
         // in BroadCast_ChangeBatter.
-        if (m_Manager.m_SimulationManager.m_InningType == InningType.eIT_Up)
+        if (m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
             target = m_Manager.m_SimulationManager.m_Team[1].m_Pitcher;
         else
             target = m_Manager.m_SimulationManager.m_Team[0].m_Pitcher;
@@ -622,7 +622,7 @@ class BroadCast
 
         // The top or bottom of the inning picks the closing line. The inning number is read but
         // not shown here.
-        if (m_Manager.m_SimulationManager.m_InningType == InningType.eIT_Up)
+        if (m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
             BroadCast_Main(BCommonStringTBL.GetStringG((uint)1030117), 8);
         else
             BroadCast_Main(BCommonStringTBL.GetStringG((uint)1030118), 8);
@@ -637,7 +637,7 @@ class BroadCast
         int inning = m_Manager.m_SimulationManager.m_Inning;
 
         // The inning number is passed as a string into the {0} slot of the top or bottom format.
-        if (m_Manager.m_SimulationManager.m_InningType == InningType.eIT_Up)
+        if (m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
             m_InningBroadCast.GetComponent<UILabel>().text = string.Format(BCommonStringTBL.GetStringG((uint)1020040), inning.ToString());
         else
             m_InningBroadCast.GetComponent<UILabel>().text = string.Format(BCommonStringTBL.GetStringG((uint)1020041), inning.ToString());

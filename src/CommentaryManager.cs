@@ -256,12 +256,12 @@ public class CommentaryManager : MonoBehaviour {
                         }
                         else if(CommentatorListGroup[count].Param == 1)
                         {
-                            // Checks whether the previous half-inning scored no runs. In a TODAY
-                            // match, team slot 1 at inning - 2 is read. Otherwise team slot 0 at
-                            // inning - 1 is read.
+                            // Checks whether the previous half-inning scored no runs. In the top
+                            // of an inning, team slot 1 at inning - 2 is read. Otherwise team slot
+                            // 0 at inning - 1 is read.
                             int iPreInning = 0;
 
-                            if(m_HDLmanager.m_InningType == MATCH_TYPE.eMT_TODAY)
+                            if(m_HDLmanager.m_InningType == INNING_TYPE.eIT_TOP)
                             {
                                 iPreInning = m_HDLmanager.GetAIPlayerManager().m_TeamManager[1].GetInningScore(m_HDLmanager.GetInning() - 2);
                             }
@@ -281,7 +281,7 @@ public class CommentaryManager : MonoBehaviour {
                             // inverted.
                             int iPreInning = 0;
 
-                            if (m_HDLmanager.m_InningType == MATCH_TYPE.eMT_TODAY)
+                            if (m_HDLmanager.m_InningType == INNING_TYPE.eIT_TOP)
                             {
                                 if (GlobalData.g_bMyHomeGround)
                                     iPreInning = m_HDLmanager.GetAIPlayerManager().m_TeamManager[1].GetInningScore(m_HDLmanager.GetInning() - 2);
@@ -299,7 +299,7 @@ public class CommentaryManager : MonoBehaviour {
                         {
                             int iPreInning = 0;
 
-                            if (m_HDLmanager.m_InningType == MATCH_TYPE.eMT_TODAY)
+                            if (m_HDLmanager.m_InningType == INNING_TYPE.eIT_TOP)
                             {
                                 if (!GlobalData.g_bMyHomeGround)
                                     iPreInning = m_HDLmanager.GetAIPlayerManager().m_TeamManager[1].GetInningScore(m_HDLmanager.GetInning() - 2);

@@ -13,7 +13,7 @@ public class CommonSoundManager : MonoBehaviour
     const float m_fPrevManagerDeleteTime = 3f;
     List<GameObject> m_PrevManagerList = new List<GameObject>();
     static CommonSoundManager m_Instance = null;        // 인스턴스
-    static AudioSource[] m_CommonAudio = new AudioSource[(int)E_COMMON_SOUND_EFFECT.eCS_END];   // UI를 제외하고 공용으로 사용할 수 있는 사운드
+    static AudioSource[] m_CommonAudio = new AudioSource[(int)E_COMMON_SOUND_EFFECT.e_CSE_MAX];   // UI를 제외하고 공용으로 사용할 수 있는 사운드
 
     // Initialize & 기본 Get, SetFunction
     void Awake()
@@ -45,8 +45,8 @@ public class CommonSoundManager : MonoBehaviour
         };
 
         // strCommon must list one child name per enum value, in enum order, from index 0 up to
-        // eCS_END; a shorter list throws IndexOutOfRange here.
-        for (int i = 0; i < (int)E_COMMON_SOUND_EFFECT.eCS_END; ++i)
+        // e_CSE_MAX; a shorter list throws IndexOutOfRange here.
+        for (int i = 0; i < (int)E_COMMON_SOUND_EFFECT.e_CSE_MAX; ++i)
         {
             // FindChild returns null for a missing child, so a wrong name throws on GetComponent
             // before the null check below is reached.
@@ -91,9 +91,9 @@ public class CommonSoundManager : MonoBehaviour
 			return;
         }
 
-        // Only values strictly between eCS_UNDEFINED and eCS_END index the array; anything else is
+        // Only values strictly between e_CSE_NONE and e_CSE_MAX index the array; anything else is
         // ignored silently.
-        if (eEffectType <= E_COMMON_SOUND_EFFECT.eCS_UNDEFINED || E_COMMON_SOUND_EFFECT.eCS_END <= eEffectType)
+        if (eEffectType <= E_COMMON_SOUND_EFFECT.e_CSE_NONE || E_COMMON_SOUND_EFFECT.e_CSE_MAX <= eEffectType)
         {
             return;
         }

@@ -17,7 +17,7 @@ public class CustomTimer : ClassObject
 
     public override int GetClassType()
     {
-        return (int)OBJECT_TYPE.eOT_CUSTOM_TIMER;
+        return (int)CLASS_OBJECT.eCO_CUSTOM_TIMER;
     }
 
 

@@ -12,7 +12,7 @@ public enum E_COMMON_POPUP_IDENTIFY
 public enum E_COMMON_POPUP
 {
 	/// <summary>
-	/// eCP_None is -1; valid types are 0 to 4 and eCP_MAX is 5.
+	/// eCP_None is -1; valid types are 0 to 5 and eCP_MAX is 6.
 	/// </summary>
 	eCP_None		= -1,
 
@@ -21,5 +21,6 @@ public enum E_COMMON_POPUP
 	eCP_USE_ITEM	= 2,
 	eCP_ICON		= 3,
 	eCP_NOTICE		= 4,
-	eCP_MAX			= 5,
+	eCP_TRADE		= 5,
+	eCP_MAX			= 6,
 }

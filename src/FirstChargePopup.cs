@@ -89,7 +89,7 @@ public class FirstChargePopup : MonoBehaviour {
         }
         // On GOOGLE, store billing is started as soon as the slot list opens, before any slot is
         // chosen.
-        if (UnityToApp.getVersion() == eVersion.GOOGLE)
+        if (UnityToApp.getVersion() == (int)E_VENDER.eV_GOOGLE)
         {
             m_Parent.GoogleStartBilling();
         }
@@ -138,7 +138,7 @@ public class FirstChargePopup : MonoBehaviour {
         // On UGAME the slot rows are shifted by 6. For example, 202405 gives 20240501..06 by
         // default and 20240507..12 on UGAME, while the banners always come from ...01.
         int nVersion = 0;
-        if (UnityToApp.getVersion() == eVersion.UGAME)
+        if (UnityToApp.getVersion() == (int)E_VENDER.eV_LG)
         {
             nVersion = 6;
         }
@@ -215,7 +215,7 @@ public class FirstChargePopup : MonoBehaviour {
         MonoBehaviourExtend Manager = GlobalData.GetGameManager();
         if (null != Manager)
         {
-            if (Manager.GetClassType() == GameObjectType.SinglePlayMenuSceneManager.GetHashCode())
+            if (Manager.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR.GetHashCode())
             {
                 SinglePlayMenuSceneManager SceneManager = Manager as SinglePlayMenuSceneManager;
                 if (null != SceneManager)
@@ -233,7 +233,7 @@ public class FirstChargePopup : MonoBehaviour {
         MonoBehaviourExtend Manager = GlobalData.GetGameManager();
         if (null != Manager)
         {
-            if (Manager.GetClassType() == GameObjectType.SinglePlayMenuSceneManager.GetHashCode())
+            if (Manager.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR.GetHashCode())
             {
                 SinglePlayMenuSceneManager SceneManager = Manager as SinglePlayMenuSceneManager;
                 if (null != SceneManager)
@@ -290,7 +290,7 @@ public class FirstChargePopup : MonoBehaviour {
     /// </summary>
     private void ChargeStar(int idx)
     {
-        if (UnityToApp.getVersion() == eVersion.GOOGLE)
+        if (UnityToApp.getVersion() == (int)E_VENDER.eV_GOOGLE)
         {
             // The uint UID is cast to int for the request.
             m_Parent._REQ_PAY_START((int)m_CommonChargeUID[idx]);

@@ -64,7 +64,7 @@ public class FriendShipMode : MonoBehaviourExtend, INetwork {
 	
 	public void OnStartGame()
 	{
-		GlobalData.g_eGameMode = MLB_CONSTRAINT.eGAME_MODE_FRIENDSHIP;
+		GlobalData.g_eGameMode = GAME_MODE.FRIENDSHIP;
 		// The home flag is set before the UIDs are chosen, so the two stay consistent with
 		// CreateTeamManager.
 		GlobalData.SetMyHomeGround(m_cFriendShipModeUI.IsMyTeamHome());
@@ -109,7 +109,7 @@ public class FriendShipMode : MonoBehaviourExtend, INetwork {
 	
 	override public int GetClassType()
 	{
-		return (int)MLB_CONSTRAINT.eCLASS_CLIENT_TYPE.CLIENT_GAMEMANAGER_OTHER;
+		return (int)CLASS_TYPE.CT_FRIENDSHIP_MODE;
 	}
 
 	override public void	RJoystickOnPress( RJoyStick stick ){}

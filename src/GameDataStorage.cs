@@ -2635,7 +2635,7 @@ public class GameDataStorage
 			}
 			// This comparison relies on SERIES_TYPE ordering, where later rounds have larger
 			// values.
-			if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.ENLCS)
+			if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.eST_CHAMPION_SHIP)
 			{
 				writer.Write(m_PostSeasonInfo.m_ALCS.m_SeriesType.ToString());
 				writer.Write(m_PostSeasonInfo.m_ALCS.m_Winner.ToString());
@@ -2674,7 +2674,7 @@ public class GameDataStorage
 				}
 			}
 			
-			if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.EWS)
+			if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.eST_WORLD_SERIES)
 			{
 				writer.Write(m_PostSeasonInfo.m_WS.m_SeriesType.ToString());
 				writer.Write(m_PostSeasonInfo.m_WS.m_Winner.ToString());
@@ -2858,7 +2858,7 @@ public class GameDataStorage
 		
 		
 		// Uses the m_seriesType just read from this stream, so the gate matches what was written.
-		if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.ENLCS)
+		if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.eST_CHAMPION_SHIP)
 		{
 			m_PostSeasonInfo.m_ALCS.m_SeriesType = (POST_SEASON_MATCH)System.Enum.Parse(typeof(POST_SEASON_MATCH), reader.ReadString());
 			m_PostSeasonInfo.m_ALCS.m_Winner = byte.Parse(reader.ReadString());
@@ -2897,7 +2897,7 @@ public class GameDataStorage
 			}
 		}
 		
-		if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.EWS)
+		if((int)m_PostSeasonInfo.m_seriesType >= (int)SERIES_TYPE.eST_WORLD_SERIES)
 		{
 			m_PostSeasonInfo.m_WS.m_SeriesType = (POST_SEASON_MATCH)System.Enum.Parse(typeof(POST_SEASON_MATCH), reader.ReadString());
 			m_PostSeasonInfo.m_WS.m_Winner = byte.Parse(reader.ReadString());
@@ -3862,7 +3862,7 @@ public class GameDataStorage
 		writer.Write(m_gameConfig.m_LowQuality.ToString());
 		writer.Write(m_gameConfig.m_Lang.ToString());
 
-		for(int i = 0; i < (int)TUTORIAL_TYPE.MAX; i++)
+		for(int i = 0; i < (int)TutorialList.TL_Max; i++)
 		{
 			writer.Write(m_gameConfig.m_bTutorialRecord[i].ToString());
 		}

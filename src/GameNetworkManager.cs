@@ -398,6 +398,7 @@ public class GameNetworkManager
 				
 				m_RecvBuffer = null;
 				m_RecvBuffer = new byte[MAX_BUFFER];
+				m_Offset = 0;
 				
 				if(m_NetworkStream != null)
 				{
@@ -487,13 +488,13 @@ public class GameNetworkManager
 		byte[] bys = br.ReadBytes((int)lSize - usHeaderSize);
 			
 		byte [] tmpByte = null;
-		switch((PACKET_ENCRYPT)btEncriptType)
+		switch((PACKET_ENCRYPT_TYPE)btEncriptType)
 		{
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_AES:
+			case PACKET_ENCRYPT_TYPE.pET_AES:
 				tmpByte = m_Cipher.Encrypt(bys);
 				System.Buffer.BlockCopy (tmpByte, 0, m_SendTempBuffer, usHeaderSize, tmpByte.Length);
 				break;
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_XOR:
+			case PACKET_ENCRYPT_TYPE.pET_XOR:
 				tmpByte = m_Cipher.DecryptXOR(bys, (byte)(m_SendCount + 1));
 				System.Buffer.BlockCopy (tmpByte, 0, m_SendTempBuffer, usHeaderSize, tmpByte.Length);
 				break;
@@ -716,13 +717,13 @@ public class GameNetworkManager
 		byte[] bys = br.ReadBytes((int)lSize - 8);
 		
 		byte [] tmpByte = null;
-		switch((PACKET_ENCRYPT)btEncriptType)
+		switch((PACKET_ENCRYPT_TYPE)btEncriptType)
 		{
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_AES:
+			case PACKET_ENCRYPT_TYPE.pET_AES:
 				tmpByte = m_Cipher.Encrypt(bys);
 				System.Buffer.BlockCopy (tmpByte, 0, m_SendBuffer, 8, tmpByte.Length);
 				break;
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_XOR:
+			case PACKET_ENCRYPT_TYPE.pET_XOR:
 				tmpByte = m_Cipher.DecryptXOR(bys, (byte)(m_SendCount + 1));
 				System.Buffer.BlockCopy (tmpByte, 0, m_SendBuffer, 8, tmpByte.Length);
 				break;
@@ -783,12 +784,12 @@ public class GameNetworkManager
 		
 		byte [] tmpByte = null;
 		
-		switch((PACKET_ENCRYPT)encryptType)
+		switch((PACKET_ENCRYPT_TYPE)encryptType)
 		{
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_AES:
+			case PACKET_ENCRYPT_TYPE.pET_AES:
 				tmpByte = m_Cipher.Decrypt(data);
 				break;
-			case PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_XOR:
+			case PACKET_ENCRYPT_TYPE.pET_XOR:
 				tmpByte = m_Cipher.DecryptXOR(data, (byte)m_RecvCount);
 				break;
 			default:
@@ -817,7 +818,7 @@ public class GameNetworkManager
 
 		bw.Write(packetSize);
 		bw.Write(packetSize);
-		bw.Write((ushort)PROTOCAL_TYPE.PROTOCAL_CS_CLIENT_HELLO);
+		bw.Write((ushort)PROTOCAL_TYPE.NET_CONNECT);
 
 		bw.Write(uuid.ToByteArray(), 0, uuid.ToByteArray().Length);
 		bw.Write((byte)0);
@@ -829,10 +830,10 @@ public class GameNetworkManager
 		ushort usSize = 0;
 		byte usSequence = 0;
 
-		PacketEncrpt((byte)PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_NONE, cursize, out usCheckSum, out usSize, out usSequence);
+		PacketEncrpt((byte)PACKET_ENCRYPT_TYPE.pET_NONE, cursize, out usCheckSum, out usSize, out usSequence);
 		bw.Seek((int)usSizePos, SeekOrigin.Begin);
 		bw.Write(usSize);
-		bw.Write((byte)PACKET_ENCRYPT.ePE_PACKET_ENCRYPT_NONE);
+		bw.Write((byte)PACKET_ENCRYPT_TYPE.pET_NONE);
 		bw.Write(usSequence);
 		bw.Write(usCheckSum);
 

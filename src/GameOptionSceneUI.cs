@@ -38,7 +38,7 @@ public class GameOptionSceneUI : SceneUI
 	private IntroducePopUp				m_GameIntroducePopUp;
 
 	public override int GetClassType()
-		{ return (int)CLASS_ID.CLASS_SINGLE_OPTION; }
+		{ return (int)CLASS_TYPE.CT_SCENE_UI; }
 
 	void Start()
 	{
@@ -230,24 +230,24 @@ public class GameOptionSceneUI : SceneUI
 
 	public void OnCHIBtn()
 	{
-		SetLang((int)GlobalData.eLANGUAGE.CHI);
+		SetLang((int)LANGUAGE.CHI);
 	}
 
 	public void OnENGBtn()
 	{
-		SetLang((int)GlobalData.eLANGUAGE.ENG);
+		SetLang((int)LANGUAGE.ENG);
 	}
 	public void OnESPBtn()
 	{
-		SetLang((int)GlobalData.eLANGUAGE.ESP);
+		SetLang((int)LANGUAGE.ESP);
 	}
 	public void OnJPBtn()
 	{
-		SetLang((int)GlobalData.eLANGUAGE.JP);
+		SetLang((int)LANGUAGE.JP);
 	}
 	public void OnKORBtn()
 	{
-		SetLang((int)GlobalData.eLANGUAGE.KOR);
+		SetLang((int)LANGUAGE.KOR);
 	}
 
 	public void OnVibLock(GameObject go)
@@ -524,7 +524,7 @@ public class GameOptionSceneUI : SceneUI
 	private void SendErrorReportOK(GameObject go)
 	{
 		FtpManager tFtpManager = new FtpManager();
-		string tUrl = "ftp://203.0.113.10:8228/Report/";
+		string tUrl = FtpManager.REPORT_URL;
 
 		string tCreatedDate = DateTime.Now.ToString("yyyy-MM-dd");
 		string tMakeURL = string.Format("{0}{1}", tUrl, tCreatedDate);

@@ -52,11 +52,11 @@ public class GameRankData
 		m_NLRankBatterList		= new List<PlayerCard>();
 		m_NLRankPitcherList		= new List<PlayerCard>();
 
-		// One card slot per TITLE_HOLDER_TYPE. The slots are reused each season through Clear and
+		// One card slot per SEASON_AWARDS. The slots are reused each season through Clear and
 		// SetCardInfo, not replaced.
-		m_AwardPlayer			= new PlayerCard[(int)TITLE_HOLDER_TYPE.eTHT_SIZE];
+		m_AwardPlayer			= new PlayerCard[(int)SEASON_AWARDS.eSA_MAX];
 
-		for(int i = 0; i < (int)TITLE_HOLDER_TYPE.eTHT_SIZE; ++i)
+		for(int i = 0; i < (int)SEASON_AWARDS.eSA_MAX; ++i)
 		{			
 			m_AwardPlayer[i] = new PlayerCard();
 			m_AwardPlayer[i].Init();
@@ -315,7 +315,7 @@ public class GameRankData
 			// card.
 			teamUID = (byte)Utility.GetTeamUID(item.Value.m_teamUID);
 			
-			if(Utility.GetLeague(teamUID) == PLAYERCARD_LEAGUE.AL)		AddBatter(item.Value, m_ALRankBatterList);
+			if(Utility.GetLeague(teamUID) == TEAM_LEAGUE.AL)		AddBatter(item.Value, m_ALRankBatterList);
 			else														AddBatter(item.Value, m_NLRankBatterList);
 		}
 
@@ -324,7 +324,7 @@ public class GameRankData
 		teamUID = (byte)Utility.GetTeamUID(GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
 		List<PlayerCard> myList;
 
-		if(Utility.GetLeague(teamUID) == PLAYERCARD_LEAGUE.AL)		myList = m_ALRankBatterList;
+		if(Utility.GetLeague(teamUID) == TEAM_LEAGUE.AL)		myList = m_ALRankBatterList;
 		else														myList = m_NLRankBatterList;
 
 		PlayerCard playerCard = null;
@@ -402,14 +402,14 @@ public class GameRankData
 		{
 			teamUID = (byte)Utility.GetTeamUID(item.Value.m_teamUID);
 			
-			if(Utility.GetLeague(teamUID) == PLAYERCARD_LEAGUE.AL)		AddPitcher(item.Value, m_ALRankPitcherList);
+			if(Utility.GetLeague(teamUID) == TEAM_LEAGUE.AL)		AddPitcher(item.Value, m_ALRankPitcherList);
 			else														AddPitcher(item.Value, m_NLRankPitcherList);
 		}
 
 		teamUID = (byte)Utility.GetTeamUID(GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
 		List<PlayerCard> myList;
 
-		if(Utility.GetLeague(teamUID) == PLAYERCARD_LEAGUE.AL)		myList = m_ALRankPitcherList;
+		if(Utility.GetLeague(teamUID) == TEAM_LEAGUE.AL)		myList = m_ALRankPitcherList;
 		else														myList = m_NLRankPitcherList;
 
 		PlayerCard playerCard = null;
@@ -475,7 +475,7 @@ public class GameRankData
 	/// </summary>
 	public void ClearTitleHolder()
 	{
-		for(int i = 0; i < (int)TITLE_HOLDER_TYPE.eTHT_SIZE; ++i)
+		for(int i = 0; i < (int)SEASON_AWARDS.eSA_MAX; ++i)
 		{
 			m_AwardPlayer[i].Clear();
 		}
@@ -490,8 +490,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_CY].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_CY].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_CY_YOUNG].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_CY_YOUNG].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -502,8 +502,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_CY].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_CY].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_CY_YOUNG].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_CY_YOUNG].SetLinkRecord(list[0]);
 		}
 	}
 
@@ -514,8 +514,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_HANKAARON].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_HANKAARON].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_HANK_AARON].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_HANK_AARON].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -526,8 +526,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_HANKAARON].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_HANKAARON].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_HANK_AARON].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_HANK_AARON].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -540,8 +540,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_RELEIFMAN_POINT].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_RELEIFMAN_POINT].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_RELIEF_MAN].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_RELIEF_MAN].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -552,8 +552,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_RELEIFMAN_POINT].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_RELEIFMAN_POINT].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_RELIEF_MAN].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_RELIEF_MAN].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -566,8 +566,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_MVP].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_AL_MVP].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_MVP].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_AL_MVP].SetLinkRecord(list[0]);
 		}
 	}
 	
@@ -578,8 +578,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_MVP].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_NL_MVP].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_MVP].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_NL_MVP].SetLinkRecord(list[0]);
 		}
 	}
 
@@ -593,8 +593,8 @@ public class GameRankData
 		
 		if(list.Count > 0)
 		{
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_WSMVP].SetCardInfo(list[0]);
-			m_AwardPlayer[(int)TITLE_HOLDER_TYPE.eTHT_WSMVP].SetLinkRecord(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_WS_MVP].SetCardInfo(list[0]);
+			m_AwardPlayer[(int)SEASON_AWARDS.eSA_WS_MVP].SetLinkRecord(list[0]);
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
-using AssetBundles;
 
 /// <summary>
 /// Static match rules shared by the game flow. Every member reads its tables and config through
@@ -2786,7 +2785,7 @@ public class GameRule
     // </summary>
     public static float GetBallTypeSate(AISimulationPlayer playerData, int ballTypeID)
     {
-        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_MAX; ++iPitchingSlot)
+        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++iPitchingSlot)
         {
             if (ballTypeID == playerData.GetPlayerCardBaseInfo().GetPitcherPitchType((BPLAYER_PITCH)iPitchingSlot))
             {
@@ -2799,7 +2798,7 @@ public class GameRule
 
     public static float GetBallTypeSate(BPlayerCardBaseInfo playerData, int ballTypeID)
     {
-        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_MAX; ++iPitchingSlot)
+        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++iPitchingSlot)
         {
             if (ballTypeID == playerData.GetPitcherPitchType((BPLAYER_PITCH)iPitchingSlot))
             {
@@ -2819,7 +2818,7 @@ public class GameRule
         turn = 0;
         count = 0;
 
-        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_MAX; ++iPitchingSlot)
+        for (BPLAYER_STATPICTH iPitchingSlot = BPLAYER_STATPICTH.eBPSP_PITCH1; iPitchingSlot < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++iPitchingSlot)
         {
             if (ballTypeID == playerData.GetPlayerCardBaseInfo().GetPitcherPitchType((BPLAYER_PITCH)iPitchingSlot))
             {
@@ -2910,7 +2909,7 @@ public class GameRule
         MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
         // The batter view and the throw view use different ratios. Scenes other than
         // HDLSceneManager always use the batter-view ratio.
-        if (gameManager.GetClassType() == (int)EMCT.EMCT_HDLSM)
+        if (gameManager.GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager)
         {
             HDLSceneManager manager = gameManager as HDLSceneManager;
             if (manager.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)
@@ -2954,7 +2953,7 @@ public class GameRule
         float meter = 0;
 
         MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
-        if (gameManager.GetClassType() == (int)EMCT.EMCT_HDLSM)
+        if (gameManager.GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager)
         {
             HDLSceneManager manager = gameManager as HDLSceneManager;
             if (manager.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)

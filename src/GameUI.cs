@@ -181,6 +181,31 @@ public class GameUI
 	{
 		return s_IsActive_MissionAssignPopup;		
 	}
+	/// <summary>
+	/// Shows one completed mission: its name and description, and the receive note when a reward
+	/// waits (achievements have none). MissionManager shows the next one only after
+	/// s_IsActive_MissionPopup is cleared by the close button or by a scene load.
+	/// </summary>
+	public static void ActiveMissionCompleteAlarm(bool bNotifyReceive, MissionInfo missionInfo)
+	{
+		GameObject alarm = UnityEngine.Object.Instantiate(Resources.Load("UI/MissionCompleteAlarm")) as GameObject;
+		GameObject anchorObj = GameObject.Find("Anchor");
+		alarm.transform.parent = anchorObj.transform;
+		alarm.transform.localScale = Vector3.one;
+
+		alarm.transform.Find("Title").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(missionInfo.NameID);
+		alarm.transform.Find("Desc").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(missionInfo.DescID);
+		alarm.transform.Find("Receive").gameObject.SetActive(bNotifyReceive);
+		alarm.transform.Find("CloseBtn").GetComponent<UIImageButton>().onClick = CloseMissionCompleteAlarm;
+
+		CommonSoundManager.PlaySound(E_COMMON_SOUND_EFFECT.e_CSE_MISSION_SUCCESS, true);
+		s_IsActive_MissionPopup = true;
+	}
+	static void CloseMissionCompleteAlarm(GameObject go)
+	{
+		UnityEngine.Object.Destroy(go.transform.parent.gameObject);
+		s_IsActive_MissionPopup = false;
+	}
 	/*===========================================================
     Desc  : Game Pause UI
 	=============================================================*/
@@ -227,7 +252,7 @@ public class GameUI
 		s_IsActive_GamePausePopup = true;
 
 		MonoBehaviourExtend manager = GlobalData.GetGameManager();
-		if( manager != null && manager.GetClassType() == (int)ePrefabClassType.HDLScene){
+		if( manager != null && manager.GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager){
 			HDLSceneManager sceneManager = manager as HDLSceneManager;
 			// Records whether the play UI layer was visible, so closing the popup shows it again
 			// only if pausing hid it.
@@ -255,7 +280,7 @@ public class GameUI
 		
 
 		MonoBehaviourExtend manager = GlobalData.GetGameManager();
-		if( manager != null && manager.GetClassType() == (int)ePrefabClassType.HDLScene){
+		if( manager != null && manager.GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager){
 			HDLSceneManager sceneManager = manager as HDLSceneManager;
 			if( s_IsActive_GamePause_PlayUI)
 				sceneManager.m_UILayer[0].SetActive(true);

@@ -59,6 +59,8 @@ public class GlobalData
 	public static int		 g_BattleNextEnterPoint = 0;	// 다음 손님 입성 구장3개중 하나
 	public static int		 g_BattleEnemyCountry = 0;		// 적 국가번호
 	public static byte		 g_OtherTeamUID = 0;			// 상대방의 팀UID
+	public static byte		 g_MyTeamUID = 0;				// my team UID in a friendly match; 0 = unset
+	public static bool		 g_BRIRAFEN = false;			// true: mouse input instead of touch
     public static uint       g_PlayGround = 0;              // 0이면 Korea 1이면 USA
     
 	// AI batter가 수행시, Game에서 배팅 입력을 받아야 하는

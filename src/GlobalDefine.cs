@@ -1,10 +1,6 @@
 using UnityEngine;
-using SBPacket;
 
-using SBDEFINE;
-using SBGameDefine;
 using UnityEngine.SceneManagement;
-using Toast;
 
 public enum PROTOCAL_TYPE
 {

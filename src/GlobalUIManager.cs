@@ -153,9 +153,9 @@ public class GlobalUIManager : MonoBehaviour
             return;
         }
 
-        EGameClassType eClass = GlobalData.GetGameManager().GetClassType();
-        if( eClass == EGameClassType.Result 
-           || eClass == EGameClassType.MatchResult )
+        int eClass = GlobalData.GetGameManager().GetClassType();
+        if( eClass == CLASS_TYPE.CT_BATTLEMODE_RESULT_SCENE_MGR 
+           || eClass == CLASS_TYPE.CT_LEAGUE_MATCHRESULT_SCENE_MGR )
         {
 
             return;
@@ -829,7 +829,7 @@ public class GlobalUIManager : MonoBehaviour
             return;
         }
         
-        if( GlobalData.GetGameManager().GetClassType() == EGameClassType.Download )
+        if( GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_LOGO_SCENE_MGR )
         {
             return;
         }
@@ -874,8 +874,8 @@ public class GlobalUIManager : MonoBehaviour
             return;
         }
 
-        if (GlobalData.GetGameManager().GetClassType() == EGameClassType.Result || 
-            GlobalData.GetGameManager().GetClassType() == EGameClassType.MatchResult)
+        if (GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_BATTLEMODE_RESULT_SCENE_MGR || 
+            GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_LEAGUE_MATCHRESULT_SCENE_MGR)
         {
             GlobalData.GetGameManager().OnBackButton();
             return;

@@ -272,7 +272,7 @@ using UnityEngine;
             MonoBehaviourExtend l_GameManager = GlobalData.GetGameManager();
             // Only an HDL scene manager in pitcher play uses the throw-view ratio; batter play and
             // any other manager type use the hit-view ratio.
-            if (l_GameManager.GetClassType() == ClassType.EN_CLASS_TYPE_HDL_SCENE_MANAGER)
+            if (l_GameManager.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
             {
                 HDLSceneManager l_thisScene = l_GameManager as HDLSceneManager;
                 if (l_thisScene.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)

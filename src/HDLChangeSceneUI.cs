@@ -111,13 +111,13 @@ public class HDLChangeSceneUI
 	}
 
 	/// <summary>
-	/// Only the OPEN state has anything to hide; other states are ignored.
+	/// Only the LINEUPUI_OPENNING state has anything to hide; other states are ignored.
 	/// </summary>
 	public void OnExit(HDLSCENE_UI_STATE eType)
 	{
 		switch(eType)
 		{
-		case HDLSCENE_UI_STATE.OPEN:
+		case HDLSCENE_UI_STATE.LINEUPUI_OPENNING:
 			m_GameOpenningGroup.SetActive(false);
 			m_GameOpenningGroup_BattleMode.SetActive(false);
 			break;
@@ -139,7 +139,7 @@ public class HDLChangeSceneUI
 	{
 		switch(eType)
 		{
-		case HDLSCENE_UI_STATE.OPEN:
+		case HDLSCENE_UI_STATE.LINEUPUI_OPENNING:
             // The battle-mode flag picks which of the two opening groups is shown; the other stays
             // hidden.
             if (GlobalData.g_bNetworkBattleMode)
@@ -170,7 +170,7 @@ public class HDLChangeSceneUI
 		_key = TeamIDTBL.GetIcon(_gameMgr.m_awayTeamUID, TEAM_ICON.SIZE_256x256);
 		_AwayLogo.GetComponent<UITexture>().mainTexture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_MLB_UITexture_" + _key, "MLB_UITexture/" + _key, false) as Texture;
         
-        if (Utility.GetLeague(_gameMgr.m_homeTeamUID) == LEAGUE.AL)
+        if (Utility.GetLeague(_gameMgr.m_homeTeamUID) == TEAM_LEAGUE.AL)
         {
         	m_GameOpenningGroup_BattleMode.transform.FindChild("GOG_BM_SeasonImg").GetComponent<UISprite>().spriteName = "152 al";
         }
@@ -250,7 +250,7 @@ public class HDLChangeSceneUI
 		else 
 		{
 			// 정규시즌인 경우 현재 리그(AL/NL)에 맞게 아이콘을 셋팅해줌.
-			if (Utility.GetLeague(_gameMgr.m_homeTeamUID) == LEAGUE.AL)
+			if (Utility.GetLeague(_gameMgr.m_homeTeamUID) == TEAM_LEAGUE.AL)
 			{
 				m_SeasonImg.spriteName = "152 al";
 			}

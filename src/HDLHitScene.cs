@@ -464,7 +464,7 @@ public class HDLHitScene : ClassObject
             // This dereferences LEVEL_MANAGER even when the attach attempt above failed.
             LEVEL_MANAGER.m_GameUIManager.SetSceneUI(m_SceneUI);
 
-            m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_FISRT);
+            m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_INITIALIZE);
             m_SceneUI.ShowGameUI(false);
             // 글로벌 상수 테이블을 가져온다....
             m_GlobalConstTBL = LEVEL_MANAGER.m_TBLManager.GetTable(TBL_NAME.eTN_GLOBAL_CONST_TBL) as BGlobalConstTBL;
@@ -475,7 +475,7 @@ public class HDLHitScene : ClassObject
 
     public void StartGround()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_GROUND);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_GROUND);
     }
 
     public void StartLineUp()
@@ -485,7 +485,7 @@ public class HDLHitScene : ClassObject
         // 선발 교체
         m_HDLSceneManager.GetAIPlayerManager().m_DefenseTeam.SetPitcherAdmission();
         m_HDLSceneManager.m_MainUI.ShowUI(HDLSCENE_UI_STATE.LINEUPUI_LINEUPGROUP);
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_LINEUP);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_LINEUP);
     }
 
     public void StartBatterAdmission()
@@ -569,7 +569,7 @@ public class HDLHitScene : ClassObject
             m_PlayerCatcher.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_C_WAIT_RES_2);
         }
 
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_BATTER_ADMISSION);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_BATTER_ADMISSION);
     }
 
     public void StartPitcherAdmission()
@@ -672,18 +672,18 @@ public class HDLHitScene : ClassObject
             GlobalData.GetIngameSoundMgr().PlaySound(GAME_SOUND.eGS_SPECTATORIDLE);
         }
 
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_PITCHER_ADMISSION);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_PITCHER_ADMISSION);
         m_HDLSceneManager.m_MainUI.ShowUI_PitcherAdmission(m_PlayerPitcher);
     }
 
     public void StartScore()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_SCORE);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_SCORE);
     }
 
     public void StartStealBase()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_STEAL_BASE);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_STEAL_BASE);
 
         int iPlayWho = m_PlayerBatter.m_AIManager.m_AttackTeam.GetBatterCurrLineUP(m_PlayerBatter);
         if (iPlayWho == (int)BATTER_ORDER_IN_GAME.eBOIG_HUMAN)
@@ -718,7 +718,7 @@ public class HDLHitScene : ClassObject
 
     public void StartPrediction()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_PREDICTION);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_PREDICTION);
     }
 
     public void StartPrepare()
@@ -760,12 +760,12 @@ public class HDLHitScene : ClassObject
     public void StartTurnEnd()
     {
         m_HDLSceneManager.m_MainUI.ClearPitchingZone();
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_TURN_END);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END);
     }
 
     public void StartBallDead()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_BALLDEAD);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_BALL_DEAD);
     }
 
     public void StartHomeRunScene()
@@ -775,22 +775,22 @@ public class HDLHitScene : ClassObject
 
     public void StartCalcPitching()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_CALC_PITCHING);
     }
 
     public void StartCalcOut()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_CALC_OUT);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_CALC_OUT);
     }
 
     public void StartChangeInning()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_CHANGE_INNING);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_INNING_CHANGE_DELAY);
     }
 
     public void StartGameResult()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_GAME_RESULT);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_GAME_RESULT);
     }
 
     /// <summary>
@@ -801,15 +801,15 @@ public class HDLHitScene : ClassObject
     {
         int iState = m_SceneState.GetSceneState();
         if (iState == 17 ||
-            iState == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING ||
-            iState == (int)HDLS_SCENE_STATE.eHDLS_CALC_OUT ||
-            iState == (int)HDLS_SCENE_STATE.eHDLS_TURN_END ||
-            iState == (int)HDLS_SCENE_STATE.eHDLS_BUNT_OUT ||
-            iState == (int)HDLS_SCENE_STATE.eHDLS_GAME_RESULT)
+            iState == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING ||
+            iState == (int)PITCHER_SCENESTATE.ePS_CALC_OUT ||
+            iState == (int)PITCHER_SCENESTATE.ePS_TURN_END ||
+            iState == (int)PITCHER_SCENESTATE.ePS_BUNT_OUT ||
+            iState == (int)PITCHER_SCENESTATE.ePS_GAME_RESULT)
         {
             return;
         }
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_USER_WAIT);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT);
     }
 
     public void OnExitThrow()
@@ -847,12 +847,12 @@ public class HDLHitScene : ClassObject
 
     public void StartFoulBall()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_FOUL_BALL);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_FOUL_BALL);
     }
 
     public void StartBuntOut()
     {
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_BUNT_OUT);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_BUNT_OUT);
     }
 
     public void OnEnterStealBase()
@@ -1179,13 +1179,13 @@ public class HDLHitScene : ClassObject
 					switch (lastMotionType)
 					{
 						case PLAYER_MOTION_TYPE.ePMT_B_SWING_OUT:
-                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_INNING_CHANGE_BACK_LH : eCameraType.eCT_INNING_CHANGE_BACK_RH);
+                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_SWINGOUTCAMERA1L : eCameraType.eCT_SWINGOUTCAMERA1);
 						break;
 						case PLAYER_MOTION_TYPE.ePMT_B_SWING_OUT_2:
-                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_INNING_CHANGE_BACK_LH2 : eCameraType.eCT_INNING_CHANGE_BACK_RH2);
+                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_SWINGOUTCAMERA2L : eCameraType.eCT_SWINGOUTCAMERA2);
 						break;
 						default:
-                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_INNING_CHANGE_LH : eCameraType.eCT_INNING_CHANGE_RH);
+                            m_CameraManager.ActiveCamera(m_PlayerBatter.IsLeftHitter() ? eCameraType.eCT_CHECKOUTCAMERA1L : eCameraType.eCT_CHECKOUTCAMERA1);
 						break;
 					}   
                 }
@@ -1193,11 +1193,11 @@ public class HDLHitScene : ClassObject
                 {
                     if (GameRule.IsLeftThrow(m_PlayerPitcher.GetCardBaseInfo().GetHand()))
                     {
-                        m_CameraManager.ActiveCamera(((fVal < 1f) ? eCameraType.eCT_INNING_CHANGE_BACK2_LH : eCameraType.eCT_INNING_CHANGE_LH2));
+                        m_CameraManager.ActiveCamera(((fVal < 1f) ? eCameraType.eCT_PITCHERSTRIKEOUTCAMERA1L : eCameraType.eCT_PITCHERSTRIKEOUTCAMERA2L));
                     }
                     else
                     {
-                        m_CameraManager.ActiveCamera(((fVal < 1f) ? eCameraType.eCT_INNING_CHANGE_BACK2_RH : eCameraType.eCT_INNING_CHANGE_RH2));
+                        m_CameraManager.ActiveCamera(((fVal < 1f) ? eCameraType.eCT_PITCHERSTRIKEOUTCAMERA1R : eCameraType.eCT_PITCHERSTRIKEOUTCAMERA2R));
                     }
                 }
             }
@@ -1211,14 +1211,14 @@ public class HDLHitScene : ClassObject
                     m_SceneUI.OnOffBatterGUI(false);
                     if (GameRule.IsLeftThrow(m_PlayerPitcher.GetCardBaseInfo().GetHand()))
                     {
-                        m_CameraManager.ActiveCamera((m_bCriticalSituation == false) ? eCameraType.eCT_INNING_CHANGE_LH3 : eCameraType.eCT_INNING_CHANGE_LH4);
+                        m_CameraManager.ActiveCamera((m_bCriticalSituation == false) ? eCameraType.eCT_PITCHERSTRIKEOUTCHANGECAMERA1L : eCameraType.eCT_PITCHERSTRIKEOUTCHANGECAMERA2L);
                     }
                     else
                     {
-                        m_CameraManager.ActiveCamera((m_bCriticalSituation == false) ? eCameraType.eCT_INNING_CHANGE_RH3 : eCameraType.eCT_INNING_CHANGE_RH4);
+                        m_CameraManager.ActiveCamera((m_bCriticalSituation == false) ? eCameraType.eCT_PITCHERSTRIKEOUTCHANGECAMERA1R : eCameraType.eCT_PITCHERSTRIKEOUTCHANGECAMERA2R);
                     }
                 }
-                PlayPitcherMotion((m_bCriticalSituation == false) ? PLAYER_MOTION_TYPE.ePMT_P_VICTORY : PLAYER_MOTION_TYPE.ePMT_P_VICTORY_1, false);
+                PlayPitcherMotion((m_bCriticalSituation == false) ? PLAYER_MOTION_TYPE.ePMT_P_STRIKE_OUT_CHANGE : PLAYER_MOTION_TYPE.ePMT_P_STRIKE_OUT_CHANGE_2, false);
             }
         }
 
@@ -1353,8 +1353,8 @@ public class HDLHitScene : ClassObject
     public void OnEnterLineUp2()
     {
         m_HDLSceneManager.OnEnterLineUp2();
-        if (Utility.CheckRandomPer100(50f)) m_CameraManager.ActiveCamera((m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_TOP) ? eCameraType.eCT_LINEUPCAMERA2L : eCameraType.eCT_LINEUPCAMERA2R);
-        else m_CameraManager.ActiveCamera((m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_TOP) ? eCameraType.eCT_LINEUPCAMERA4L : eCameraType.eCT_LINEUPCAMERA4R);
+        if (Utility.CheckRandomPer100(50f)) m_CameraManager.ActiveCamera((m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_TOP) ? eCameraType.eCT_LINEUPCAMERA2L : eCameraType.eCT_LINEUPCAMERA2);
+        else m_CameraManager.ActiveCamera((m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_TOP) ? eCameraType.eCT_LINEUPCAMERA2L_1 : eCameraType.eCT_LINEUPCAMERA2_1);
     }
 
     public void OnEnterLineUp3()
@@ -1628,7 +1628,7 @@ public class HDLHitScene : ClassObject
             case PLAY_SCENE_TYPE.ePST_BATTER:
                 {
                     // 공을 친다.
-                    if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_TIME_LIMIT)
+                    if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_THROW)
                     {
                         OnHitButton();
                     }
@@ -1637,11 +1637,11 @@ public class HDLHitScene : ClassObject
             case PLAY_SCENE_TYPE.ePST_PITCHER:
                 {
                     // 엄지를 떼면서 공을 던진다.
-                    if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_THROW_TIMING)
+                    if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_THROWTIMING)
                     {
                         SetActiveThrowMotion();
                     }
-                    else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_USER_WAIT)
+                    else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT)
                     {
                         OnThrowButton(AIBASE_PLAYER_ROLE.eABPR_NONE);
                     }
@@ -1680,18 +1680,18 @@ public class HDLHitScene : ClassObject
             case PLAY_SCENE_TYPE.ePST_BATTER:
                 {
                     // Ability Check
-                    if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_PREDICTION)
+                    if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_PREDICTION)
                     {
                         SetThrowMotion();
                     }
                     // Baserunner Check
-                    else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_STEAL_BASE)
+                    else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_STEAL_BASE)
                     {
                         // Either the prediction or the steal-base state leads to the throw setup
                         // when the stick is released.
                         SetThrowMotion();
                     }
-                    else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING)
+                    else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING)
                     {
                         // Four balls advances through the walk motion instead, so a release on a
                         // walk does not restart the scene.
@@ -1721,7 +1721,7 @@ public class HDLHitScene : ClassObject
                     {
                         // 아무것도 하지 않는다.
                     }
-                    else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING)
+                    else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING)
                     {
 						if (m_HDLSceneManager.GetBallCount() != 4)
 						{
@@ -2248,13 +2248,13 @@ public class HDLHitScene : ClassObject
         if (m_SceneState.CurPitcherMode() == HDLS_PITCHER_MODE.eHDLS_PM_WINNINGSHOT)
         {
             m_PlayerPitcher.CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_WINNINGSHOT_THROW);
-            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_PERFECTBALL, 1);
+            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_PERFECTBALL, 1, true);
         }
         else
         {
             m_PlayerPitcher.CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_THROW);
             if (m_PitcherRelease == BPLAYER_PITCH_RELEASE.eBPP_RELEASE_PERFECT)
-                LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_PERFECT_PITCH, 1);
+                LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_PERFECT_PITCH, 1, true);
         }
 
         m_BallData = LEVEL_MANAGER.m_BallDataManager.GetBallData(m_currBallTypeID);
@@ -3289,7 +3289,7 @@ public class HDLHitScene : ClassObject
         // Physics를 계산하므로,
         BuildNewSpline(pos);
 
-        m_SceneState.SetSceneState((int)HDLS_SCENE_STATE.eHDLS_TIME_LIMIT);
+        m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_THROW);
 
         CalcAIHitTimming();
 
@@ -3307,10 +3307,10 @@ public class HDLHitScene : ClassObject
     public void PlayHDAnmation()
     {
         if (m_SceneState.GetSceneState() == 11 ||
-            m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING ||
-            m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_TURN_END)
+            m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING ||
+            m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_TURN_END)
         {
-            m_HDBall = Instantiate(AssetBundleManager.LoadAssetBundleData("AssetBundle_Game", "Game/HDBall"), Vector3.zero, Quaternion.identity) as GameObject;
+            m_HDBall = GameObject.Instantiate(AssetBundleManager.LoadAssetBundleData("AssetBundle_Game", "Game/HDBall"), Vector3.zero, Quaternion.identity) as GameObject;
             m_HDBall.name = "BALL_HD";
             m_HDBall.transform.position = Vector3.zero;
             m_HDBall.animation.Play("ball throw animation");
@@ -3344,9 +3344,9 @@ public class HDLHitScene : ClassObject
             case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_2:
             case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_3:
             case PLAYER_MOTION_TYPE.ePMT_B_BUNT_CANCLE:
-            case PLAYER_MOTION_TYPE.ePMT_B_CANCEL_1:
+            case PLAYER_MOTION_TYPE.ePMT_B_CANCEL:
             case PLAYER_MOTION_TYPE.ePMT_B_CANCEL_2:
-                if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING)
+                if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING)
                 {
                     if (m_PlayerBatter.GetGameObject() == go)
                     {
@@ -3383,7 +3383,7 @@ public class HDLHitScene : ClassObject
                 }
                 break;
             case PLAYER_MOTION_TYPE.ePMT_B_FOUR_BALL:
-                    if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_CALC_PITCHING &&
+                    if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_CALC_PITCHING &&
                         m_PlayerBatter.GetGameObject() == go)
                     {
                         m_CameraManager.ActiveCamera(Utility.CheckRandomPer100(50f) ? eCameraType.eCT_3BASECAMERA : eCameraType.eCT_HOMERUN_RUN2);
@@ -3450,7 +3450,7 @@ public class HDLHitScene : ClassObject
 				}
                 break;
             case PLAYER_MOTION_TYPE.ePMT_R_HOMERUN_RUN:
-                if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_HOMERUN)
+                if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_HOMERUN_SCENE)
                 {
                     if (Utility.CheckRandomPer100(50f))
                         m_CameraManager.ActiveCamera(eCameraType.eCT_HOMERUN_RUN2);
@@ -3460,7 +3460,7 @@ public class HDLHitScene : ClassObject
                 }
                 break;
             case PLAYER_MOTION_TYPE.ePMT_R_HOMERUN_RUN_1:
-                if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_HOMERUN)
+                if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_HOMERUN_SCENE)
                 {
 					if (Utility.CheckRandomPer100(50f))
 					{
@@ -3760,7 +3760,7 @@ public class HDLHitScene : ClassObject
         PlayHitterMotion(PLAYER_MOTION_TYPE.ePMT_B_BUNT_SWING, false);
 
         GlobalData.GetIngameSoundMgr().PlaySound(GAME_SOUND.eGS_BUNT);
-        GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_BUNT, 1);
+        GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_BUNT, 1, true);
 
         if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_vibe == true)
         {
@@ -4060,7 +4060,7 @@ public class HDLHitScene : ClassObject
 
         // 공격팀의 스코어
         TeamManager teamMgr = m_HDLSceneManager.GetAIPlayerManager().m_AttackTeam;
-        if (teamMgr.GetDugOutType() == DUGOUT_TYPE.eDT_AWAY_TEAM)
+        if (teamMgr.GetDugOutType() == TEAM_TYPE.eTM_AWAY)
         {
             attackTeamPoint = m_HDLSceneManager.m_AwayTeamPoint;
             defenceTeamPoint = m_HDLSceneManager.m_HomeTeamPoint;
@@ -4121,7 +4121,7 @@ public class HDLHitScene : ClassObject
 
         // 공격팀의 스코어
         TeamManager teamMgr = m_HDLSceneManager.GetAIPlayerManager().m_AttackTeam;
-        if (teamMgr.GetDugOutType() == DUGOUT_TYPE.eDT_AWAY_TEAM)
+        if (teamMgr.GetDugOutType() == TEAM_TYPE.eTM_AWAY)
         {
             attackTeamPoint = m_HDLSceneManager.m_AwayTeamPoint;
             defenceTeamPoint = m_HDLSceneManager.m_HomeTeamPoint;
@@ -5031,11 +5031,11 @@ public class HDLHitScene : ClassObject
 
     public void OnRunButton(AI_BASE_RUNNING aiBase)
     {
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_STEAL_BASE)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_STEAL_BASE)
         {
             m_HDLSceneManager.SelectStealToggle(aiBase);
         }
-        else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_USER_WAIT)
+        else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT)
         {
             m_HDLSceneManager.ActiveRun(aiBase);
         }
@@ -5043,7 +5043,7 @@ public class HDLHitScene : ClassObject
 
     public void OnBackRunButton(AI_BASE_RUNNING aiBase)
     {
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_USER_WAIT)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT)
         {
             m_HDLSceneManager.ActiveBackRun(aiBase);
         }
@@ -5051,7 +5051,7 @@ public class HDLHitScene : ClassObject
 
     public void OnAllNextBaseRunButton()
     {
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_USER_WAIT)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT)
         {
             m_HDLSceneManager.ActiveAllNextBaseRun();
         }
@@ -5059,7 +5059,7 @@ public class HDLHitScene : ClassObject
 
     public void OnAllBackBaseRunButton()
     {
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_USER_WAIT)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_USER_CONTROL_WAIT)
         {
             m_HDLSceneManager.ActiveAllBackBaseRun();
         }
@@ -5179,7 +5179,7 @@ public class HDLHitScene : ClassObject
     public void OnBaseButton(AIBASE_PLAYER_ROLE aiBase)
     {
         bool bRightSelected = true;
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_HOMERUN)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_HOMERUN_SCENE)
         {
             return;
         }
@@ -5199,7 +5199,7 @@ public class HDLHitScene : ClassObject
                     break;
             }
         }
-        else if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_THROW_TIMING)
+        else if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_THROWTIMING)
         {
             if (aiBase != AIBASE_PLAYER_ROLE.eABPR_HOME)
             {
@@ -5236,7 +5236,7 @@ public class HDLHitScene : ClassObject
 
     public void OnReturnBaseButton(AIBASE_PLAYER_ROLE aiBase)
     {
-        if (m_SceneState.GetSceneState() == (int)HDLS_SCENE_STATE.eHDLS_HOMERUN)
+        if (m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_HOMERUN_SCENE)
         {
             return;
         }

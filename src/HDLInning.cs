@@ -191,7 +191,7 @@ public class HDLGameResultUI
     {
         HDLSceneManager nGameMng = (HDLSceneManager)GlobalData.GetGameManager();
 
-        if (nGameMng.m_InningType == INNING_TYPE.TOP)
+        if (nGameMng.m_InningType == INNING_TYPE.eIT_TOP)
         {
             // This is the number of one-run steps still to play. Zero or negative means nothing
             // animates, and the stored totals are still updated.
@@ -367,9 +367,9 @@ public class HDLGameResultUI
 		}
 
         // 포스트 시즌이면 승리 BGM 교체
-        if (GlobalData.g_eGameMode == GAME_MODE.GM_LEAGUE)
+        if (GlobalData.g_eGameMode == GAME_MODE.LEAGUE)
         {
-            LeagueInfo pLeagueData = GlobalData.GetLevelManager().m_GameDataStorage.m_LeagueData;
+            LeagueData pLeagueData = GlobalData.GetLevelManager().m_GameDataStorage.m_LeagueData;
             if (pLeagueData.m_PostSeason)
             {
                 byte uMyPosition = GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID;
@@ -541,12 +541,12 @@ public class HDLInningChangeUI
         HDLSceneManager nGameMng = (HDLSceneManager)GlobalData.GetGameManager();
 		// Teams are indexed by player type. Away always bats at the top of the inning and home at
 		// the bottom, which decides whose next batters are shown.
-		TeamManager tAB = nGameMng.GetAIPlayerManager().m_TeamManager[(int)PLAYER_TYPE.PT_1PLAYER_AWAY_TEAM]; 
-		TeamManager tHB = nGameMng.GetAIPlayerManager().m_TeamManager[(int)PLAYER_TYPE.PT_2PLAYER_HOME_TEAM]; 
+		TeamManager tAB = nGameMng.GetAIPlayerManager().m_TeamManager[(int)TEAM_TYPE.eTM_AWAY]; 
+		TeamManager tHB = nGameMng.GetAIPlayerManager().m_TeamManager[(int)TEAM_TYPE.eTM_HOME]; 
         
         BATTER_LINEUP dBatterLineUp = BATTER_LINEUP.eBL_NUM_1;
 		AIPlayer batter1 = null, batter2 = null, batter3 = null;
-        if (nGameMng.m_InningType == INNING_TYPE.TOP)
+        if (nGameMng.m_InningType == INNING_TYPE.eIT_TOP)
         {
 			dBatterLineUp = tAB.GetBatterNextLineUP();
 			batter1 = tAB.GetBatter(dBatterLineUp); 
@@ -609,7 +609,7 @@ public class HDLInningChangeUI
 		HomeTeamIsPlayer.SetActive(GlobalData.IsMyHomeGround());
 		AwayTeamIsPlayer.SetActive(!GlobalData.IsMyHomeGround());
 		// The batting team's name is shown in red and the fielding team's in dark grey.
-		if (nGameMng.m_InningType == INNING_TYPE.TOP)
+		if (nGameMng.m_InningType == INNING_TYPE.eIT_TOP)
 		{
 			AwayTeamInfo[0].color = new Color(0.78f, 0.0f, 0.0f);
 			HomeTeamInfo[0].color = new Color(0.15f, 0.15f, 0.15f);

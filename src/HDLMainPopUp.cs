@@ -57,7 +57,7 @@ public class HDLMainPopUp : MonoBehaviour
         OnExit();
 
         // In match mode, automatic play also clears hand play on the match day manager.
-        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH)        
+        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)        
             Singlton<MatchDayManager>.I.m_HandPlay = false;
     }
 

@@ -502,9 +502,9 @@ public class HDLPitcherUI
 		float fThrowHour = distance*3600.0f / hitScene.m_fSecPrtMeter;
 		
 		MonoBehaviourExtend TempNetObj = GlobalData.GetGameManager() as MonoBehaviourExtend;		
-		// Only the training manager in pitcher play uses fThrowViewThrowRatio. Every other case,
+		// Only the in-game manager in pitcher play uses fThrowViewThrowRatio. Every other case,
 		// including batter play, uses fHitViewThrowRatio.
-		if ( TempNetObj.GetClassType() == (int)CLASS_TYPE.CT_GAMEMANAGER_TRAINING )
+		if ( TempNetObj.GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager )
 		{
 			
 			if((TempNetObj as HDLSceneManager).m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)

@@ -35,7 +35,7 @@ public class HDLPlayUI {
     private UILabel MatchDayCurrentString2 = null;
 
     /// <summary>
-    /// Running total of dead-ball points. It is shown in the second label and reset only when that
+    /// Running total of score points. It is shown in the second label and reset only when that
     /// label times out or the scene is entered.
     /// </summary>
     int								MatchDayScorePoint = 0;
@@ -146,14 +146,14 @@ public class HDLPlayUI {
     #region MatchDayScore
 
     /// <summary>
-    /// Records a match-day event for the overlay. A dead ball is kept in the second slot, and its
+    /// Records a match-day event for the overlay. A score is kept in the second slot, and its
     /// points add up in MatchDayScorePoint until that slot times out. Every other event replaces
     /// the first slot. Setting matchdayupdate to 1 marks that ShowMatchDayPoint has something new
     /// to show.
     /// </summary>
     public void UpdateMatchDayPoint(MATCHDAYRECORD eType)
     {
-        if (eType != MATCHDAYRECORD.engage_dead_ball)
+        if (eType != MATCHDAYRECORD.SCORE)
         {
             this.UpdateMatchdaypoint = eType;
             MatchDayManager.CaculateCurrentGamePoint(this.UpdateMatchdaypoint, out MaxtchDayScoreString, out MatchDayPoint);
@@ -197,7 +197,7 @@ public class HDLPlayUI {
             }
             if (UpdateMatchdaypoint2 != MATCHDAYRECORD.MAX)
             {
-                // The sign colour follows the latest dead-ball points, but the text shows the
+                // The sign colour follows the latest score points, but the text shows the
                 // accumulated sum.
                 if (MatchDayPoint2 > 0)
                 {
@@ -229,7 +229,7 @@ public class HDLPlayUI {
 	{
         // Only match-day mode uses the overlay. Entering clears the timers, the streak sum and the
         // state, so nothing from an earlier scene is carried over.
-        if (GlobalData.g_eGameMode == global::GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == global::GAME_MODE.eGM_MATCH_DAY)
         {
             this.MatchDayUI.SetActive(true);
             this.MatchDayScorePoint = 0;
@@ -279,7 +279,7 @@ public class HDLPlayUI {
 		this.m_StickUI.Update();
         // While overlays are shown, each slot hides its label after 3 seconds of real time, so it
         // is unaffected by timeScale. Once both labels are hidden the state goes back to idle.
-        if (matchdayupdate == 2 && GlobalData.g_eGameMode == GAMEMODE.eGM_MATCH_DAY)
+        if (matchdayupdate == 2 && GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
         {
             if (this.UpdateMatchdaypoint != MATCHDAYRECORD.MAX)
             {
@@ -300,7 +300,7 @@ public class HDLPlayUI {
                     this.MatchDayCurrentPoint2.gameObject.SetActive(false);
                     UpdateMatchdaypoint2 = MATCHDAYRECORD.MAX;
                     MatchDayTimer2 = 0;
-                    // Ends the dead-ball streak, so the next dead ball starts a new sum.
+                    // Ends the score streak, so the next score starts a new sum.
                     MatchDayScorePoint = 0;
                 }
                 MatchDayTimer2 += RealTime.deltaTime;
@@ -333,7 +333,7 @@ public class HDLPlayUI {
 
 		this.m_MainBoardUI.onExit();
 
-        if (GlobalData.g_eGameMode == global::GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == global::GAME_MODE.eGM_MATCH_DAY)
             this.MatchDayUI.SetActive(false);
 	}
 	
@@ -343,7 +343,7 @@ public class HDLPlayUI {
 	public void ShowUI_StealBase()
 	{
         // ShowMatchDayPoint
-        if (GlobalData.g_eGameMode == GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
             this.ShowMatchDayPoint();
 
 		HDLSceneManager gameManager = (HDLSceneManager)GlobalData.GetGameManager();
@@ -373,7 +373,7 @@ public class HDLPlayUI {
         this.m_PlayerInfoGroup.SetActive(false);
 
 		this.m_MainBoardUI.ShowBatterSwing();
-        if (GlobalData.g_eGameMode == global::GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == global::GAME_MODE.eGM_MATCH_DAY)
             this.MatchDayUI.SetActive(true);
 
 		if(gameManager.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER)
@@ -527,7 +527,7 @@ public class HDLPlayUI {
 	public void ShowUI_Prepare()
 	{
         // ShowMatchDayPoint
-        if (GlobalData.g_eGameMode == GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
             this.ShowMatchDayPoint();
 
 		HDLSceneManager gameManager = (HDLSceneManager)GlobalData.GetGameManager();
@@ -553,7 +553,7 @@ public class HDLPlayUI {
     //---------------------------------------------
     public void ShowUI_ControlWait()
     {
-        if (GlobalData.g_eGameMode == GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
             this.MatchDayUI.SetActive(true);
 
         this.m_StickUI.ShowControlWaitUI();
@@ -592,7 +592,7 @@ public class HDLPlayUI {
 		//主螢幕UI控制
 		this.m_MainBoardUI.onExit();
 
-        if (GlobalData.g_eGameMode == GAMEMODE.eGM_MATCH_DAY)
+        if (GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
             this.MatchDayUI.SetActive(false);
 	}
 	

@@ -190,7 +190,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 	void SendErrorReportOK( GameObject go)
 	{
 		FtpManager ftpManager = new FtpManager();
-		string raport = "ftp://203.0.113.10:8228/Report/";
+		string raport = FtpManager.REPORT_URL;
 		string time = System.DateTime.Now.ToString("yyyy-MM-dd");
 		string folderPath = string.Format("{0}{1}", raport, time);
 			
@@ -451,7 +451,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 		
 		m_AIPlayerManager.m_JudgeManager.JudgeMotionforAll( PLAYER_MOTION_TYPE.ePMT_J_BASIC );
 		
-		m_HDLHitScene.m_SceneUI.SetActiveHitResult( false );
+		m_HDLHitScene.m_SceneUI.SetActiveHitResult( false, HIT_RESULT_TYPE.eHRT_NONE );
 	}
 	
 	public void OnCallBackBatterAdmission( )
@@ -789,7 +789,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 	
 	public void AdjustForceRunner()
 	{
-		if( (int)HDLS_STATE.eHDLS_FORCERUNNER == m_HDLHitScene.m_SceneState.GetSceneState() )
+		if( (int)PITCHER_SCENESTATE.ePS_DEAD_BALL == m_HDLHitScene.m_SceneState.GetSceneState() )
 		{
 			m_AIPlayerManager.AdjustForceRunner();
 			
@@ -1654,7 +1654,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 					m_PlayType = PLAY_SCENE_TYPE.ePST_BATTER;
 				}
 				
-				if( eGAME_PLAY_TYPE.eGPT_HAND == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
+				if( eGAME_PLAY_TYPE.eGPT_ALL == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
 				{
 					m_LevelManager.m_MissionManager.AddSystemMissionRecord( MISSION_SYSTEM_RECORD_TYPE.CHECK_MANUALPLAY, 1, true );
 				}
@@ -2112,7 +2112,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 		
 		if( GlobalData.g_bLeagueMode )
 		{
-			if( eGAME_PLAY_TYPE.eGPT_HAND == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
+			if( eGAME_PLAY_TYPE.eGPT_ALL == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
 			{
 				m_LevelManager.m_GameDataStorage.m_LeagueData.m_matchResultInfoStorage.m_matchHandPlay = true;
 			}
@@ -3472,8 +3472,8 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 	
 	public byte OnDefenceChangeComplateButton( AIPlayer defencePlayer, AIPlayer changePlayer )
 	{
-		int temp = (int)changePlayer.m_AIPlayerData.GetPlayerCardInfo().GetBatterPositionStat( (BPLAYER_DEF_POSITION)defencePlayer.m_AIPlayerData.GetPlayerCardInfo().GetCurrGameDefensePosition() );
-		if( temp < 0 )
+		int nTemp = (int)changePlayer.m_AIPlayerData.GetPlayerCardInfo().GetBatterPositionStat( (BPLAYER_DEF_POSITION)defencePlayer.m_AIPlayerData.GetPlayerCardInfo().GetCurrGameDefensePosition() );
+		if( nTemp < 0 )
 		{
 			return 1;
 		}
@@ -4230,7 +4230,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 					subPlayer = m_AIPlayerManager.m_AttackTeam.GetSubBatter( i );
 					if( subPlayer != null && 
 						0 == subPlayer.m_AIPlayerData.GetPlayerCardInfo().GetTodayRecordValue( PLAYERCARD_RECORD.GAMES )
-						&& Utility.CheckPositionDefence(curPosition, (BPLAYER_DEF_POSITION)subPlayer.m_AIPlayerData.GetPlayerCardBaseInfo().GetBatterPositionID()))
+						&& Utility.CheckPositionDefence(curPosition, subPlayer.m_AIPlayerData.GetPlayerCardBaseInfo().GetBatterPositionID()))
 					{
 						if( bLH )
 						{
@@ -4573,7 +4573,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 					
 					if( GlobalData.g_bLeagueMode )
 					{
-						if( eGAME_PLAY_TYPE.eGPT_HAND == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
+						if( eGAME_PLAY_TYPE.eGPT_ALL == m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
 						{
 							FlurryAgent.FlurryEvent( E_FLURRY_MAIN_CATEGORY.eFMC_GAME_PLAY, E_FLURRY_KEY.eFK_TBC_TO_PLAY, m_Inning.ToString() );
 						}
@@ -4658,20 +4658,20 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 			if( GlobalData.g_bNetworkBattleMode )
 			{
 				NETMANAGER.Write.SerializeStart( PROTOCAL_TYPE.N_GAME_SCENE );
-				NETMANAGER.Write.Serialize((byte)EnumGameScene.PITCHER_NOTICE);
+				NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_BATTLE);
 				NETMANAGER.Write.SerializeEnd();
 			}
 			// 경기 입장
 			else if( GlobalData.g_eGameMode == 1 )//팀스케쥴일때
 			{
 				NETMANAGER.Write.SerializeStart( PROTOCAL_TYPE.N_GAME_SCENE );
-				NETMANAGER.Write.Serialize((byte)EnumGameScene.MATCHDAYPLAY_READY);
+				NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_MATCHDAY);
 				NETMANAGER.Write.SerializeEnd();
 			}
 			else if( GlobalData.g_eGameMode == 0 )//리그경기일때
 			{
 				NETMANAGER.Write.SerializeStart( PROTOCAL_TYPE.N_GAME_SCENE );
-				NETMANAGER.Write.Serialize((byte)EnumGameScene.LEAQUE_READY);
+				NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_GAME);
 				NETMANAGER.Write.SerializeEnd();	
 			}
 		}
@@ -4981,7 +4981,7 @@ public class HDLSceneManager : MonoBehaviourExtend , INetwork
 		
 		if( GlobalData.g_bLeagueMode )
 		{
-			if( eGAME_PLAY_TYPE.eGPT_HAND == GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
+			if( eGAME_PLAY_TYPE.eGPT_ALL == GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Type )
 			{
 				FlurryAgent.FlurryEvent( E_FLURRY_MAIN_CATEGORY.eFMC_GAME_PLAY, E_FLURRY_KEY.eFK_PLAY_TO_TBC, m_Inning.ToString() );
 			}

@@ -1276,7 +1276,7 @@ public class HDLSceneState : SceneState2
 					m_SceneManager.m_SceneUI.SetActiveHitResult(true, HIT_RESULT_TYPE.eHRT_FOUL);
 			        GlobalData.GetIngameSoundMgr().PlaySound(GAME_SOUND.eGS_FOUL);
 				}
-                m_SceneManager.m_HDLSceneManager.GetAIPlayerManager().m_DefenseTeam.InitStopAI();
+                m_SceneManager.m_HDLSceneManager.GetAIPlayerManager().m_DefenseTeam.InitStopAI(null);
 				MESH_ATTRIBUTE eMmatr = pFollowBall.GetBallBounceItem(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT).GetImapctMeshAttribute();
 				// Balls that land in the stands, on cement or in the stadium are removed at once.
 				if(eMmatr == MESH_ATTRIBUTE.eMATTR_HD_STAND || eMmatr == MESH_ATTRIBUTE.eMATTR_HD_CEMENT || eMmatr == MESH_ATTRIBUTE.eMATTR_OT_STADIUM )

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using SYVEREN.LOCALIZATION;
 
 /// <summary>
 /// Every member below has an empty body, so no help text is ever shown, cleared or timed, and the

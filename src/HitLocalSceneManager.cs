@@ -1533,7 +1533,7 @@ public class HitLocalSceneManager : MonoBehaviourExtend
     private void _NOTIFY_HOMERUNDERBY_RESULT(int nPlayerCardID, ushort usMaxComboCount, int nMaxScore)
     {
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-        NETMANAGER.Write.Serialize((byte)eGSPSID_GAME_SCENE_TYPE.eGSPSID_RESULT_STATE);
+        NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_HOMERUN);
         NETMANAGER.Write.SerializeEnd();
 
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_HOMERUNDERBY_RESULT);

@@ -200,7 +200,7 @@ public class HitModeLobby : MonoBehaviourExtend, INetwork
 
 	public override int GetClassType ()
 	{
-		return (int)ClassType.CLASS_MODE_LOBBY;
+		return (int)CLASS_TYPE.CT_HITMODE_LOBBY;
 	}
 
 	public override void RJoystickOnPress (RJoyStick stick)

@@ -2,5 +2,6 @@ public enum LEAGUE_LEVEL
 {
 	eLL_EASY,
 	eLL_NORMAL,
-	eLL_HARD
+	eLL_HARD,
+	LEAGUE_LEVEL_NUM
 }

@@ -6,5 +6,6 @@ public enum LEAGUE_TYPE
 {
 	eLT_1_3_TIME,
 	eLT_2_3_TIME,
-	eLT_FULL_TIME
+	eLT_FULL_TIME,
+	LEAGUE_TYPE_NUM
 }

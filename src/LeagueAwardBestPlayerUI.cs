@@ -129,7 +129,7 @@ public class LeagueAwardBestPlayerUI
             // Any manager that isn't the history scene is cast to LeagueResultSceneManager, so
             // another manager type would throw here. The league is flipped before the callback, so
             // the callback gets the new league.
-            if (m_Manager.GetClassType() == (int)eGCT.LEAGUE_HISTORY_SCENE_MANAGER)
+            if (m_Manager.GetClassType() == (int)CLASS_TYPE.LA_LEAGUE_HISTORY_SCENE_MGR)
             {
                 SelectLeague(!m_bAL);
                 ((LeagueHistorySceneManager)m_Manager).OnSilverSluggerChange(m_bAL);

@@ -22,7 +22,7 @@ public class LeagueHiddenSelectSceneManager : MonoBehaviourExtend
     }
     public override int GetClassType()
     {
-        return (int)OBJECT_CLASS_TYPE.eOCT_SCENEMANAGER;
+        return (int)CLASS_TYPE.CT_LEAGUE_HIDDENSELECT_SCENE_MGR;
     }
 
 

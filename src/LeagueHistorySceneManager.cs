@@ -1,5 +1,3 @@
-using COMMON_CONSTANT;
-using ConstantDefine;
 using System;
 using UnityEngine;
 
@@ -30,7 +28,7 @@ public class LeagueHistorySceneManager : MonoBehaviourExtend, INetwork
     public void OnDisconnectServer() { }
     public void OnReceiveServerMessage(PROTOCAL_TYPE pType) { }
     public override void SceneChangeSetting() { }
-    public override int GetClassType() { return (int)GameClassType.LeagueHistorySceneManager; }
+    public override int GetClassType() { return (int)CLASS_TYPE.LA_LEAGUE_HISTORY_SCENE_MGR; }
 
     void Start()
     {

@@ -1,4 +1,3 @@
-using COMMON_CONSTANT;
 using UnityEngine;
 
 /// <summary>
@@ -32,7 +31,7 @@ public class LeagueHistorySceneUI : SceneUI
 
     public override int GetClassType()
     {
-        return (int)GameClassType.LeagueHistorySceneUI;
+        return (int)CLASS_TYPE.CT_SCENE_UI;
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using COMMON_CONSTANT;
 using UnityEngine;
 
 /// <summary>
@@ -20,7 +19,7 @@ public class LeagueIntroSceneManager : MonoBehaviourExtend
     public override void OnReport(OBJECT_REPORT_TYPE reportType, GameObject go) { }
     public override void OnMotionComplete(GameObject go, PLAYER_MOTION2 motion) { }
     public override void OnMotionComplete(GameObject go, PLAYER_MOTION_TYPE motion) { }
-    public override int GetClassType() { return (int)GameClassType.LeagueIntroSceneManager; }
+    public override int GetClassType() { return (int)CLASS_TYPE.LA_LEAGUE_INTRO_SCENE_MGR; }
 
     void Start()
     {

@@ -1,4 +1,3 @@
-using COMMON_CONSTANT;
 using UnityEngine;
 
 /// <summary>

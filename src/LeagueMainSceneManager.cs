@@ -113,7 +113,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend , INetwork
     {
 		FtpManager ftp = new FtpManager();
 
-		string ftpServerIP = "ftp://203.0.113.10:8228/Report/";
+		string ftpServerIP = FtpManager.REPORT_URL;
 		string currentDate = DateTime.Now.ToString("yyyy-MM-dd");
 		string strPath = string.Format("{0}{1}", ftpServerIP, currentDate);
 
@@ -277,7 +277,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend , INetwork
 		GlobalUIManager.Instance.SceneChangeSetting();
 		
 		//미션 설정(리그 메뉴에 들어온 횟수)
-		LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,1);
+		LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,1,true);
 		
 		//시뮬라이션 모드 초기화
 		LEVEL_MANAGER.m_LeagueManager.IS_FULL_SIMULMODE  = false;
@@ -434,7 +434,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend , INetwork
 	void OnDisable()
 	{
 		if(LEVEL_MANAGER != null)
-			LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,0);
+			LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,0,false);
 	}
 	
 	void GameDataErrorOK()

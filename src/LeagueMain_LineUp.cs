@@ -98,7 +98,7 @@ class LeagueMain_LineUp
         // With no next match, nothing is rewritten and the rows keep whatever they showed last.
         if (theGameManager.m_NextMatchInfo != null)
         {
-            uint otherTeamUID = GlobalData.g_OtherTeamUID;
+            byte otherTeamUID = GlobalData.g_OtherTeamUID;
 
             m_AwayTeamLineUpName.text = TeamIDTBL.GetInitial(theGameManager.m_NextMatchInfo.m_awayTeam);
             m_HomeTeamLineUpName.text = TeamIDTBL.GetInitial(theGameManager.m_NextMatchInfo.m_homeTeam);

@@ -104,7 +104,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         m_SceneUI = new LeagueMatchResultSceneUI();
         // On UI init failure the rest of setup is skipped, so no simulation starts and no result
         // is shown.
-        if (false == m_SceneUI.Initialize(this))
+        if (false == m_SceneUI.Initialize(this, null))
         {
             Debug.LogError("LeagueMatchResultSceneManager Initialize Failed!! ");
             LEVEL_MANAGER.ReportLogFile("Scene Initialize Failed : LeagueMatchResultSceneManager");
@@ -588,7 +588,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         LEVEL_MANAGER.m_LeagueManager.ReMatch();
         //-------------------------------------------------------
         GlobalData.g_bLeagueMode = true;
-        GlobalData.g_eGameMode = (Global.GameModeType)1;
+        GlobalData.g_eGameMode = GAME_MODE.LEAGUE;
 
         if (LEVEL_MANAGER.m_GameDataStorage.IsMySchedule() == true)
         {
@@ -723,7 +723,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
                             bool bDelete = false;
                             LEVEL_MANAGER.m_MyItemManager.DecreaseItemData((uint)nInsuranceItemUID, 1, out bDelete );
                             // 재경기 요청 - 업적
-                            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_REMATCH, 1);
+                            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_REMATCH, 1, true);
                         }
                         else
                         {
@@ -737,7 +737,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
                         // 데이터를 갱신 (구단 선수 - 구단 선수 정보 관리자, 구단 투수 - 구단 선수 정보 관리자, 게임 결과 기록 - 게임 매치 정보관리자)
                         GlobalUIManager.Instance.RefreshPointAndCash();
 
-                        FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_GAME_PLAY, E_FLURRY_KEY.eFK_REMATCH);
+                        FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_GAME_PLAY, E_FLURRY_KEY.eFK_REMATCH, string.Empty);
                         
                         UpdateRematch();
                     }
@@ -892,14 +892,14 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
                         //============================
                         if (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_GameMVP.GetTeamID() == LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID)
                         {
-                            LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord(MISSION_SYSTEM_DAILY_RECORD_TYPE.MVP, 1, false, false, true);
+                            LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((int)MISSION_SYSTEM_RECORD_TYPE.TODAY_CHECK_SEASONMVP, 1, false, false, true);
                         }
 
 						// Counts a daily mission when the match was played by hand.
 						if(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_matchResultInfoStorage.m_matchHandPlay)
 						{
 							// 미션 메시지 중계
-                            LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord(MISSION_SYSTEM_DAILY_RECORD_TYPE.PLAY_LIVE, 1, false, false, true);
+                            LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((int)MISSION_SYSTEM_RECORD_TYPE.TODAY_CHECK_SEASONPLAY, 1, false, false, true);
 						}
                     }
                     else if (btResult == (byte)1) // 1
@@ -1211,7 +1211,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
     void _NOTIFY_GAME_SCENE()
     {
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-        NETMANAGER.Write.Serialize((byte)SCENE_TYPE.ST_LEAGUE_RESULT);
+        NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_GAME);
         NETMANAGER.Write.SerializeEnd();
     }
 
@@ -1248,12 +1248,12 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         NETMANAGER.Write.Serialize((byte)LEVEL_MANAGER.m_GameRankManager.GetMyTeamRank());//정규시즌순위
         NETMANAGER.Write.Serialize(myTeamRecord.GetAVG());//정규시즌 타율
         NETMANAGER.Write.Serialize((byte)nSeasonPCT);//정규시즌승률
-        NETMANAGER.Write.Serialize((ushort)myTeamRecord.m_Record[(byte)PLAYERRECORD_TEAMBATTER.TEAMBATTER_H]);//정규시즌 히트 수
-        NETMANAGER.Write.Serialize((ushort)myTeamRecord.m_Record[(byte)PLAYERRECORD_TEAMBATTER.TEAMBATTER_HR]);//정규시즌 홈런 수
+        NETMANAGER.Write.Serialize((ushort)myTeamRecord.m_Record[(byte)PLAYERCARD_RECORD.HIT1]);//정규시즌 히트 수
+        NETMANAGER.Write.Serialize((ushort)myTeamRecord.m_Record[(byte)PLAYERCARD_RECORD.HOMERUN]);//정규시즌 홈런 수
 
         byte btTEAM = LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID;
         TEAM_LEAGUE team = Utility.GetLeague(btTEAM);
-        if (team == TEAM_LEAGUE.E_TEAM_LEAGUE_AL)
+        if (team == TEAM_LEAGUE.AL)
         {
             NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_MVP_B_AL)].m_teamUID);//MVP타자
             NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_TRIPLECROWN_B_AL)].m_teamUID);//3관왕타자
@@ -1285,9 +1285,9 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
 
         byte btIS_CHAMPION = (byte)(btTEAM_UID == btCHAMPION_UID ? 1 : 0);               // 0 : 실패, 1 : 성공
         byte btLEAGUE_TYPE = (byte)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueType;       // 리그 EAlign
-        // The final series is sent relative to eST_DISTRICT, so eST_DISTRICT itself sends 0. A
+        // The final series is sent relative to eST_DIVISION_SERIES, which itself sends 0. A
         // type below it would wrap the byte.
-        byte btLAST_GAME_RESULT = (byte)((byte)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Final_Series_Type - (byte)SERIES_TYPE.eST_DISTRICT);
+        byte btLAST_GAME_RESULT = (byte)((byte)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Final_Series_Type - (byte)SERIES_TYPE.eST_DIVISION_SERIES);
         byte btTeamRate = (byte)Utility.GetTeamRate((int)GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamRate.GetAvg());    // 0의 범위는 100점, 1의 범위는 90점,2의 범위는 80점,3의 범위는 60점, 4의 범위는 40점
         
         byte btFINAL_WIN = btIS_CHAMPION;
@@ -1319,7 +1319,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         byte btLEAGUE_TYPE = (byte)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueType;       // 리그 EAlign
         // Same offset as the post-season end request, but it reads the post-season info's current
         // series type instead of the final series.
-        byte btLAST_GAME_RESULT = (byte)((byte)LEVEL_MANAGER.m_GameDataStorage.m_PostSeasonInfo.m_seriesType - (byte)SERIES_TYPE.eST_DISTRICT);
+        byte btLAST_GAME_RESULT = (byte)((byte)LEVEL_MANAGER.m_GameDataStorage.m_PostSeasonInfo.m_seriesType - (byte)SERIES_TYPE.eST_DIVISION_SERIES);
         byte btLeagueEnd = (byte)(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.IsAllSeasonComplete() == true ? 1 : 0);
 
 
@@ -1368,7 +1368,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         else if (LEVEL_MANAGER.m_GameDataStorage.IsSchedule() == true)
         {
             // Only the first game involving the player's team is used.
-            TeamRoundInfo[] infoList = LEVEL_MANAGER.m_GameDataStorage.m_MonthScheduleInfo[LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Month].m_DailyScheduleInfo[LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Day].m_TeamRoundInfo;
+            List<TeamRoundInfo> infoList = LEVEL_MANAGER.m_GameDataStorage.m_MonthScheduleInfo[LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Month].m_DailyScheduleInfo[LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Day].m_TeamRoundInfo;
 
             foreach (TeamRoundInfo info in infoList)
             {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using BaseballClub.GameData.GameElements;
-using BaseballClub.GameData.Tables;
 
 public class LeagueMatchResultSceneUI : SceneUI
 {
@@ -680,7 +678,7 @@ public class LeagueMatchResultSceneUI : SceneUI
 
     public void AddOtherMatchResult_Empty()
     {
-        GameObject go = Instantiate(Resources.Load("UI/MLB/OtherMatchInfo")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/OtherMatchInfo")) as GameObject;
 
         go.transform.parent = m_OtherMatchGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -708,7 +706,7 @@ public class LeagueMatchResultSceneUI : SceneUI
             AddOtherMatchResult_Empty();
         }
 
-        GameObject go = Instantiate(Resources.Load("UI/MLB/OtherMatchInfo")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/OtherMatchInfo")) as GameObject;
 
         go.transform.parent = m_OtherMatchGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -766,7 +764,7 @@ public class LeagueMatchResultSceneUI : SceneUI
         {
             m_OtherTeamMatchInfoPopup.SetActive(true);
         }
-        GameObject go = Instantiate(Resources.Load("UI/MLB/MatchInfoItem")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/MatchInfoItem")) as GameObject;
         
         go.transform.parent = m_OtherTeamMatchInfoListGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -817,7 +815,7 @@ public class LeagueMatchResultSceneUI : SceneUI
 
     public void SetTeamRankTitle(string division)
     {
-        GameObject go = Instantiate(Resources.Load("UI/MLB/TeamRankListItem2")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/TeamRankListItem2")) as GameObject;
 
         go.transform.parent = m_RankListGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -848,7 +846,7 @@ public class LeagueMatchResultSceneUI : SceneUI
             return;
         }
 
-        GameObject go = Instantiate(Resources.Load("UI/MLB/TeamRankListItem2")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/TeamRankListItem2")) as GameObject;
 
         go.transform.parent = m_RankListGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -897,7 +895,7 @@ public class LeagueMatchResultSceneUI : SceneUI
 
     public void AddBatterList(PlayerCard card)
     {
-        GameObject go = Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
 
         go.transform.parent = m_BatterListGrid.transform;
         go.transform.localScale = Vector3.one;
@@ -929,7 +927,7 @@ public class LeagueMatchResultSceneUI : SceneUI
 
     public void AddPitcherList(PlayerCard card, int order)
     {
-        GameObject go = Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
+        GameObject go = GameObject.Instantiate(Resources.Load("UI/MLB/PlayerRecordListItem")) as GameObject;
 
         go.transform.parent = m_PitcherListGrid.transform;
         go.transform.localScale = Vector3.one;

@@ -13,7 +13,7 @@ public class LeagueMatchRewardSceneManager : MonoBehaviourExtend, INetwork
 	s_LevelManager LEVEL_MANAGER;
 	s_NetManager NETMANAGER;
 	
-	public override int GetClassType() { return (int)MonoBehaviourExtend.eCLASS_TYPE.ECT_SCENE_MANAGER; }
+	public override int GetClassType() { return (int)CLASS_TYPE.CT_LEAGUE_MATCHREWARD_SCENE_MGR; }
 	
 	private void Start() 
 	{

@@ -24,7 +24,7 @@ public class LeagueMatchRewardSceneUI : SceneUI
 	{
 	}
 	
-	public override int GetClassType() { return (int)eGameUIClassType.SCENE; }
+	public override int GetClassType() { return (int)CLASS_TYPE.CT_SCENE_UI; }
 	
 	public override bool Initialize( MonoBehaviourExtend manager, ClassObject obj )
 	{

@@ -40,7 +40,7 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 
 	public override int GetClassType()
 	{
-		return ( int )MonoBehaviourExtend.CLASS_TYPE.CT_LEAGUE_RANK_SCENE_MGR;
+		return ( int )CLASS_TYPE.CT_LEAGUE_RANK_SCENE_MGR;
 	}
 
 	public override void SceneChangeSetting()
@@ -129,7 +129,7 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 	private void AddDivisionRank( LEAGUE_DIVISION division )
 	{
 		// Draws are always shown as zero.
-		const uint win = 0;
+		const int win = 0;
 		// Row index within this division's block, restarting at 0 for each division.
 		int point = 0;
 
@@ -164,7 +164,7 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 	//# 와일드카드 팀 랭킹
 	private void AddWildCardRank( LEAGUE_DIVISION division, bool leader )
 	{
-		const uint win = 0;
+		const int win = 0;
 		int point = 0;
 		
 		//## 디비젼 타이틀 ##//

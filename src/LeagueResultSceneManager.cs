@@ -93,7 +93,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 		
 			m_SceneUI.SetSeasonRecordInfo (LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 			TeamResult kTeamResult = LEVEL_MANAGER.m_GameRankManager.GetTeamResult (
-				(uint)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
+				LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 			
 			m_SceneUI.SetRegularSeasonRecord (kTeamResult._WIN, kTeamResult._LOSE);
 			
@@ -154,28 +154,28 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 	{
 		SetPage (eLEAGUE_RESULT_PAGE.eLRP_AWARD_CONTANTS_TWOPLAYER);
 		m_SceneUI.SetSubString (eLEAGUE_AWARDS_TYPE.eLAT_CY_YOUNG);
-		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_CYYOUNG_AL], m_PlayerAward [(int)SEASON_AWARDS.eSA_CYYOUNG_NL]);
+		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_AL_CY_YOUNG], m_PlayerAward [(int)SEASON_AWARDS.eSA_NL_CY_YOUNG]);
 	}
 	
 	void OnReliefManAwardButton ()
 	{
 		SetPage (eLEAGUE_RESULT_PAGE.eLRP_AWARD_CONTANTS_TWOPLAYER);
 		m_SceneUI.SetSubString (eLEAGUE_AWARDS_TYPE.eLAT_RELIEF_MAN);
-		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_RELIEFMAN_AL], m_PlayerAward [(int)SEASON_AWARDS.eSA_RELIEFMAN_NL]);
+		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_AL_RELIEF_MAN], m_PlayerAward [(int)SEASON_AWARDS.eSA_NL_RELIEF_MAN]);
 	}
 	
 	void OnWSMVPAwardButton ()
 	{
 		SetPage (eLEAGUE_RESULT_PAGE.eLRP_AWARD_CONTANTS_ONEPLAYER);
 		m_SceneUI.SetSubString (eLEAGUE_AWARDS_TYPE.eLAT_WS_MVP);
-		m_SceneUI.SetPlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_WSMVP]);
+		m_SceneUI.SetPlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_WS_MVP]);
 	}
 	
 	void OnMVPAwardButton ()
 	{
 		SetPage (eLEAGUE_RESULT_PAGE.eLRP_AWARD_CONTANTS_TWOPLAYER);
 		m_SceneUI.SetSubString (eLEAGUE_AWARDS_TYPE.eLAT_MVP);
-		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_MVP_AL], m_PlayerAward [(int)SEASON_AWARDS.eSA_MVP_NL]);
+		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_AL_MVP], m_PlayerAward [(int)SEASON_AWARDS.eSA_NL_MVP]);
 	}
 	
 	void OnASGVPAwardButton ()
@@ -189,7 +189,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 	{
 		SetPage (eLEAGUE_RESULT_PAGE.eLRP_AWARD_CONTANTS_TWOPLAYER);
 		m_SceneUI.SetSubString (eLEAGUE_AWARDS_TYPE.eLAT_HANK_AARON);
-		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_HANK_AL], m_PlayerAward [(int)SEASON_AWARDS.eSA_HANK_NL]);
+		m_SceneUI.SetDoublePlayerAward (m_PlayerAward [(int)SEASON_AWARDS.eSA_AL_HANK_AARON], m_PlayerAward [(int)SEASON_AWARDS.eSA_NL_HANK_AARON]);
 	}
 	
 	void OnSilverSluggerButton ()
@@ -393,7 +393,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 			kData.m_SeasonType = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueType;
 			kData.m_SeasonLevel = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueLevel;
 			kData.m_SeasonResult = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Final_Series_Type;
-			TeamResult kTeamResult = LEVEL_MANAGER.m_GameRankManager.GetTeamResult ((uint)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
+			TeamResult kTeamResult = LEVEL_MANAGER.m_GameRankManager.GetTeamResult (LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 			kData.m_SeasonRank = kTeamResult.m_CurrDivisionRank;
 		
 			// From the fifth season on the whole league is marked finished before it is saved,
@@ -415,7 +415,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 			kData2.m_SeasonType = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueType;
 			kData2.m_SeasonLevel = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueLevel;
 			kData2.m_SeasonResult = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_Final_Series_Type;
-			TeamResult kTeamResult2 = LEVEL_MANAGER.m_GameRankManager.GetTeamResult ((uint)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
+			TeamResult kTeamResult2 = LEVEL_MANAGER.m_GameRankManager.GetTeamResult (LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 			kData2.m_SeasonRank = kTeamResult2.m_CurrDivisionRank;
 			LEVEL_MANAGER.m_GameDataStorage.WriteLeagueData ();
 		
@@ -441,12 +441,12 @@ public class LeagueResultSceneManager : MonoBehaviourExtend, INetwork
 		NETMANAGER.Write.Serialize ((byte)LEVEL_MANAGER.m_GameRankManager.GetMyTeamRank ());
 		NETMANAGER.Write.Serialize (kRecord.GetAVG ());
 		NETMANAGER.Write.Serialize ((byte)LEVEL_MANAGER.m_GameRankManager.GetMyTeamRankToERA ());
-		NETMANAGER.Write.Serialize ((ushort)kRecord.m_Record [(int)PlayerRecordData.ePR_WIN]);
-		NETMANAGER.Write.Serialize ((ushort)kRecord.m_Record [(int)PlayerRecordData.ePR_SV]);
+		NETMANAGER.Write.Serialize ((ushort)kRecord.m_Record [(int)PLAYERCARD_RECORD.WIN]);
+		NETMANAGER.Write.Serialize ((ushort)kRecord.m_Record [(int)PLAYERCARD_RECORD.SAVE]);
 		TEAM_LEAGUE tLeague = Utility.GetLeague (LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 		// AL teams send the even slots 0, 2, 4, 6 of m_AwardPlayer and other teams the odd slots
 		// 1, 3, 5, 7, so the same four award positions are reported for the team's own league.
-		if (tLeague == TEAM_LEAGUE.eTL_A) {
+		if (tLeague == TEAM_LEAGUE.AL) {
 			NETMANAGER.Write.Serialize (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer [iIndex].m_AwardPlayer [0].m_teamUID);
 			NETMANAGER.Write.Serialize (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer [iIndex].m_AwardPlayer [2].m_teamUID);
 			NETMANAGER.Write.Serialize (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer [iIndex].m_AwardPlayer [4].m_teamUID);

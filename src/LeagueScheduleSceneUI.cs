@@ -60,7 +60,7 @@ public class LeagueScheduleSceneUI : SceneUI
 
     public override int GetClassType()
     {
-        return (int)eGAME_UI_OBJECT_TYPE.eUOT_SCENE_UI;
+        return (int)CLASS_TYPE.CT_SCENE_UI;
     }
 
     public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj)

@@ -69,7 +69,7 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 	
 	public override int GetClassType()
 	{
-		return	(int)OBJECT_CLASS_KIND.OCLS_GAME_MANAGER;
+		return	(int)CLASS_TYPE.CT_LEAGUE_SETTING_SCENE_MGR;
 	}
 	
 	public override void Destroy() {
@@ -439,7 +439,7 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 	void _NOTIFY_LEAGUE_SCENE()
 	{
 		NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE );			
-		NETMANAGER.Write.Serialize((byte)(int)SERVER_GAME_SCENE.LEAGUE_SETTING);			
+		NETMANAGER.Write.Serialize((byte)(int)E_SERVER_GAME_SCENE.eGS_GAME);			
 		NETMANAGER.Write.SerializeEnd();
 	}
 

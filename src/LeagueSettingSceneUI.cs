@@ -39,7 +39,7 @@ public class LeagueSettingSceneUI : SceneUI
     #region Base Func
     public override int GetClassType()
     {
-        return (int)eGCT.LEAGUE_SCENE_UI;
+        return (int)CLASS_TYPE.CT_SCENE_UI;
     }
 
     void Start()
@@ -86,16 +86,16 @@ public class LeagueSettingSceneUI : SceneUI
         m_ResultGroup = GameObject.Find("ResultGroup");
 
         // Each toggle array is indexed by its enum value, not by scene order, so "1/3TimeToggle"
-        // always sits at THIRD_TYPE whatever its position in the hierarchy.
+        // always sits at eLT_1_3_TIME whatever its position in the hierarchy.
         m_LeagueModeToggle = new UIToggle[(int)LEAGUE_TYPE.LEAGUE_TYPE_NUM];
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.THIRD_TYPE] = GameObject.Find("1/3TimeToggle").GetComponent<UIToggle>();
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.HALF_TYPE] = GameObject.Find("2/3TimeToggle").GetComponent<UIToggle>();
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.FULL_TYPE] = GameObject.Find("FullTimeToggle").GetComponent<UIToggle>();
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_1_3_TIME] = GameObject.Find("1/3TimeToggle").GetComponent<UIToggle>();
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_2_3_TIME] = GameObject.Find("2/3TimeToggle").GetComponent<UIToggle>();
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_FULL_TIME] = GameObject.Find("FullTimeToggle").GetComponent<UIToggle>();
 
         m_LeagueLevelToggle = new UIToggle[(int)LEAGUE_LEVEL.LEAGUE_LEVEL_NUM];
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.EASY_LEVEL] = GameObject.Find("EasyToggle").GetComponent<UIToggle>();
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.NORMAL_LEVEL] = GameObject.Find("NormalToggle").GetComponent<UIToggle>();
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.HARD_LEVEL] = GameObject.Find("HardToggle").GetComponent<UIToggle>();
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_EASY] = GameObject.Find("EasyToggle").GetComponent<UIToggle>();
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_NORMAL] = GameObject.Find("NormalToggle").GetComponent<UIToggle>();
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_HARD] = GameObject.Find("HardToggle").GetComponent<UIToggle>();
 
         m_LeagueGoalToggle = new UIToggle[(int)LEAGUEGOALTYPE.LEAGUEGOALTYPE_NUM];
         m_LeagueGoalToggle[(int)LEAGUEGOALTYPE.LEAGUEGOALTYPE_INDEX_1] = GameObject.Find("Goal1Toggle").GetComponent<UIToggle>();
@@ -104,14 +104,14 @@ public class LeagueSettingSceneUI : SceneUI
 
         // Setting Text
         // LEAGUE_TYPE_TEXT = {1009008,	1009009,	1009010}
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.FULL_TYPE].Text = m_CommonStringTBL.GetString(1009008) + "\n" + m_CommonStringTBL.GetString(1009011);
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.HALF_TYPE].Text = m_CommonStringTBL.GetString(1009009) + "\n" + m_CommonStringTBL.GetString(1009012);
-        m_LeagueModeToggle[(int)LEAGUE_TYPE.THIRD_TYPE].Text = m_CommonStringTBL.GetString(1009010) + "\n" + m_CommonStringTBL.GetString(1009013);
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_FULL_TIME].Text = m_CommonStringTBL.GetString(1009008) + "\n" + m_CommonStringTBL.GetString(1009011);
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_2_3_TIME].Text = m_CommonStringTBL.GetString(1009009) + "\n" + m_CommonStringTBL.GetString(1009012);
+        m_LeagueModeToggle[(int)LEAGUE_TYPE.eLT_1_3_TIME].Text = m_CommonStringTBL.GetString(1009010) + "\n" + m_CommonStringTBL.GetString(1009013);
 
         // LEAGUE_LEVEL_TEXT = {1009016,	1009015,	1009014}
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.EASY_LEVEL].Text = m_CommonStringTBL.GetString(1009016) + "\n\n" + m_CommonStringTBL.GetString(1009020);
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.NORMAL_LEVEL].Text = m_CommonStringTBL.GetString(1009015) + "\n\n" + m_CommonStringTBL.GetString(1009019);
-        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.HARD_LEVEL].Text = m_CommonStringTBL.GetString(1009014) + "\n\n" + m_CommonStringTBL.GetString(1009018);
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_EASY].Text = m_CommonStringTBL.GetString(1009016) + "\n\n" + m_CommonStringTBL.GetString(1009020);
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_NORMAL].Text = m_CommonStringTBL.GetString(1009015) + "\n\n" + m_CommonStringTBL.GetString(1009019);
+        m_LeagueLevelToggle[(int)LEAGUE_LEVEL.eLL_HARD].Text = m_CommonStringTBL.GetString(1009014) + "\n\n" + m_CommonStringTBL.GetString(1009018);
 
         // Goal toggles start disabled and plain until UnLockGoalBtn runs, so no goal can be picked
         // before a mode and level are fixed.

@@ -40,7 +40,7 @@ public class LoadSceneManager : MonoBehaviourExtend
 	{}
 
 	public override int GetClassType()
-	{ return (int)OBJECT_CLASS_TYPE.GAME_MANATGER;	}
+	{ return (int)CLASS_TYPE.CT_LOAD_SCENE_MGR;	}
 
     void Start()
     {
@@ -54,7 +54,7 @@ public class LoadSceneManager : MonoBehaviourExtend
 		Initialize();
 
 		if( GlobalData.g_bLeagueMode == false && GlobalData.g_bNetworkBattleMode == false 
-			&& GlobalData.g_eGameMode == PA_GAME_MODE.PAG_NONE )
+			&& GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY )
 		{
 			m_Loading.transform.localPosition = new Vector3(0.0f, -91.0f, 0.0f);
 			m_ProgressLabel.transform.localPosition = new Vector3(0.0f, -135.0f, 0.0f);
@@ -80,9 +80,9 @@ public class LoadSceneManager : MonoBehaviourExtend
             (Application.isEditor || GlobalData.GetAssetPatchManager().isFullVersion()) )
         {
             if (GlobalData.g_bLeagueMode == false && GlobalData.g_bNetworkBattleMode == false
-                && GlobalData.g_eGameMode == PA_GAME_MODE.PAG_NONE)
+                && GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
             {
-                // Only the plain mode (no league, no network, no game mode) holds the loading
+                // Only match day play (no league, no network) holds the loading
                 // screen for 3 seconds; other modes wait a single frame.
                 yield return new WaitForSeconds(3.0f);
             }
@@ -141,7 +141,7 @@ public class LoadSceneManager : MonoBehaviourExtend
 			m_ProgressLabel.text = "10%";
 
 			if( GlobalData.g_bLeagueMode == false && GlobalData.g_bNetworkBattleMode == false 
-				&& GlobalData.g_eGameMode == PA_GAME_MODE.PAG_NONE )
+				&& GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY )
 			{
             	yield return new WaitForSeconds(3.0f);
 			}
@@ -245,11 +245,11 @@ public class LoadSceneManager : MonoBehaviourExtend
             for (int i = 0; i < 19; ++i)
             {
                 bPartsItem = null;
-				uint meshID = m_bCpuTeamUniform.m_Mesh[i];
+				uint meshID = (uint)m_bCpuTeamUniform.m_Mesh[i];
 				if( meshID == 0 && 
 					m_bCpuTeamUniform_Default != null )
 				{
-					meshID = m_bCpuTeamUniform_Default.m_Mesh[i];
+					meshID = (uint)m_bCpuTeamUniform_Default.m_Mesh[i];
 				}
 
 				if( meshID > 0 )
@@ -280,11 +280,11 @@ public class LoadSceneManager : MonoBehaviourExtend
             for (int i = 0; i < 19; ++i)
             {
                 bPartsItem = null;
-				uint meshID = m_bMyTeamUniform.m_Mesh[i];
+				uint meshID = (uint)m_bMyTeamUniform.m_Mesh[i];
 				if( meshID == 0 && 
 					m_bMyTeamUniform_Default != null )
 				{
-					meshID = m_bMyTeamUniform_Default.m_Mesh[i];
+					meshID = (uint)m_bMyTeamUniform_Default.m_Mesh[i];
 				}
 
 				if( meshID > 0 )

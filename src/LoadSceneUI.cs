@@ -30,8 +30,8 @@ internal class LoadSceneUI
         
 
         // The match-day panel replaces the logos only in offline play that is neither league nor
-        // network battle and runs in OB_MODE.
-        if (!GlobalData.g_bLeagueMode && !GlobalData.g_bNetworkBattleMode && GlobalData.g_eGameMode == GlobalDefine.eGAME_MODE.OB_MODE)
+        // network battle and runs in match day mode.
+        if (!GlobalData.g_bLeagueMode && !GlobalData.g_bNetworkBattleMode && GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
         {
 			// The panel is created once and reused, so calling Initialize again only re-enters it.
 			if(matchdayloading == null)

@@ -95,7 +95,7 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 	public void onGetGiftFailed(string arg) {
 	}
 
-	public override int GetClassType(){return (int)BASE_TYPE.LOGO_SCENE_MGR;}
+	public override int GetClassType(){return (int)CLASS_TYPE.CT_LOGO_SCENE_MGR;}
 
 	/// <summary>
 	/// Both timers start at zero; m_LogoSceneTimer drives the logo sequence and
@@ -178,17 +178,17 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 			switch (Application.systemLanguage)
 			{
 				case SystemLanguage.Korean:
-					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang	= (byte)Language.Korean;
+					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang	= (byte)LANGUAGE.KOR;
 					break;
                 case SystemLanguage.Japanese:
-                    LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)Language.Japanese;
+                    LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)LANGUAGE.JP;
 					break;
 				case SystemLanguage.Thai:
 				case SystemLanguage.Chinese:
-					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)Language.Chinese;
+					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)LANGUAGE.CHI;
 					break;
 				case SystemLanguage.Spanish:
-					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)Language.English;
+					LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_Lang = (byte)LANGUAGE.ENG;
 					break;
 			}
 		}
@@ -1023,7 +1023,7 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 
 		LEVEL_MANAGER.m_MyItemManager.Clear ( );
 
-		int[] result									= new int[(int)PLAYER_ABILITY.ePA_MAX];
+		int[] result									= new int[(int)PLAYERCARD_ADD_STAT.MAX];
 		byte myTeamPlayerCardCount						= NETMANAGER.Read.ReadByte();
 		
 		// Each card record is read field by field in this fixed order; the order must match the
@@ -1043,7 +1043,7 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 			byte playerUCA								= NETMANAGER.Read.ReadByte();
 			
 			// 어빌로 크기 초기화
-			for (int j = 0; j < (int)PLAYER_ABILITY.ePA_MAX; j++) {
+			for (int j = 0; j < (int)PLAYERCARD_ADD_STAT.MAX; j++) {
 				result[j]								= 0;
 			}
 			
@@ -1053,7 +1053,7 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 				byte abilityType						= NETMANAGER.Read.ReadByte();
 				byte abilityValue						= NETMANAGER.Read.ReadByte();
 				// abilityType indexes straight into result, so a value at or above
-				// PLAYER_ABILITY.ePA_MAX from the server throws here and stops the rest of the
+				// PLAYERCARD_ADD_STAT.MAX from the server throws here and stops the rest of the
 				// packet from being read.
 				result[abilityType]						= abilityValue;
 			}

@@ -1,5 +1,3 @@
-using ClientCommon;
-using GameDB;
 
 /// <summary>
 /// Holds the daily-challenge state: the AI opponent's lineup, both sides' stat records, the best
@@ -200,7 +198,7 @@ public class MatchDayManager : Singlton<MatchDayManager>
 		// Match Day는 두팀(점수) 모드 기준으로 평가한다 
 		if(GlobalData.IsMyHomeGround() == true)
 		{	// 홈일경우
-			if(eInningType == INNING_TYPE.TOP)
+			if(eInningType == INNING_TYPE.eIT_TOP)
 			{	// 초에 공격은 어웨이
 				point = tblinfo.OtherTeamPoint;
 			}
@@ -211,7 +209,7 @@ public class MatchDayManager : Singlton<MatchDayManager>
 		}
 		else
 		{	// 어웨이일 경우
-			if(eInningType == INNING_TYPE.TOP)
+			if(eInningType == INNING_TYPE.eIT_TOP)
 			{
 				point = tblinfo.MyteamPoint;		
 			}

@@ -36,7 +36,7 @@ public class MatchDay_PlayerKindTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.BCOMMONTBL;
+		return (int)CLASS_OBJECT.eCO_BCOMMON_TBL;
 	}
 
 	public bool Initialize(string tblName)

@@ -110,7 +110,7 @@ public class MatchDayResultSceneManager : MonoBehaviourExtend, INetwork
     private void _NOTIFY_MATCHDAY_SCENE()
 	{
 		NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-		NETMANAGER.Write.Serialize((byte)GAMESCENE_TYPE.GAME_SCENE_MATCHDAY_RESULT);
+		NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_MATCHDAY);
 		NETMANAGER.Write.SerializeEnd();
 	}
 

@@ -49,7 +49,7 @@ public class MatchDaySceneManager : MonoBehaviourExtend, INetwork
 	}
 	public override void SceneChangeSetting()
 	{
-		GamePopupUI.ClosePopup();
+		GamePopupUI.ClosePopup(true, false);
 		BroadcastPopupUI.PopBroadcastPopup();
 	}
 
@@ -272,7 +272,7 @@ public class MatchDaySceneManager : MonoBehaviourExtend, INetwork
 
 			GlobalData.g_OtherTeamUID = (byte)Singlton<MatchDayManager>.I.AITeam;
 
-			GlobalData.g_eGameMode = default(GameMode);
+			GlobalData.g_eGameMode = GAME_MODE.eGM_MATCH_DAY;
 			GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.Init();
 
 			GlobalData.GetLevelManager().SetLoadSceneName("HitDefenceLocalScene");

@@ -133,8 +133,8 @@ public class MatchDayresultSceneUI : MonoBehaviour
 
 		m_HomeTeamScore.text = simul.m_Team[1].m_Score.ToString();
 		m_AwayTeamScore.text = simul.m_Team[0].m_Score.ToString();
-		m_HomeTeamLogo.spriteName = TeamIDTBL.GetIcon(tID0.m_UID);
-		m_AwakyTeamLogo.spriteName = TeamIDTBL.GetIcon(tID1.m_UID);
+		m_HomeTeamLogo.spriteName = TeamIDTBL.GetIcon(tID0.m_UID, TEAM_ICON.SIZE_76x33);
+		m_AwakyTeamLogo.spriteName = TeamIDTBL.GetIcon(tID1.m_UID, TEAM_ICON.SIZE_76x33);
 		
 		// offensive record
 		m_DailyMissionTotalPoint = m_InningRecordUI.SetData();

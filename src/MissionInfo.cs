@@ -1,13 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-public enum MISSION_STATE
-{    
-    NONE,      
-    REWARD,
-    COMPLETE,
-}
-
 public class MissionInfo
 {
     public MISSION_TYPE             Type;

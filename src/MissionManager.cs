@@ -4,24 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// One condition of a mission: the recorded variable and the threshold it must reach.
-/// </summary>
-public struct MissionCondition
-{
-	public MISSION_VARIABLES	m_eVariable;
-	public int 				m_iValue;
-
-	/// <summary>
-	/// The condition is met at or above the threshold. With m_iValue 3, a value of 3 passes and 2
-	/// fails.
-	/// </summary>
-	public bool	ConditionFulFilled( int iValue )
-	{
-		return ( iValue >= m_iValue );
-	}
-}
-
-/// <summary>
 /// One queued mission request. send marks that it has gone out, and the entry stays in the list
 /// until the server's reply removes it.
 /// </summary>
@@ -1019,7 +1001,7 @@ public class MissionManager
 						int itemUID = NETMANAGER.Read.ReadInt32();
 						ushort itemCount = NETMANAGER.Read.ReadUInt16();
 						double val = 0;
-						int enc = 0;
+						byte enc = 0;
 
 						// Each entry adds a new emblem item. The enc and val arguments are always
 						// 0 here.
@@ -1324,7 +1306,7 @@ public class MissionManager
 
 			if (reward.RewardItemID1 > 0)
 			{
-				rewardName = Utility.GetMissionRewardName(reward.RewardItemID1, (short)reward.RewardCount1);
+				rewardName = Utility.GetMissionRewardName(reward.RewardItemID1, (uint)reward.RewardCount1);
 			}
 
 			ItemInfo rewardInfo = null;
@@ -1338,7 +1320,7 @@ public class MissionManager
 			}
 
 			// 왼성된 미션에 대한 팝업
-			GamePopupUI.OpenPopup_Icon( new CPopupInfo_Icon( BCommonStringTBL.GetStringG( 1004011 ), reward.RewardItemID1, (int)reward.RewardCount1, null ) );
+			GamePopupUI.OpenPopup_Icon( new CPopupInfo_Icon( BCommonStringTBL.GetStringG( 1004011 ), reward.RewardItemID1, (uint)reward.RewardCount1, null ) );
 			
 			// Only coupon and item rewards mark the inventory as new, and only while the mission
 			// scene is open.
@@ -1434,7 +1416,7 @@ public class MissionManager
 		if(GlobalData.GetGameManager() == null)
 			return;
 
-		if(GlobalData.GetGameManager().GetClassType() == (uint)Define.ECLASS.Tut)
+		if(GlobalData.GetGameManager().GetClassType() == (uint)CLASS_TYPE.CT_TUTORIAL)
 			return;
 		
 		if (GameUI.IsActive_LoadingUI())
@@ -1779,7 +1761,7 @@ public class MissionManager
 		MonoBehaviourExtend tempManager = GlobalData.GetGameManager();
 		if( tempManager != null )
 		{
-			if( GlobalData.GetGameManager().GetClassType() == (uint)Define.ECLASS.Play )
+			if( GlobalData.GetGameManager().GetClassType() == (uint)CLASS_TYPE.CT_HDLSceneManager )
 				return 1;
 		}
 		
@@ -1791,7 +1773,7 @@ public class MissionManager
 		MonoBehaviourExtend tempManager = GlobalData.GetGameManager();
 		if( tempManager != null )
 		{
-			if( GlobalData.GetGameManager().GetClassType() == (uint)Define.ECLASS.Hom )
+			if( GlobalData.GetGameManager().GetClassType() == (uint)CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR )
 				return 1;
 		}
 		
@@ -1803,7 +1785,7 @@ public class MissionManager
 		MonoBehaviourExtend tempManager = GlobalData.GetGameManager();
 		if( tempManager != null )
 		{
-			if( GlobalData.GetGameManager().GetClassType() == (uint)Define.ECLASS.Tem )
+			if( GlobalData.GetGameManager().GetClassType() == (uint)CLASS_TYPE.CT_TEAMMANAGEMENT_SCENE_MGR )
 				return 1;
 		}
 		

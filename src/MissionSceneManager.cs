@@ -23,7 +23,7 @@ public class MissionSceneManager : MonoBehaviourExtend, INetwork
 
     }
 
-    public override int GetClassType() { return (int)GAME_CLASS.GM_MISSION; }
+    public override int GetClassType() { return (int)CLASS_TYPE.CT_MISSION_SCENE_MGR; }
 
     /// <summary>
     /// Clears the global game manager registered in Start so later scenes do not see this instance.

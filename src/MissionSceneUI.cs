@@ -310,7 +310,7 @@ public class MissionSceneUI : SceneUI
 
         // Each call creates a new reward item under the grid and stores it by page, so page must
         // be 0, 1 or 2 to fit the three-slot arrays.
-        m_RewardItemListInfo[page] = Instantiate(Resources.Load("UI/MLB/SeasonRewardItem")) as GameObject;
+        m_RewardItemListInfo[page] = Object.Instantiate(Resources.Load("UI/MLB/SeasonRewardItem")) as GameObject;
         m_RewardItemListInfo[page].transform.FindChild("ItemIcon").gameObject.GetComponent<UITexture>().mainTexture = BItemTBL.GetItemIconTexture(data);
         m_RewardItemListInfo[page].transform.parent = m_RewardItemListGrid.transform;
         m_RewardItemListInfo[page].transform.localScale = Vector3.one;
@@ -403,7 +403,7 @@ public class MissionSceneUI : SceneUI
         MissionListItem item;
         item = new MissionListItem();
         item.missionID  = info.UID;
-        item.missionItem = Instantiate(Resources.Load("UI/MLB/MissionListItem")) as GameObject;
+        item.missionItem = Object.Instantiate(Resources.Load("UI/MLB/MissionListItem")) as GameObject;
         item.missionItem.transform.parent = GameObject.Find("Anchor").transform;
         item.missionItem.transform.localScale = Vector3.one;
 
@@ -493,7 +493,7 @@ public class MissionSceneUI : SceneUI
             // Destroy is deferred until the end of the frame, so the child count stays stable
             // during this loop. DetachChildren then empties the grid at once, so items added right
             // after are not mixed in with dying ones.
-            Destroy(m_MissionListGrid.transform.GetChild(i).gameObject);
+            Object.Destroy(m_MissionListGrid.transform.GetChild(i).gameObject);
         }
         m_MissionListGrid.transform.DetachChildren();
     }

@@ -25,4 +25,15 @@ public abstract class MonoBehaviourExtend : MonoBehaviour
 	public abstract void OnUIEvent(GameObject go, POINTER_INFO pInfo);
 	
 	public abstract void Destroy();
+
+	/// <summary>
+	/// Tells the server which screen the client is on: N_GAME_SCENE carries the scene as one byte.
+	/// </summary>
+	public void NOTIFY_GAME_SCENE(E_SERVER_GAME_SCENE eScene)
+	{
+		s_NetManager netManager = GameObject.Find("NetManager").GetComponent<s_NetManager>();
+		netManager.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
+		netManager.Write.Serialize((byte)eScene);
+		netManager.Write.SerializeEnd();
+	}
 }

@@ -423,7 +423,7 @@ public class MyTeamPlayerCardManager {
 		BTeamTBL bTeamTbl = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
 		BTeam bTeam = null;
 
-		if (false == bTeamTbl.FindFromTBL((int)m_MyTeamID, out bTeam))
+		if (false == bTeamTbl.FindFromTBL((uint)m_MyTeamID, out bTeam))
 		{
 			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_MyTeamID);
 			return;
@@ -924,7 +924,7 @@ public class MyTeamPlayerCardManager {
 			&&	Select1 >= (int)BLINEUP_PTNUM_POSITION.eBLP_STARTING_MIN && Select1 < (int)BLINEUP_PTNUM_POSITION.eBLP_SUB_MIN)
 		{
 			// 미션에 선발 교체 기록을 보낸다.
-			GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHANGED_SP);
+			GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHANGED_SP, 1, true);
 		}
 		 
 		PlayerCard TempCard = m_EquipPitcherCardList[Select1];
@@ -1068,7 +1068,7 @@ public class MyTeamPlayerCardManager {
 					m_EquipBatterCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_EquipBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
+					m_EquipBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
 				}
 				// 선수 경험치 초기화
 				m_EquipBatterCardList[targetIndex].SetCurrentExp(0);
@@ -1083,7 +1083,7 @@ public class MyTeamPlayerCardManager {
 					m_EquipPitcherCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_EquipPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
+					m_EquipPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
 				}
 				// 선수 경험치 초기화
 				m_EquipPitcherCardList[targetIndex].SetCurrentExp(0);
@@ -1098,7 +1098,7 @@ public class MyTeamPlayerCardManager {
 					m_InventoryBatterCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_InventoryBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
+					m_InventoryBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
 				}
 				// 선수 경험치 초기화
 				m_InventoryBatterCardList[targetIndex].SetCurrentExp(0);
@@ -1113,7 +1113,7 @@ public class MyTeamPlayerCardManager {
 					m_InventoryPitcherCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_InventoryPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
+					m_InventoryPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
 				}
 				// 선수 경험치 초기화
 				m_InventoryPitcherCardList[targetIndex].SetCurrentExp(0);
@@ -1524,13 +1524,13 @@ public class MyTeamPlayerCardManager {
 				{
 					PlayerRecord record = m_EquipBatterCardList[i].GetTodayRecord();
 					
-					// A pitcher is reported only if RECORD_PID_TB is above 0. The out count is
+					// A pitcher is reported only if PITCHCOUNT is above 0. The out count is
 					// cast to byte, so values above 255 wrap around.
-					if (record.m_Record[(int)PLAYERCARD_RECORD.RECORD_PID_TB] > 0)
+					if (record.m_Record[(int)PLAYERCARD_RECORD.PITCHCOUNT] > 0)
 					{
 						CardGameRecordPitcher gameRecord = new CardGameRecordPitcher();
 						gameRecord.nCardUID = (int)m_EquipBatterCardList[i].GetUniqueID();
-						gameRecord.btResultValue = (byte)(record.m_Record[(int)PLAYERCARD_RECORD.RECORD_PID_OUTCNT]);
+						gameRecord.btResultValue = (byte)(record.m_Record[(int)PLAYERCARD_RECORD.OUTS]);
 						gameRecord.btStamina = (byte)m_EquipBatterCardList[i].GetCurrentLeagueStamina();
 						PitcherRecord.Add(gameRecord);
 					}
@@ -1541,11 +1541,11 @@ public class MyTeamPlayerCardManager {
 					
 					// A batter is reported only if the at-bat count is above 0, and that count is
 					// the value sent.
-					if (record.m_Record[(int)PLAYERCARD_RECORD.RECORD_BID_AB] > 0)
+					if (record.m_Record[(int)PLAYERCARD_RECORD.BATS] > 0)
 					{
 						CardGameRecordBatter gameRecord = new CardGameRecordBatter();
 						gameRecord.nCardUID = (int)m_EquipBatterCardList[i].GetUniqueID();
-						gameRecord.btResultValue = (byte)record.m_Record[(int)PLAYERCARD_RECORD.RECORD_BID_AB];
+						gameRecord.btResultValue = (byte)record.m_Record[(int)PLAYERCARD_RECORD.BATS];
 						BatterRecord.Add(gameRecord);
 					}
 				}
@@ -1561,11 +1561,11 @@ public class MyTeamPlayerCardManager {
 				{
 					PlayerRecord record = m_EquipPitcherCardList[i].GetTodayRecord();
 
-					if (record.m_Record[(int)PLAYERCARD_RECORD.RECORD_PID_TB] > 0)
+					if (record.m_Record[(int)PLAYERCARD_RECORD.PITCHCOUNT] > 0)
 					{
 						CardGameRecordPitcher gameRecord = new CardGameRecordPitcher();
 						gameRecord.nCardUID = (int)m_EquipPitcherCardList[i].GetUniqueID();
-						gameRecord.btResultValue = (byte)(record.m_Record[(int)PLAYERCARD_RECORD.RECORD_PID_OUTCNT]);
+						gameRecord.btResultValue = (byte)(record.m_Record[(int)PLAYERCARD_RECORD.OUTS]);
 						gameRecord.btStamina = (byte)m_EquipPitcherCardList[i].GetCurrentLeagueStamina();
 						PitcherRecord.Add(gameRecord);
 					}
@@ -1574,11 +1574,11 @@ public class MyTeamPlayerCardManager {
 				{
 					PlayerRecord record = m_EquipPitcherCardList[i].GetTodayRecord();
 
-					if (record.m_Record[(int)PLAYERCARD_RECORD.RECORD_BID_AB] > 0)
+					if (record.m_Record[(int)PLAYERCARD_RECORD.BATS] > 0)
 					{
 						CardGameRecordBatter gameRecord = new CardGameRecordBatter();
 						gameRecord.nCardUID = (int)m_EquipPitcherCardList[i].GetUniqueID();
-						gameRecord.btResultValue = (byte)record.m_Record[(int)PLAYERCARD_RECORD.RECORD_BID_AB];
+						gameRecord.btResultValue = (byte)record.m_Record[(int)PLAYERCARD_RECORD.BATS];
 						BatterRecord.Add(gameRecord);
 					}
 				}
@@ -1673,13 +1673,13 @@ public class MyTeamPlayerCardManager {
 						// btAfterRecoveryCnt is the value after recovery, not an amount to add. It
 						// is stored as it is.
 						UpdateCondition((PLAYERCARD_SLOT_TYPE)btCardType, slotIndex, btAfterRecoveryCnt);
-						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_CONDITION);
-						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_CONDITION);
+						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_CONDITION, 1, true);
+						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_CONDITION, string.Empty);
 						break;
 					case ItemInfo.E_EFFECT_CATEGORY.E_FILL_HEALTH	:
 						UpdateStamina((PLAYERCARD_SLOT_TYPE)btCardType, slotIndex, btAfterRecoveryCnt);
-						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_STAMINA);
-						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_STAMINA);
+						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_STAMINA, 1, true);
+						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_STAMINA, string.Empty);
 						break;
 					}
 

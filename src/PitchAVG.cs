@@ -1,8 +1,5 @@
 using System.Timers;
 using UnityEngine;
-using ModelData;
-using SBPacket;
-using ControlData;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 

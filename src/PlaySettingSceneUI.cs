@@ -60,7 +60,7 @@ public class PlaySettingSceneUI : SceneUI
     {
     }
 
-    public override int GetClassType() { return (int)GAME_CLASS.UI_LEVEL_PLAY; }
+    public override int GetClassType() { return (int)CLASS_TYPE.CT_SCENE_UI; }
 
     // Use this for initialization
     void Start()

@@ -52,17 +52,17 @@ public class Player
 
 	public void SetPlayerHitMotionTypeList(uint [] pDatalist)
 	{
-		// pDatalist must hold at least ePMT_HIT_END entries; the hit block starts at slot zero of
+		// pDatalist must hold at least ePMT_B_MAX entries; the hit block starts at slot zero of
 		// the clip table.
-		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_HIT_END; index++)
+		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_B_MAX; index++)
 		{
 			m_PlayerMotionTypeList[index] = pDatalist[index];
 		}
 
-		// Batting handedness is inferred from the standby clip: any id at or above
-		// ePM_RIGHT_STANDBY marks a left hitter, so the clip enum must keep every such standby
+		// Batting handedness is inferred from the first hit clip: any id at or above
+		// B_L_cancel marks a left hitter, so the clip enum must keep every left-handed batter
 		// clip from that value upward.
-		if (m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_HIT_STANDBY] >= (int)PLAYER_MOTION2.ePM_RIGHT_STANDBY)
+		if (m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_B_CANCEL] >= (int)PLAYER_MOTION2.B_L_cancel)
 		{
 			SetLeftHitter(true);
 		}
@@ -73,32 +73,32 @@ public class Player
 	}
 	public void SetPlayerPitchMotionTypeList(uint [] pDatalist)
 	{
-		for (int index= 0; index < (int)PLAYER_MOTION_TYPE.ePMT_PITCH_END; index++)
+		for (int index= 0; index < (int)PLAYER_MOTION_TYPE.ePMT_P_MAX; index++)
 		{
-			// Pitch clips go into the block that starts at ePMT_PITCH_START, so pDatalist needs at
-			// least ePMT_PITCH_END entries and the block must end before slot 255.
-			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_PITCH_START + index] = pDatalist[index];
+			// Pitch clips go into the block that starts at ePMT_P_RETURN, so pDatalist needs at
+			// least ePMT_P_MAX entries and the block must end before slot 255.
+			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_P_RETURN + index] = pDatalist[index];
 		}
 	}
 
 	public void SetPlayerCatcherMotionTypeList()
 	{
-		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_CATCHER_END; ++ index)
+		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_C_MAX; ++ index)
 		{
 			// Catcher clips are fixed, not read from data: slot k of the catcher block gets
-			// ePM_CATCHER_FORGROUND_L0F + k, so the clip enum must list them in the same order as
+			// HD_return_1 + k, so the clip enum must list them in the same order as
 			// the motion types.
-			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_CATCHER_START + index] = (uint)((int)PLAYER_MOTION2.ePM_CATCHER_FORGROUND_L0F + index);
+			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_C_RETURN_1 + index] = (uint)((int)PLAYER_MOTION2.HD_return_1 + index);
 		}
 	}
 
 	public void SetPlayerRunnerMotionTypeList()
 	{
-		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_RUNNER_END; ++ index)
+		for (int index = 0; index < (int)PLAYER_MOTION_TYPE.ePMT_R_MAX; ++ index)
 		{
-			// Runner clips follow the same fixed rule, starting at ePM_RUNNER_R1STANDBY; e.g. the
+			// Runner clips follow the same fixed rule, starting at R_finish; e.g. the
 			// third runner slot gets that id + 2.
-			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_RUNNER_START + index] = (uint)((int)PLAYER_MOTION2.ePM_RUNNER_R1STANDBY + index);
+			m_PlayerMotionTypeList[(int)PLAYER_MOTION_TYPE.ePMT_R_FINISH + index] = (uint)((int)PLAYER_MOTION2.R_finish + index);
 		}
 	}
 
@@ -576,7 +576,7 @@ public class Player
 	
 	void BuildTeamEquip(BPlayerCardBaseInfo baseInfo, BPlayerParts bParts, BPlayerTeamUniform teamUniform, PLAYER_EQUIP_TYPE equipType)
 	{
-		for (TEAM_UNIFORM_MATCH teamEquip = TEAM_UNIFORM_MATCH.eTUM_START; teamEquip < TEAM_UNIFORM_MATCH.eTUM_END; ++ teamEquip)
+		for (TEAM_UNIFORM_MATCH teamEquip = TEAM_UNIFORM_MATCH.eTUM_START; teamEquip < TEAM_UNIFORM_MATCH.eTUM_MAX; ++ teamEquip)
 		{
 			switch(teamEquip)
 			{
@@ -584,13 +584,13 @@ public class Player
 					// The uniform and the short-sleeve upper shirt both go into the eTUM_START
 					// slot, so the shirt replaces the uniform there without the uniform being
 					// destroyed.
-					if(teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_UNIFORM] > 0)
-						AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_UNIFORM]);
+					if(teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_UNDERSHIRT_NECK] > 0)
+						AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_UNDERSHIRT_NECK]);
 					
 					if(bParts.m_bShirtsStyle == (int) SHIRTS_STYLE_TYPE.eSST_SHORT)
 					{
-						if(teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_UPPER_SHIRTS] > 0)
-							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_UPPER_SHIRTS]);
+						if(teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_UNDERSHIRT_ARM] > 0)
+							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_UNDERSHIRT_ARM]);
 					}
 
 				break;
@@ -603,20 +603,20 @@ public class Player
 					{
 						if (GameRule.IsSwitchHit(baseInfo.GetHand()))
 						{
-							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_CAP_SWITCH]);
+							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_HELMET_D]);
 						}
 						else if (GameRule.IsLeftHit(baseInfo.GetHand()))
 						{
-							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) UNIFORM_TYPE.eUT_CAP_LEFT]);
+							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) TEAM_UNIFORM.eTU_HELMET_L]);
 						}
 						else
 						{
-							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_CAP_RIGHT]);
+							AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_HELMET_R]);
 						}
 				    }
 				    else if(equipType != PLAYER_EQUIP_TYPE.ePET_CATCHER)
 				    {
-				        AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_CAP]);
+				        AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_CAP]);
 				    }
 					
 
@@ -626,17 +626,17 @@ public class Player
 				    
 			        if (bParts.m_bPantsStyle == (int) PANTS_STYLE_TYPE.eST_SHORT)
 			        {
-			            AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) (UNIFORM_TYPE.eUT_SHORTPANTS)]);
+			            AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) (TEAM_UNIFORM.eTU_PANTS_SHORT)]);
 			        }
 			        else
 			        {
-			            AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) (UNIFORM_TYPE.eUT_PANTS)]);
+			            AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int) (TEAM_UNIFORM.eTU_PANTS_NORMAL)]);
 			        }
 			        
 				break;
 
 				case TEAM_UNIFORM_MATCH.eTUM_BODY:
-					AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_UNDER_SHIRTS]);
+					AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_BODY]);
 				break;
 				
 				case TEAM_UNIFORM_MATCH.eTUM_SPIKE:
@@ -645,16 +645,16 @@ public class Player
 				        {
     						// The team spike is used only when the card sets no shoe of its own,
     						// marked by a negative value.
-    						if(bParts.m_AtkEquip[(int)ITEM_EQUIP.eIE_SHOE_L] < 0)
+    						if(bParts.m_AtkEquip[(int)ITEM_EQUIP.eIE_SHOSE] < 0)
     						{
-    						    AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_SPIKE]);
+    						    AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_SPIKE]);
     						}
 				        }
 				        else
 				        {
-    						if(bParts.m_defEquip[(int)ITEM_EQUIP.eIE_SHOE_L] < 0)
+    						if(bParts.m_defEquip[(int)ITEM_EQUIP.eIE_SHOSE] < 0)
     						{
-    						    AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)UNIFORM_TYPE.eUT_SPIKE]);
+    						    AttachItem2TeamParts(teamEquip, (uint)teamUniform.m_Mesh[(int)TEAM_UNIFORM.eTU_SPIKE]);
     						}
 				        }
 				    }

@@ -620,7 +620,7 @@ public class PlayerCard{
     /// </summary>
     public void ReturnTodayRecord()
     {
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.G] == 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.GAMES] == 0 )
             return;
         
         for( int i=0;i<(int)PLAYERCARD_RECORD.MAX;i++ )
@@ -632,7 +632,7 @@ public class PlayerCard{
         }
         // Only the game count is zeroed, and that is what blocks a second rollback. The other
         // today counters stay as they are.
-        m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.G] = 0;
+        m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.GAMES] = 0;
     }
     
     /// <summary>
@@ -642,7 +642,7 @@ public class PlayerCard{
     /// </summary>
     public void ApplyTodayRecord()
     {
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.G] == 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.GAMES] == 0 )
         {
             m_TodayRecord.Init();
             return;
@@ -741,38 +741,38 @@ public class PlayerCard{
     /// </summary>
     void CheckReleifPoint()
     {
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.L] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.LOSE] > 0 )
         {
-            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RP] -= 2;
+            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RELEIF_POINT] -= 2;
         }
         
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.SAVE] > 0 )
         {
-            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RP] += 3;
+            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RELEIF_POINT] += 3;
         }
 
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.W] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.WIN] > 0 )
         {
-            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RP] += 2;
+            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RELEIF_POINT] += 2;
         }
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BS] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BLOWN] > 0 )
         {
-            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RP] -= 2;
+            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.RELEIF_POINT] -= 2;
         }
     }
     
     /// <summary>
-    /// A complete game with no hits counts as a perfect game when there are no intentional walks;
+    /// A complete game with no hits counts as a perfect game when there are no walks;
     /// otherwise it counts as a no-hitter.
     /// </summary>
     void CheckPerfectGame()
     {
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.CG] > 0 &&
-            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HITS] == 0 
+            m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HITS] == 0 
           )
         {
-            if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BALLS_INTENTIONAL] == 0 )
+            if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_BALLS] == 0 )
             {
                 GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_PERFECTGAME , 1);
 
@@ -800,7 +800,7 @@ public class PlayerCard{
         if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.HOMERUN] < 20 )
             return false;
         
-        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] < 20 )
+        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] < 20 )
             return false;
         
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_2020CLUB , 1);
@@ -813,16 +813,16 @@ public class PlayerCard{
     /// </summary>
     bool Check30Club()
     {
-        if (m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.B_30CLUB] > 0)
+        if (m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.B_3030CLUB] > 0)
             return true;
 
         if (m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.HOMERUN] < 30)
             return false;
 
-        if (m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] < 30)
+        if (m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] < 30)
             return false;
 
-        m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.B_30CLUB] = 1;
+        m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.B_3030CLUB] = 1;
         GlobalData.GetLevelManager().m_MissionManager.AddHandPlayRecord(MISSION_RECORD_TYPE.B_3030CLUB, 1, true);
         return false;
     }
@@ -835,7 +835,7 @@ public class PlayerCard{
         if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.HOMERUN] < 50 )
             return false;
         
-        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] < 50 )
+        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] < 50 )
             return false;
         
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_5050CLUB , 1);
@@ -874,7 +874,7 @@ public class PlayerCard{
         if( GlobalData.GetLevelManager().m_MissionManager.GetMissionRecordData().GetSeasonRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL130) > 0 )
             return;
         
-        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] > 129 ) 
+        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] > 129 ) 
             GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL130 , 1);
     }
 
@@ -955,10 +955,10 @@ public class PlayerCard{
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.CG] == 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HITS] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HITS] > 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BALLS_INTENTIONAL] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_BALLS] > 0 )
             return;
 
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_INNING12PERFECT , 1);
@@ -976,10 +976,10 @@ public class PlayerCard{
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.CG] == 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HITS] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HITS] > 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BALLS_INTENTIONAL] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_BALLS] > 0 )
             return;
 
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_INNING9PERFECT , 1);
@@ -990,10 +990,10 @@ public class PlayerCard{
         if( GlobalData.GetLevelManager().m_MissionManager.GetMissionRecordData().GetSeasonRecord(MISSION_RECORD_TYPE.P_HOMRUN8WIN) > 0)
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.W] == 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.WIN] == 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HOMERUN_FEED] < 8 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HOMERUN] < 8 )
             return;
         
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_HOMRUN8WIN  , 1);
@@ -1010,7 +1010,7 @@ public class PlayerCard{
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.CG] == 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HITS] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HITS] > 0 )
             return;
         
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_POSTSEASON_NOHITNORUN , 1);
@@ -1030,10 +1030,10 @@ public class PlayerCard{
         if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.CG] == 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.HITS] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_HITS] > 0 )
             return;
         
-        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.BALLS_INTENTIONAL] > 0 )
+        if( m_TodayRecord.m_Record[(int)PLAYERCARD_RECORD.P_BALLS] > 0 )
             return;
         
         GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.P_WORLD_PERFECTGAME , 1);
@@ -1067,7 +1067,7 @@ public class PlayerCard{
         if( GlobalData.GetLevelManager().m_MissionManager.GetMissionRecordData().GetSeasonRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL40) > 0 )
             return;
         
-        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] > 39 ) 
+        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] > 39 ) 
             GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL40 , 1);
 
     }
@@ -1077,7 +1077,7 @@ public class PlayerCard{
         if( GlobalData.GetLevelManager().m_MissionManager.GetMissionRecordData().GetSeasonRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL80) > 0 )
             return;
         
-        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL] > 79 ) 
+        if( m_TotalRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] > 79 ) 
             GlobalData.GetLevelManager().m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_SEASON_STEAL80 , 1);
 
     }

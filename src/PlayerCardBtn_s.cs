@@ -45,7 +45,7 @@ public class PlayerCardBtn_s : MonoBehaviour {
 	public void SetState(CardBtn_State state) {
 		m_eState = state;
 
-		if (state == CardBtn_State.Empty) {
+		if (state == CardBtn_State.NORMAL) {
 			m_card.SetImage(state, false);
 		}
 		if (state == CardBtn_State.Lock) {

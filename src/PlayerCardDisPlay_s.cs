@@ -135,12 +135,12 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Maps a slot state to a highlight sprite. Empty always hides it, and the bShow argument is
+	/// Maps a slot state to a highlight sprite. NORMAL always hides it, and the bShow argument is
 	/// not used here.
 	/// </summary>
 	public void SetImage(CardBtn_State state, bool bShow)
 	{
-		if (state == CardBtn_State.Empty) {
+		if (state == CardBtn_State.NORMAL) {
 			SetImage(m_NormalImage, false);
 		}
 		if (state == CardBtn_State.Lock) {
@@ -190,7 +190,7 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 
 		if (CurrGameManager != null)
 		{
-			if (CurrGameManager.GetClassType() == CLASS_TYPE.eHDLSceneManager)
+			if (CurrGameManager.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 			{
 				HDLSceneManager pHDLSceneManager = CurrGameManager as HDLSceneManager;
 				if (pHDLSceneManager != null)
@@ -270,11 +270,11 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 
 		// The league manager uses league stamina. Network battle and every other case use the
 		// current stamina rate.
-		if (GlobalData.g_bNetworkBattleMode == true && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.eHDLSceneManager)
+		if (GlobalData.g_bNetworkBattleMode == true && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 		{ // 네트워크 대전 모드는 카드 최대값으로 계산
 			m_Stamina.value = m_PlayerCard.GetCurrentStaminaRate();
 		}
-		else if (GlobalData.GetGameManager() != null && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.eHDLLeagueGameManager)
+		else if (GlobalData.GetGameManager() != null && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 		{
 			m_Stamina.value = m_PlayerCard.GetLeagueStaminaRate();
 		}
@@ -286,9 +286,9 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 
 		// Only an in-game scene manager uses the in-game condition. Other screens use the stored
 		// condition.
-		if( GlobalData.g_eGameMode == GAME_MODE_TYPE.GMODE_GAME
+		if( GlobalData.g_eGameMode == GAME_MODE.LEAGUE
 			&& GlobalData.GetGameManager() != null
-			&& GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.eHDLSceneManager)
+			&& GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 		{
 			// Condition values are zero based while sprite names start at 1, e.g. condition 2 uses
 			// "condition_3".
@@ -323,7 +323,7 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 
 		if (CurrGameManager != null)
 		{
-			if (CurrGameManager.GetClassType() == CLASS_TYPE.eHDLSceneManager)
+			if (CurrGameManager.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 			{
 				HDLSceneManager pHDLSceneManager = CurrGameManager as HDLSceneManager;
 				if (pHDLSceneManager != null)
@@ -523,7 +523,7 @@ public class PlayerCardDisPlay_s : MonoBehaviour {
 			// and no accrued part.
 			m_Enchant.GetComponent<UILabel>().text = iEnchat.ToString();
 
-			if (GlobalData.g_bNetworkBattleMode == true && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.eHDLSceneManager)
+			if (GlobalData.g_bNetworkBattleMode == true && GlobalData.GetGameManager().GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 			{ // 네트워크 대전 모드는 카드 최대값으로 계산
 				m_Stamina.value = m_PlayerCard.GetCurrentStaminaRate();
 			}

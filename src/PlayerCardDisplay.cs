@@ -403,7 +403,7 @@ public class PlayerCardDisplay : MonoBehaviour
 		// plus the file name.
 		if(gm != null)
 		{
-			if(gm.GetClassType() == GAMEMANAGERTYPE.HDL_SCENE_MANAGER)
+			if(gm.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 			{
 				HDLSceneManager trainingmgr = gm as HDLSceneManager;
 				if(trainingmgr != null)
@@ -537,7 +537,7 @@ public class PlayerCardDisplay : MonoBehaviour
 		MonoBehaviourExtend gm = GlobalData.GetGameManager();
 		if(gm != null)
 		{
-			if(gm.GetClassType() == GAMEMANAGERTYPE.HDL_SCENE_MANAGER)
+			if(gm.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 			{
 				HDLSceneManager trainingmgr = gm as HDLSceneManager;
 				if(trainingmgr != null)

@@ -6,7 +6,7 @@ using System.Text;
 
 /// <summary>
 /// One row of hit parameters; m_afParam holds one float per HIT_PARAM value from eHP_START up to
-/// eHP_COUNT.
+/// eHP_MAX.
 /// </summary>
 public class BPlayerHitParam
 {
@@ -15,7 +15,7 @@ public class BPlayerHitParam
 
     public BPlayerHitParam()
     {
-        m_afParam = new float[(int)HIT_PARAM.eHP_COUNT];
+        m_afParam = new float[(int)HIT_PARAM.eHP_MAX];
     }
 
     ~BPlayerHitParam()
@@ -24,7 +24,7 @@ public class BPlayerHitParam
     }
 
     /// <summary>
-    /// The enum value is the array index, so values at or beyond eHP_COUNT throw.
+    /// The enum value is the array index, so values at or beyond eHP_MAX throw.
     /// </summary>
     public float GetParam(HIT_PARAM hitParam)
     {
@@ -78,7 +78,7 @@ public class BPlayerHitParamTBL : ClassObject
             pData.m_UID = uint.Parse(contents[iIndex++]);
 
             // The loop starts at eHP_START, so if that is above zero the lower slots stay 0.
-            for(HIT_PARAM param = HIT_PARAM.eHP_START; param < HIT_PARAM.eHP_COUNT; ++param)
+            for(HIT_PARAM param = HIT_PARAM.eHP_START; param < HIT_PARAM.eHP_MAX; ++param)
             {
                 // float.Parse uses the current culture, so the decimal separator in the file has
                 // to match it.

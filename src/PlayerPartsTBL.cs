@@ -23,10 +23,10 @@ public class BPlayerParts
     public byte m_bCapStyle;
 
     /// <summary>
-    /// Both arrays have eIE_COUNT entries, indexed by ITEM_EQUIP.
+    /// Both arrays have eIE_MAX entries, indexed by ITEM_EQUIP.
     /// </summary>
-    public int[] m_AtkEquip = new int[(int)ITEM_EQUIP.eIE_COUNT];
-    public int[] m_defEquip = new int[(int)ITEM_EQUIP.eIE_COUNT];
+    public int[] m_AtkEquip = new int[(int)ITEM_EQUIP.eIE_MAX];
+    public int[] m_defEquip = new int[(int)ITEM_EQUIP.eIE_MAX];
 
     public BPlayerParts()
     {
@@ -92,13 +92,13 @@ public class BPlayerPartsTBL : ClassObject
             pData.m_bCapStyle = byte.Parse(contents[iIndex++]);
 
             // The attack set starts at eIE_BODY and the defence set at eIE_FACE, so each reads
-            // eIE_COUNT minus its start index columns; changing either start changes how many
+            // eIE_MAX minus its start index columns; changing either start changes how many
             // columns are consumed.
-            for (ITEM_EQUIP kind = ITEM_EQUIP.eIE_BODY; kind < ITEM_EQUIP.eIE_COUNT; ++kind)
+            for (ITEM_EQUIP kind = ITEM_EQUIP.eIE_BODY; kind < ITEM_EQUIP.eIE_MAX; ++kind)
             {
                 pData.m_AtkEquip[(int)kind] = int.Parse(contents[iIndex++]);
             }
-            for (ITEM_EQUIP kind = ITEM_EQUIP.eIE_FACE; kind < ITEM_EQUIP.eIE_COUNT; ++kind)
+            for (ITEM_EQUIP kind = ITEM_EQUIP.eIE_FACE; kind < ITEM_EQUIP.eIE_MAX; ++kind)
             {
                 pData.m_defEquip[(int)kind] = int.Parse(contents[iIndex++]);
             }

@@ -9,7 +9,7 @@ using System.Text;
 public class BPlayerStatSpecial 
 {
 	public uint m_UID;
-    public short[] m_StatSpecial = new short[(int)BPLAYER_STATSPECIAL.eBPSS_COUNT];
+    public short[] m_StatSpecial = new short[(int)BPLAYER_STATSPECIAL.eBPSS_KIND_MAX];
     /// <summary>
     /// Holds running totals, not the raw per-state weights read from the file.
     /// </summary>
@@ -101,7 +101,7 @@ public class BPlayerStatSpecialTBL : ClassObject
 			// The name column is skipped but still counted.
 			iIndex++;	// name
 
-            for (BPLAYER_STATSPECIAL eStat = BPLAYER_STATSPECIAL.eBPSS_KIND1; eStat < BPLAYER_STATSPECIAL.eBPSS_COUNT; ++eStat)
+            for (BPLAYER_STATSPECIAL eStat = BPLAYER_STATSPECIAL.eBPSS_KIND1; eStat < BPLAYER_STATSPECIAL.eBPSS_KIND_MAX; ++eStat)
 			{
                 pData.m_StatSpecial[(int)eStat] = short.Parse(contents[iIndex++]);
 			}

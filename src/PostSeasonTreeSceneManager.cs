@@ -18,7 +18,7 @@ public class PostSeasonTreeSceneManager : MonoBehaviourExtend, INetwork
 	#region Base Func
 	public override int GetClassType()
 	{
-		return (int)eGCT.POSTSEASONTREE_SCENE_MANAGER;
+		return (int)CLASS_TYPE.CT_POSTSEASONTREE_SCENE_MGR;
 	}
 
 	void Start()

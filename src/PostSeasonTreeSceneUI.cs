@@ -13,7 +13,7 @@ public class PostSeasonTreeSceneUI : SceneUI
 	#region Base Func
 	public override int GetClassType()
 	{
-		return (int)eGCT.LEAGUE_SCENE_UI;
+		return (int)CLASS_TYPE.CT_SCENE_UI;
 	}
 
 	public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj)

@@ -111,7 +111,7 @@ public class RalratiaiOSListener : MonoBehaviour
             MonoBehaviourExtend  m_GameMgr = GlobalData.GetGameManager();
             if( m_GameMgr != null )
             {
-                if( m_GameMgr.GetClassType() == E_UNKNOWN_CLASSTYPE.eCLASS_SinglePlayMenuSceneManager )
+                if( m_GameMgr.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR )
                 {
                     GlobalData.GetLevelManager().ReportLogFile("SinglePlayMenuSceneManager OnRalratiaLiveClose liveLogined : 0 CertificationData : false" );                    
                     SinglePlayMenuSceneManager spmsm = m_GameMgr as SinglePlayMenuSceneManager;
@@ -125,7 +125,7 @@ public class RalratiaiOSListener : MonoBehaviour
                     okPopupInfo.SetPopupIdentifyKey( E_COMMON_POPUP_IDENTIFY.eCPI_RALRATIA_LOGOUT);
                     GamePopupUI.OpenPopup_Ok( okPopupInfo );
                 }
-                else if( m_GameMgr.GetClassType() == E_UNKNOWN_CLASSTYPE.eCLASS_LogoSceneManager )
+                else if( m_GameMgr.GetClassType() == CLASS_TYPE.CT_LOGO_SCENE_MGR )
                 {
                     LogoSceneManager lsm = m_GameMgr as LogoSceneManager;
                     // Invoke looks the method up by name, so this string must match the
@@ -145,13 +145,13 @@ public class RalratiaiOSListener : MonoBehaviour
             MonoBehaviourExtend m_GameMgr = GlobalData.GetGameManager();
             if( m_GameMgr != null )
             {
-                if( m_GameMgr.GetClassType() == E_UNKNOWN_CLASSTYPE.eCLASS_SinglePlayMenuSceneManager )
+                if( m_GameMgr.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR )
                 {
                     SinglePlayMenuSceneManager spmsm = m_GameMgr as SinglePlayMenuSceneManager;
                     if( spmsm != null )
                         spmsm._REQ_RALRATIAACCOUNT_UPDATE();
                 }
-                else if( m_GameMgr.GetClassType() == E_UNKNOWN_CLASSTYPE.eCLASS_LogoSceneManager )
+                else if( m_GameMgr.GetClassType() == CLASS_TYPE.CT_LOGO_SCENE_MGR )
                 {
                     LogoSceneManager lsm = m_GameMgr as LogoSceneManager;
                     if( lsm != null )
@@ -189,7 +189,7 @@ public class RalratiaiOSListener : MonoBehaviour
             MonoBehaviourExtend  m_GameMgr = GlobalData.GetGameManager();
             
             // Skipped when the logout notice is already open, so no duplicate appears.
-            if( m_GameMgr != null && m_GameMgr.GetClassType() == E_UNKNOWN_CLASSTYPE.eCLASS_SinglePlayMenuSceneManager &&
+            if( m_GameMgr != null && m_GameMgr.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR &&
                 GamePopupUI.GetOpenPopupIdentifyKey() != E_COMMON_POPUP_IDENTIFY.eCPI_RALRATIA_LOGOUT )
             {
                 GlobalData.GetLevelManager().ReportLogFile("SinglePlayMenuSceneManager CheckRalratiaLiveLogout(iOS) - liveLogined : 0 CertificationData : false" );

@@ -63,7 +63,7 @@ public class RankData
 				missionRankListGroup = new MissionRankListGroup();
 				missionRankListGroup.m_group = (MISSION_GROUP)bRanking.m_Type;
 				// The group icon comes from the first emblem UID seen for that group only.
-				missionRankListGroup.m_icon = "Texture/" + bEmblemTBL.GetEmblemIcon(num, 100u);
+				missionRankListGroup.m_icon = "Texture/" + bEmblemTBL.GetEmblemIcon(num, 100);
 				RankGroup item = new RankGroup();
 				missionRankListGroup.m_list.Add(item);
 				MissionPreveiw item2 = new MissionPreveiw

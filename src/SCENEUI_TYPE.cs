@@ -1,5 +1,4 @@
 using UnityEngine;
-using SBPacket;
 using UnityEngine.SceneManagement;
 
 public enum SCENEUI_TYPE

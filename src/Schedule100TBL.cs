@@ -23,7 +23,7 @@ public class Schedule100TBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.BSCHEDULE100TBL;
+		return (int)CLASS_OBJECT.eCO_SCHEDULE_100_TBL;
 	}
 
 	/////////////////////////////////////////////////////////////////////

@@ -20,7 +20,7 @@ public class Schedule62TBL : ClassObject
 		m_List = null;
 	}
 
-	public override int			GetClassType()	{ return (int)CLASS_TYPE.CT_SCHEDULE62_TBL; }
+	public override int			GetClassType()	{ return (int)CLASS_OBJECT.eCO_SCHEDULE_62_TBL; }
 
 	public bool					Initialize(string tblName)	{	return LoadRuleData(tblName);	}
 

@@ -22,7 +22,7 @@ public class ScheduleFullTBL : ClassObject
 	/// <summary>
 	/// Reports the same class type as Schedule62TBL.
 	/// </summary>
-	public override int			GetClassType()	{ return (int)CLASS_TYPE.CT_SCHEDULE62_TBL; }
+	public override int			GetClassType()	{ return (int)CLASS_OBJECT.eCO_SCHEDULE_62_TBL; }
 
 	public bool					Initialize(string tblName)	{	return LoadRuleData(tblName);	}
 

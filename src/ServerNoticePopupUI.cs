@@ -62,8 +62,8 @@ internal class ServerNoticePopupUI
 
 			if (btType == 1)
 			{
-				if (GlobalData.GetGameManager().GetClassType() == (int)ClassType.DARKKNIGHT ||
-	                GlobalData.GetGameManager().GetClassType() == (int)ClassType.BISHOP)
+				if (GlobalData.GetGameManager().GetClassType() == (int)CLASS_TYPE.CT_HDLSceneManager ||
+	                GlobalData.GetGameManager().GetClassType() == (int)CLASS_TYPE.CT_HITLOCALSCENE)
 					return;
 			}
 

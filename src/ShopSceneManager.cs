@@ -51,7 +51,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 
 	public override void SceneChangeSetting()
 	{
-		GamePopupUI.ClosePopup();
+		GamePopupUI.ClosePopup(true, false);
 		BroadcastPopupUI.PopBroadcastPopup();
 	}
 
@@ -134,7 +134,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 	{
 		NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
 		{
-			NETMANAGER.Write.Serialize((byte)CLIENT_GAME_SCENE.eCGS_SHOP);
+			NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_SHOP);
 		}
 		NETMANAGER.Write.SerializeEnd();
 	}
@@ -209,7 +209,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 				}
 			}
 			
-			if (btCategory == (byte)E_SHOP_PRODUCT_CATEGORY.eSPC_POPULAR)
+			if (btCategory == (byte)E_SHOP_PRODUCT_CATEGORY.eSPC_HOT_ITEM)
 			{
 				shopList.Sort(new popularComparer());
 			}
@@ -352,7 +352,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
                     uiPlayerUID = bPlayerCard.m_PlayerUID;
                 }
 
-				PlayerCard pCard = LEVEL_MANAGER.m_MyTeamPlayerCardManager.CreateCard(btResult, InvenUID, nCardUID, 0, 0, btClass, btPlayerCardState, 0, 0.0f, btRevStatType, uiPlayerUID, (byte)uiTeamUID, equipedItem);
+				PlayerCard pCard = LEVEL_MANAGER.m_MyTeamPlayerCardManager.CreateCard(btResult, InvenUID, nCardUID, 0, 0, btClass, btPlayerCardState, 0, 0.0f, btRevStatType, uiPlayerUID, (byte)uiTeamUID, equipedItem, 0);
 
 				if (pCard != null )
 				{
@@ -361,7 +361,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 			}
 
 			LEVEL_MANAGER.m_MissionManager.AddHandPlayRecord(MISSION_RECORD_TYPE.S_CARDGET_COUNT, m_SceneUI.GetBuyItemCount(), true);
-			LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((int)CONSTDailyMission.CardReceive, m_SceneUI.GetBuyItemCount(), false, false, true);
+			LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((int)MISSION_SYSTEM_RECORD_TYPE.TODAY_CHECK_PLAYERPICK, m_SceneUI.GetBuyItemCount(), false, false, true);
 
 			if(recvCardList.Count != 0)
 			{
@@ -384,7 +384,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 	{
 		FtpManager ftp = new FtpManager();
 		
-		string ftpPath = "ftp://203.0.113.10:8228/Report/";
+		string ftpPath = FtpManager.REPORT_URL;
 
 		string strToday_date = DateTime.Now.ToString("yyyy-MM-dd");
 

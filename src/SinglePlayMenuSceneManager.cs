@@ -88,12 +88,12 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
 
     public override int GetClassType()
     {
-        return (int)GAMECLASS_TYPE.SPMENUMANAGER;
+        return (int)CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR;
     }
 
     public override void SceneChangeSetting()
     {
-        GamePopupUI.ClosePopup(true);
+        GamePopupUI.ClosePopup(true, false);
         BroadcastPopupUI.PopBroadcastPopup();
     }
 
@@ -228,7 +228,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
             UnityToApp.setBanner(false, E_BANNER_TYPE.BANNER_MIDDLE);
 
             // 구글 버젼일 때 빌링 초기화
-            if (UnityToApp.getVersion() == VERSION.GOOGLE)
+            if (UnityToApp.getVersion() == (int)E_VENDER.eV_GOOGLE)
             {
                 GlobalUIManager.Instance.GoogleStartBilling();
             }
@@ -379,10 +379,10 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
     {
         if (GlobalData.GetLevelManager().GetCurrentScene() == GameScene.SinglePlayMenuScene)
         {
-            GlobalData.GetTutorialManager().ActiveTutorial((int)TUTORIAL_TYPE.SELECT_MENU, false);
+            GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_Basic, false);
         }
         LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.FIRST_GAME, 1, true);
-        LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((uint)System_Daily_MissionUID.DailyFirstEntry, 1);
+        LEVEL_MANAGER.m_MissionManager.AddSystemDailyMissionRecord((int)MISSION_SYSTEM_RECORD_TYPE.TODAY_CHECK_FIRSTVISIT, 1);
     }
 
     void SearchSavedData()
@@ -575,7 +575,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
                 // The opponent is worked out only if none is set yet. 0 means no opponent.
                 if (GlobalData.g_OtherTeamUID == 0)
                 {
-                    GlobalData.g_eGameMode = E_PLAY_MODE.NORMAL;
+                    GlobalData.g_eGameMode = GAME_MODE.LEAGUE;
                     SetMatchInfo();
                 }
 
@@ -615,7 +615,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
     void SendErrorReportOK(GameObject go)
     {
         FtpManager ftp = new FtpManager();
-        string destination = "ftp://203.0.113.10:8228/Report/";
+        string destination = FtpManager.REPORT_URL;
         // The report goes into a folder for the current date. Its file name joins the platform,
         // app version, hour and minute, and game index.
         string fileName = System.DateTime.Now.ToString("yyyy-MM-dd");
@@ -625,7 +625,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
 
         string filePath = Application.persistentDataPath + "/ReportLog.txt";
         string reportFileName = "ReportLog.txt";
-        string version = UnityToApp.getVersion() == VERSION.IOS ? "IOS" : "AD"; 
+        string version = UnityToApp.getVersion() == (int)E_VENDER.eV_APPLE ? "IOS" : "AD"; 
         string nowTime = System.DateTime.Now.ToString("HH-mm");
         string savedFileName = string.Format ("{0}/{1}_{2}_{3}_{4}_{5}",
                                                 currentDirectory,
@@ -992,7 +992,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
         LEVEL_MANAGER.m_MyTeamPlayerCardManager.InitPlayerCard();
         LEVEL_MANAGER.m_MissionManager.ResetMissionData();
         LEVEL_MANAGER.m_MyItemManager.Clear ();
-        int[] abilities = new int[(int)ABILITY_INDEX.ABILITY_VALUE + 1];
+        int[] abilities = new int[(int)PLAYERCARD_ADD_STAT.P_SPEED + 1];
 
         // The packet is read strictly in order: cards, then inventory, then match info, then
         // completed, accepted and current missions. Every count is a single byte, so each list
@@ -1014,7 +1014,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
             byte attributeAddRemark = NETMANAGER.Read.ReadByte();
             // The shared abilities buffer is zeroed for each card, so abilities the server leaves
             // out read as 0 and never carry over from the previous card.
-            for (int ability = 0; ability <= (int)ABILITY_INDEX.ABILITY_VALUE; ++ability)
+            for (int ability = 0; ability <= (int)PLAYERCARD_ADD_STAT.P_SPEED; ++ability)
                 abilities[ability] = 0;
             byte abilityCount       = NETMANAGER.Read.ReadByte();
             for (int j = 0 ; j < abilityCount; ++j)
@@ -1207,7 +1207,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
             if (!LEVEL_MANAGER.m_GameDataStorage.ReadCertificationData())
             {
                 LEVEL_MANAGER.ReportLogFile("SinglePlayMenuSceneManager onGameResume OnPopUp");
-                GamePopupUI.ClosePopup(true);
+                GamePopupUI.ClosePopup(true, false);
                 CPopupInfo_Ok info = new CPopupInfo_Ok(
                     BCommonStringTBL.GetStringG(1090501),
                     BCommonStringTBL.GetStringG(220754), //"앱 재시작이 필요합니다.",
@@ -1239,7 +1239,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
         if (UnityToApp.isRalratiaLiveLogined() == 0 && !LEVEL_MANAGER.m_GameDataStorage.ReadCertificationData() && GamePopupUI.GetOpenPopupIdentifyKey() != E_COMMON_POPUP_IDENTIFY.eCPI_RALRATIA_LOGOUT)
         {
             LEVEL_MANAGER.ReportLogFile("SinglePlayMenuSceneManager CheckRalratiaLiveLogout(Android) - liveLogined : 0 CertificationData : false");
-            GamePopupUI.ClosePopup(true);
+            GamePopupUI.ClosePopup(true, false);
             GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(
                 BCommonStringTBL.GetStringG(1090501),
                 BCommonStringTBL.GetStringG(220754), //"앱 재시작이 필요합니다.",
@@ -1250,7 +1250,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
 
     public void OnClickGoLogo(GameObject go)
     {
-        GamePopupUI.ClosePopup(true);
+        GamePopupUI.ClosePopup(true, false);
         NETMANAGER.Disconnect();
         LEVEL_MANAGER.m_GameSceneManager.LoadScene(GameScene.LogoScene);
     }

@@ -57,7 +57,7 @@ public class SinglePlayMenuSceneUI : SceneUI
     UIToggle m_Social;
     public override int GetClassType()
     {
-        return (int)eSCENE_CLASS_TYPE.eSCT_SINGLE_PLAY_MENU_SCENE_UI;
+        return (int)CLASS_TYPE.CT_SCENE_UI;
     }
 
     void Start()

@@ -31,7 +31,7 @@ public class StadiumTBL : ClassObject
 		m_List = null;
 	}
 
-	public override int			GetClassType()	{ return (int)CLASS_TYPE.CT_STADIUM_TBL; }
+	public override int			GetClassType()	{ return (int)CLASS_OBJECT.eCO_STADIUM_TBL; }
 
 	public bool					Initialize(string tblName)	{	return LoadRuleData(tblName);	}
 

@@ -659,13 +659,13 @@ public class TBLManager
 	/// <returns>	bool</returns>
 	public bool Initilaize()
 	{
-		// The array is indexed by the numeric value of TBL_NAME, so every id from 0 up to eTN_END
+		// The array is indexed by the numeric value of TBL_NAME, so every id from 0 up to eTN_MAX
 		// gets one slot. GetTable relies on this one-to-one layout.
-		m_TBLArray = new ClassObject[(int)TBL_NAME.eTN_END];
+		m_TBLArray = new ClassObject[(int)TBL_NAME.eTN_MAX];
 		// Builds every table in enum order. An id with no case in BuildClass yields null and stops
 		// the whole load, so each new TBL_NAME value needs a case in both BuildClass and
 		// GetTBLName.
-		for( TBL_NAME i = 0; i<TBL_NAME.eTN_END; ++i )
+		for( TBL_NAME i = 0; i<TBL_NAME.eTN_MAX; ++i )
 		{
 			m_TBLArray[ (int)i ] = BuildClass( i );
 			
@@ -712,7 +712,7 @@ public class TBLManager
 			}
 		}
 		
-		// No bounds or null check here. The id must be below eTN_END and Initilaize must have
+		// No bounds or null check here. The id must be below eTN_MAX and Initilaize must have
 		// returned true, or this throws or returns null.
 		return m_TBLArray[ (int)tblName ];
 	}

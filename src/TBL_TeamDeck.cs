@@ -45,7 +45,7 @@ public class BTeamDeckTBL : ClassObject
 
     #region override Methods
 
-    public override int GetClassType() { return (int)TBL_NAME.eTN_TEAM_DECK; }
+    public override int GetClassType() { return (int)TBL_NAME.eTN_TEAM_DECK_TBL; }
 
     #endregion override Methods
 

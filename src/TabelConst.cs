@@ -91,6 +91,10 @@ public enum CLASS_OBJECT
 
     eCO_TABLE_SHORTCUT_TBL,
 
+	eCO_BCOMMON_TBL,
+	eCO_MISSION_STRING_TBL,
+	eCO_AI_BALL_EFFECT_TBL,
+
 	/// <summary>
 	/// Pinned to 1000 and 10000 so they stay clear of the counted table ids above.
 	/// </summary>

@@ -20,7 +20,7 @@ public class TeamCreateSceneManager : MonoBehaviourExtend, INetwork {
     }
     public override void OnMotionComplete(GameObject go, PLAYER_MOTION2 motion) {
     }
-    public override void OnMotionComplete(GameObject go, PlayerController.PLAYER_MOTION_TYPE motion) {
+    public override void OnMotionComplete(GameObject go, PLAYER_MOTION_TYPE motion) {
     }
     public override bool OnExitButton() {
         return false;

@@ -334,7 +334,7 @@ public class TeamCreateSceneUI
         {
             if (eLeague != Utility.GetLeague(kvp.Value.m_UID))
                 continue;
-            string strLogoPath = kvp.Value.m_Icon[(int)eIconSize.eIS_Medium];
+            string strLogoPath = kvp.Value.m_Icon[(int)TEAM_ICON.SIZE_20x20];
             Texture tmp =
             AssetBundleManager.LoadAssetBundleDataNew2(
                 "AssetBundle_CYVERA_UITexture_" + strLogoPath,
@@ -473,7 +473,7 @@ public class TeamCreateSceneUI
             m_strTeamNickName = m_TeamName.value;
             // The server name request is sent only while the team create manager is active;
             // otherwise the name is stored and nothing is sent.
-            if (GlobalData.GetGameManager().GetClassType() == (int)eGameManagerType.eGMT_TEAMCREATESCENE)
+            if (GlobalData.GetGameManager().GetClassType() == (int)CLASS_TYPE.CT_TEAMCREATE_SCENE_MGR)
             {
                 TeamCreateSceneManager pManager = GlobalData.GetGameManager() as TeamCreateSceneManager;
                 pManager.REQ_GAMEACCOUNT_VALIDTEAMNAME(m_strTeamNickName);

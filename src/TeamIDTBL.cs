@@ -41,7 +41,7 @@ public class TeamIDTBL : ClassObject
 		m_List = null;
 	}
 
-	public override int			GetClassType()	{ return (int)CLASS_TYPE.CT_TEAM_ID_TBL; }
+	public override int			GetClassType()	{ return (int)CLASS_OBJECT.eCO_TEAM_ID_TBL; }
 
 	public bool					Initialize(string tblName)	{	return LoadRuleData(tblName);	}
 

@@ -170,10 +170,10 @@ public class TeamManagementCardDlsplayMgr
 			for(int i=0; i<9; ++i)
 			{
 				int nDefPosition = ppCard[i].GetDefensePosition();
-				if((int)nDefPosition == (int)DEPLAYER_DEF_POSITION.eDPDP_PITCHER)
+				if((int)nDefPosition == (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER)
 					continue;
 				
-				if((int)nDefPosition != (int)DEPLAYER_DEF_POSITION.eDPDP_NONE) {
+				if((int)nDefPosition != (int)BPLAYER_DEF_POSITION.eBPDP_NONE) {
 					m_BatterListCard[i].DisplayPlayerCard(ppCard[i]);
 					parent[nDefPosition-1].GetComponent<LineUpPlayerBtn>().Set(m_BatterListCard[i]);
 				}

@@ -100,7 +100,7 @@ public class TeamManagementEntryUI
 
         CheckRefreshEntry();
 
-        GlobalData.GetTutorialManager().ActiveTutorial(Tutorial_Step.INVENTORY, false);
+        GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_Team_Roster, false);
     }
 
     public void OnBatterBtn()

@@ -98,8 +98,8 @@ public class TeamManagement_EnchantPopUp : MonoBehaviour
             // The pitcher branch reads added status from m_EnchantCardL.m_PlayerCard while the
             // batter branch reads it from the card argument, so the pitcher values depend on
             // DisplayPlayerCard having already stored this card.
-            CheckStat(0, m_EnchantCardL.m_PlayerCard_BaseInfo.GetPitcherControl() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.P_CONTROL));
-            CheckStat(1, m_EnchantCardL.m_PlayerCard_BaseInfo.GetPitcherSpeed() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.P_SPEED));
+            CheckStat(0, (int)m_EnchantCardL.m_PlayerCard_BaseInfo.GetPitcherControl() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.P_CONTROL));
+            CheckStat(1, (int)m_EnchantCardL.m_PlayerCard_BaseInfo.GetPitcherSpeed() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.P_SPEED));
             CheckStat(2, m_EnchantCardL.m_PlayerCard_BaseInfo.GetCommonStrength() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.C_STAMINA));
             CheckStat(3, m_EnchantCardL.m_PlayerCard_BaseInfo.GetCommonRecovery() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.C_RECOVERY));
             CheckStat(4, m_EnchantCardL.m_PlayerCard_BaseInfo.GetCommonSpirits() + m_EnchantCardL.m_PlayerCard.GetAddStatus(PLAYERCARD_ADD_STAT.C_SPIRITS));

@@ -119,7 +119,7 @@ public class TeamManagement_EnchantUI : MonoBehaviour
         SetTraining(false);
         m_ExpMax.SetActive(false);
 
-        GlobalData.GetTutorialManager().ActiveTutorial(TUTORIAL.E_CLEAR_CARD_LINEUP_REINFORCEMENT, false);
+        GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_Team_Build_Up, false);
     }
 
     private void EnchantOn(bool bOn)

@@ -204,9 +204,9 @@ public class TeamManagement_InventoryUI
 
     public void ItemUseResult(ItemInfo.E_ITEM_CATEGORY ItemCategory, ITEMRESULT eResult, uint uiUniqueID)
     {
-        // A full rebuild follows a success, since the item may be gone; CHANGECOUNT only updates
+        // A full rebuild follows REFRESH, since the item may be gone; CHANGECOUNT only updates
         // the matching slot's count in place.
-        if (eResult == ITEMRESULT.SUCCESS)
+        if (eResult == ITEMRESULT.REFRESH)
         {
             SetInventory(ItemCategory);
         }

@@ -218,9 +218,9 @@ class TeamManagement_MixUI : MonoBehaviour
     public void CheckRefreshInven()
     {
         if (m_Parent.IsPitcherBtn())
-            m_Parent.RefreshInven(TEAMMGR_INVENTYPE.INVENTYPE_PITCHER);
+            m_Parent.RefreshInven(TEAMMGR_INVENTYPE.INVENTYPE_PITCHER, TEAMMGR_INVEN_CHECK.NONE);
         else
-            m_Parent.RefreshInven(TEAMMGR_INVENTYPE.INVENTYPE_BATTER);
+            m_Parent.RefreshInven(TEAMMGR_INVENTYPE.INVENTYPE_BATTER, TEAMMGR_INVEN_CHECK.NONE);
 
         // Refreshing the inventory drops the highlighted card but keeps committed ones.
         CacelCurMixCard();

@@ -1057,7 +1057,7 @@ public class TeamManager
 
 	public void ApplyShadow( SHADOW_OPTION shOption )
 	{
-		if( shOption == SHADOW_OPTION.eSO_NONE )
+		if( shOption == SHADOW_OPTION.eSHO_NONE )
 		{
 			foreach( KeyValuePair<uint, AIPlayer > player in m_PlayerList )
 			{

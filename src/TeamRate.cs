@@ -20,6 +20,12 @@ public enum TEAM_ABLITY
     /// Enum 개수
     /// </summary>
     eTA_COUNT,
+
+    BATTING = 0,
+    FIELDING,
+    PITCHING,
+    RUNNING,
+    MAX
 }
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using SYVEREN.LOCALIZATION;
 public class TextBroadCastSceneManager
 {
     public static float INTERVARTIME = 0;

@@ -181,7 +181,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 		
 		m_GameEnd = false;
 		
-		if ( GlobalData.g_eGameMode == E_GAME_MODE.E_GM_MATCHDAY )
+		if ( GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY )
 		{
 			MatchDayUI.SetActive(true);
 			
@@ -198,7 +198,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 			MatchDayCurrentPoint.gameObject.SetActive(false);
 			MatchDayCurrentPoint2.gameObject.SetActive(false);
 		}
-		else if ( GlobalData.g_eGameMode != E_GAME_MODE.E_GM_MATCHDAY )
+		else if ( GlobalData.g_eGameMode != GAME_MODE.eGM_MATCH_DAY )
 		{
 			MatchDayUI.SetActive(false);
 		}
@@ -210,7 +210,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		if ( GlobalData.g_eGameMode == E_GAME_MODE.E_GM_MATCHDAY )
+		if ( GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY )
 		{
 			if ( MatchDayCurrentPoint.gameObject.activeSelf )
 			{
@@ -262,15 +262,15 @@ public class TextBroadCastSceneUI : MonoBehaviour
 		int _Sale = 0;
 		switch (GlobalData.g_eGameMode)
 		{
-		case E_GAME_MODE.E_GM_MATCHDAY:
+		case GAME_MODE.eGM_MATCH_DAY:
 			_Cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_MatchDay );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_MatchDay );
 			break;
-		case E_GAME_MODE.E_GM_LEAGUE:
+		case GAME_MODE.LEAGUE:
 			_Cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SeasonMode );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_SeasonMode);
 			break;
-		case E_GAME_MODE.E_GM_NETWORK_BATTLE:
+		case GAME_MODE.NETWORK_BATTLE:
 			_Cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_BattleMode );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_BattleMode);
 			break;
@@ -305,15 +305,15 @@ public class TextBroadCastSceneUI : MonoBehaviour
 		int _Sale = 0;
 		switch (GlobalData.g_eGameMode)
 		{
-		case E_GAME_MODE.E_GM_MATCHDAY:
+		case GAME_MODE.eGM_MATCH_DAY:
 			cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_MatchDay );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_MatchDay );
 			break;
-		case E_GAME_MODE.E_GM_LEAGUE:
+		case GAME_MODE.LEAGUE:
 			cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SeasonMode );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_SeasonMode);
 			break;
-		case E_GAME_MODE.E_GM_NETWORK_BATTLE:
+		case GAME_MODE.NETWORK_BATTLE:
 			cost = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_BattleMode );
 			_Sale = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_BattleMode);
 			break;
@@ -349,7 +349,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 	/// </summary>
 	public void FastModeStart()
 	{
-		GamePopupUI.ClosePopup( true );
+		GamePopupUI.ClosePopup( true, false );
 		
 		m_Manager.SetOn();
 		GlobalData.GetLevelManager().m_MissionManager.IS_AI_PLAY = true;		
@@ -391,13 +391,13 @@ public class TextBroadCastSceneUI : MonoBehaviour
 		BGameCommonTBL _BGameCommonTBL = (BGameCommonTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_GAME_COMMON_TBL);
 		switch (GlobalData.g_eGameMode)
 		{
-		case E_GAME_MODE.E_GM_MATCHDAY:
+		case GAME_MODE.eGM_MATCH_DAY:
 			saleRatio = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_MatchDay );
 			break;
-		case E_GAME_MODE.E_GM_LEAGUE:
+		case GAME_MODE.LEAGUE:
 			saleRatio = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_SeasonMode);
 			break;
-		case E_GAME_MODE.E_GM_NETWORK_BATTLE:
+		case GAME_MODE.NETWORK_BATTLE:
 			saleRatio = (int)_BGameCommonTBL.GetGameCommonData( GAMECOMMON_DATA.eGCOM_AI_PLAY_HASTE_COST_SALE_BattleMode);
 			break;
 		}		
@@ -495,7 +495,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 			m_ScoreBaordUI.ActiveFocusHomeTeam();
 			m_UpdateScoreboard_focus = false;
 			
-			if( m_Manager.m_SimulationManager.m_InningType == INNINGTYPE.TOP )
+			if( m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP )
 			{
 				m_LineUpUI.SetLineUp( true );	
 			}
@@ -669,7 +669,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 			m_ScoreBaordUI.ActiveFocusHomeTeam();
 			m_UpdateScoreboard_focus = false;
 
-			if( m_Manager.m_SimulationManager.m_InningType == INNINGTYPE.TOP )
+			if( m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP )
 			{
 				m_LineUpUI.SetLineUp( true );	
 			}
@@ -696,7 +696,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 	{
 		m_CurPlayer.BatterAppear();
 
-		if( m_Manager.m_SimulationManager.m_InningType == INNINGTYPE.TOP )
+		if( m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP )
 		{
 			// Top of the inning reads the batter of team 0, bottom of the inning team 1.
 			m_LineUpUI.SetCurBatter( m_Manager.m_SimulationManager.m_Team[0].m_CurrBatterLineUp );
@@ -728,7 +728,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 		}
 		else
 		{	
-			if(GlobalData.g_eGameMode == E_GAME_MODE.E_GM_MATCHDAY)
+			if(GlobalData.g_eGameMode == GAME_MODE.eGM_MATCH_DAY)
 			{
 				GamePopupUI.OpenPopup_OkCancel( new CPopupInfo_OkCancel( BCommonStringTBL.GetStringG( 220567 ), BCommonStringTBL.GetStringG( 1170069 ), false, OnTBCOutOK, OnTBCOutCancel));
 			}
@@ -821,7 +821,7 @@ public class TextBroadCastSceneUI : MonoBehaviour
 	#region 배틀모드 개입 확인창 
 	void BattleModeInterventionOK( GameObject btn )
 	{
-		GamePopupUI.ClosePopup( true );
+		GamePopupUI.ClosePopup( true, false );
 
 		// The point check is repeated here even though the cost was shown earlier. Only with
 		// enough points is the enter request sent.
@@ -872,13 +872,13 @@ public class TextBroadCastSceneUI : MonoBehaviour
 	
 	void BattleModeInterventionCancel( GameObject btn )
 	{
-		GamePopupUI.ClosePopup( true );
+		GamePopupUI.ClosePopup( true, false );
 	}
 	
 	void OnBattleModeIntervention()
 	{
 		string msg = null;
-		if( m_Manager.m_SimulationManager.m_InningType == INNINGTYPE.TOP )
+		if( m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP )
 		{
 			msg = string.Format( BCommonStringTBL.GetStringG( 220868 ), m_Manager.m_SimulationManager.m_Inning );
 			msg+= "\n\n"+BCommonStringTBL.GetStringG( 1060259 );

@@ -106,13 +106,13 @@ public class TextBroadCast_CurPlayerUI
 		m_Manager.m_TweenManager.ResetPlayAll(m_CurBatter, TextBroadCastSceneManager.INTERVARSPEED, -1, OnBatterAniFinish);
 		
 		// In the top of the inning the away team bats, otherwise the home team.
-		if(m_Manager.m_SimulationManager.m_InningType == AB_INNING_TYPE.eAIT_TOP)
+		if(m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
 		{
-			SetBatterInfo(m_Manager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_AWAY].m_CurrBatterLineUp, m_Manager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_AWAY].GetCurrBatter());
+			SetBatterInfo(m_Manager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_CurrBatterLineUp, m_Manager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY].GetCurrBatter());
 		}
 		else
 		{
-			SetBatterInfo(m_Manager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_HOME].m_CurrBatterLineUp, m_Manager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_HOME].GetCurrBatter());
+			SetBatterInfo(m_Manager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME].m_CurrBatterLineUp, m_Manager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME].GetCurrBatter());
 		}
 	}
 

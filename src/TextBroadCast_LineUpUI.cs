@@ -90,7 +90,7 @@ class TextBroadCast_LineUpUI
 		// current half-inning.
 		SetLineup();
 		HDLSceneManager hdlManager = (HDLSceneManager)GlobalData.GetGameManager();
-		if(hdlManager.m_TBCManager.m_SimulationManager.m_InningType == AB_INNING_TYPE.eAIT_TOP)
+		if(hdlManager.m_TBCManager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
 			SetLineUp(true);
 		else
 			SetLineUp(false);
@@ -99,8 +99,8 @@ class TextBroadCast_LineUpUI
 	public void SetLineup()
 	{
 		HDLSceneManager hdlManager = (HDLSceneManager)GlobalData.GetGameManager();
-		AISimulationTeam HomeTeam = hdlManager.m_TBCManager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_HOME];
-		AISimulationTeam AwayTeam = hdlManager.m_TBCManager.m_SimulationManager.m_Team[(int)BTEAM_TYPE.eBT_AWAY];
+		AISimulationTeam HomeTeam = hdlManager.m_TBCManager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME];
+		AISimulationTeam AwayTeam = hdlManager.m_TBCManager.m_SimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY];
 
 		// One info object is reused for every card. Each initialize call replaces its contents
 		// before it is read.

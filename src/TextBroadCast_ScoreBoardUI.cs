@@ -226,7 +226,7 @@ class TextBroadCast_ScoreBoardUI
         else
         {
             if(m_ResultGroup.activeSelf == false)   // Result 화면에서 스코어가 얻어지기 때문에 tween이 동작되면 안보인다
-                m_Manager.m_TweenManager.ResetPlayAll(m_CurScoreGroup, TextBroadCastSceneManager.INTERVARSPEED);
+                m_Manager.m_TweenManager.ResetPlayAll(m_CurScoreGroup, TextBroadCastSceneManager.INTERVARSPEED, 0);
         }
 
         m_ResultStamp.SetActive(bResult);
@@ -365,7 +365,7 @@ class TextBroadCast_ScoreBoardUI
     public void UpdateScoreBoard()
     {
         // inning text setting.
-        if (m_Manager.m_SimulationManager.m_InningType == TextBroadCastSceneManager.eINNING_TYPE.eIT_AWAY)
+        if (m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
         {
             m_InningText.text = string.Format(BCommonStringTBL.GetStringG(1020040), m_Manager.m_SimulationManager.m_Inning.ToString());
         }
@@ -402,7 +402,7 @@ class TextBroadCast_ScoreBoardUI
     }
     public void ActiveFocusHomeTeam()
     {
-        if(m_Manager.m_SimulationManager.m_InningType == TextBroadCastSceneManager.eINNING_TYPE.eIT_AWAY)
+        if(m_Manager.m_SimulationManager.m_InningType == INNING_TYPE.eIT_TOP)
         {
             m_ScoreBoardFocusHomeTeam.SetActive(false);
             m_ScoreBoardFocusAwayTeam.SetActive(true);

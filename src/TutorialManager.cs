@@ -2,30 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Values double as indices into m_bTutorialRecord and as the help menu button parameter, so the
-/// order must match the saved record and TL_Max must stay last as the count.
-/// </summary>
-public enum TutorialList
-{
-    TL_Basic = 0,
-    TL_MailBox,
-    TL_Play_Basic,
-    TL_Play_Batting,
-    TL_Play_Pitching,
-    TL_Play_Steal,
-    TL_Play_ChangePlayer,
-    TL_Season,
-    TL_HeadToHead,
-    TL_Team_Build_Up,
-    TL_Team_Lineup,
-    TL_Team_Mix,
-    TL_Team_Promotion,
-    TL_Team_Roster,
-
-    TL_Max
-}
-
-/// <summary>
 /// Shows one-time tutorial popups and the help menu. Opening either one stores the current
 /// timeScale in m_TimeSclae and sets it to zero; closing restores the stored value.
 /// </summary>

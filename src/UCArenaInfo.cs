@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class UCArenaInfo {
 	private int m_Inning ;
-	private ARENA_ATTACK_TYPE m_AttackType ;
+	private TEAM_TYPE m_AttackType ;
 	private byte m_OutCount;
 	private byte m_StrikeCount ;
 	private byte m_BallCount ;	
@@ -27,8 +27,8 @@ public class UCArenaInfo {
 	public void SetInning( int inning ) { m_Inning = inning; }
 	public int GetInning() { return m_Inning; }
 
-	public void SetInningAttackType( ARENA_ATTACK_TYPE aaType ) { m_AttackType = aaType; }
-	public ARENA_ATTACK_TYPE GetInningAttackType() { return m_AttackType; }
+	public void SetInningAttackType( TEAM_TYPE aaType ) { m_AttackType = aaType; }
+	public TEAM_TYPE GetInningAttackType() { return m_AttackType; }
 
 	public void SetOutCount( byte outCount ) { m_OutCount = outCount; }
 	public byte GetOutCount() { return m_OutCount; }

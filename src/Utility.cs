@@ -1259,7 +1259,7 @@ public class Utility
 			return "none";
 		}
 
-		return info.m_Icon[(int)TEAM_ICON_TYPE.eTIT_ICON_SMALL];
+		return info.m_Icon[(int)TEAM_ICON.SIZE_26x26];
 	}
 
 	// 현 경기일정 문자열을 만들어준다

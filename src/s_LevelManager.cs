@@ -23,7 +23,7 @@ public class s_LevelManager : MonoBehaviour
 	[HideInInspector]
 	public BallDataReader										m_BallDataManager;
 	[HideInInspector]
-	public AIBallDataReader										m_AIBallDataManager;
+	public BallDataReader										m_AIBallDataManager;
 	[HideInInspector]
 	public GameConfigReader										m_GameConfig;
 	[HideInInspector]
@@ -129,6 +129,13 @@ public class s_LevelManager : MonoBehaviour
 	
 	void Awake()
 	{
+		// The hub outlives scene loads; when LogoScene loads again, the kept one goes on.
+		if (GameObject.Find("LevelManager") != gameObject)
+		{
+			Destroy(gameObject);
+			return;
+		}
+		DontDestroyOnLoad(gameObject);
 		m_fRemainGCCollectTime = m_fGCCollectTime;
 		
         ScreenLogSystem.InitLogSystem(15);
@@ -310,7 +317,7 @@ public class s_LevelManager : MonoBehaviour
         }
         Debug.Log("Ball Data Manager Initialize Success!!");
 		
-		m_AIBallDataManager = new AIBallDataReader();
+		m_AIBallDataManager = new BallDataReader();
 		if( false == m_AIBallDataManager.Initialize() )
 		{
 			return false;
@@ -572,7 +579,7 @@ public class s_LevelManager : MonoBehaviour
             m_bCreateSurfaceToLogoScene=false;
             
             MonoBehaviourExtend mgr = GlobalData.GetGameManager();
-            if( null != mgr && mgr.GetClassType() == (int)MonoBehaviourExtend.Type.LOGO )
+            if( null != mgr && mgr.GetClassType() == (int)CLASS_TYPE.CT_LOGO_SCENE_MGR )
             {
                 Debug.LogError("OnCreateSurface - Goto LogoScene");
 				
@@ -602,7 +609,7 @@ public class s_LevelManager : MonoBehaviour
 			{
 		        m_fBackTime = Time.time;
 				MonoBehaviourExtend backMgr = GlobalData.GetGameManager();
-				if( null != backMgr && backMgr.GetClassType() != (int)MonoBehaviourExtend.Type.INGAME )
+				if( null != backMgr && backMgr.GetClassType() != (int)CLASS_TYPE.CT_HDLSceneManager )
 				{
 					GlobalUIManager.Instance.BackButton_Public(true);
 				}
@@ -837,7 +844,7 @@ public class s_LevelManager : MonoBehaviour
 		
 		// The pause popup is opened only when the active manager is the logo type.
 		MonoBehaviourExtend mgr = GlobalData.GetGameManager();
-		if (null != mgr && mgr.GetClassType() == (int)MonoBehaviourExtend.Type.LOGO)
+		if (null != mgr && mgr.GetClassType() == (int)CLASS_TYPE.CT_LOGO_SCENE_MGR)
 		{			
 			GameUI.OpenGamePausePopup();
 		}
@@ -886,7 +893,7 @@ public class s_LevelManager : MonoBehaviour
         MonoBehaviourExtend mgr = GlobalData.GetGameManager();
         // A surface recreation reloads the logo scene only while the logo manager is active. Other
         // screens are left as they are.
-        if( null != mgr && mgr.GetClassType() == (int)MonoBehaviourExtend.Type.LOGO )
+        if( null != mgr && mgr.GetClassType() == (int)CLASS_TYPE.CT_LOGO_SCENE_MGR )
         {
 			// prefab AssetBundle is unloaded..맵 때문에..
 			AssetBundleManager.UnLoadUncompressedAssetBundleData(false);

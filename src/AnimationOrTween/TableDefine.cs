@@ -156,15 +156,6 @@ public enum TEAM_LEAGUE
 	MAX
 }
 
-public enum TEAM_ABLITY
-{
-	BATTING = 0,
-	FIELDING,
-	PITCHING,
-	RUNNING,
-	MAX
-}
-
 public enum eCameraType
 {
 	/// <summary>
@@ -566,6 +557,10 @@ public enum USEITEM_TYPE
 	NONE,EQUIP,USE,KEEP,DETAIL,DELETE,BUY,
 }
 
+/// <summary>
+/// Values double as indices into m_bTutorialRecord and as the help menu button parameter; the
+/// literal ActiveTutorial(n) calls use this order. TL_Max (= TL_TOTAL) is the count.
+/// </summary>
 internal enum TutorialList
 {
 	TL_Basic			= 0,	//0
@@ -583,7 +578,8 @@ internal enum TutorialList
 	TL_Play_Steal,				//12
 	TL_Play_ChangePlayer,		//13
 
-	TL_TOTAL					
+	TL_TOTAL,
+	TL_Max = TL_TOTAL
 		
 }
 

@@ -1,5 +1,6 @@
 // Stands in for Unity namespaces that the game only imports (`using`); nothing from them is used.
-namespace UnityEngine.SceneManagement { }
-namespace UnityEngine.UI { }
-namespace UnityEngine.Networking { }
-namespace UnityEngine.Events { }
+// A namespace reaches another assembly only through a type in it, hence one internal marker each.
+namespace UnityEngine.SceneManagement { internal static class Imported { } }
+namespace UnityEngine.UI { internal static class Imported { } }
+namespace UnityEngine.Networking { internal static class Imported { } }
+namespace UnityEngine.Events { internal static class Imported { } }

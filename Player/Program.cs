@@ -1,0 +1,133 @@
+// The start: the Unity host's part. It registers the scene builders, starts the stand-in game
+// server on the address of Resources/ServerData.txt, loads LogoScene, runs frames and reads the
+// typed commands: click NAME, type NAME TEXT, wait SECONDS, screen, quit.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		GameServer.Server server = StartServer();
+		Scenes.Register();
+		Application.LoadLevel("LogoScene");
+		PlayerHost.Step();
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#"))
+				continue;
+			Console.WriteLine("> " + line);
+			if (!Run(line))
+				break;
+		}
+		if (server != null)
+			server.Stop();
+		return 0;
+	}
+
+	/// <summary>Starts the stand-in server on the port that the game's own setting names.</summary>
+	public static GameServer.Server StartServer()
+	{
+		string path = Path.Combine(AppContext.BaseDirectory, "Resources", "ServerData.txt");
+		string[] cols = File.ReadAllText(path).Trim().Split(',');
+		GameServer.Server server = new GameServer.Server(int.Parse(cols[2]));
+		server.Start();
+		return server;
+	}
+
+	/// <summary>Runs one command; false on quit.</summary>
+	public static bool Run(string line)
+	{
+		string[] parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		switch (parts[0])
+		{
+		case "quit":
+			return false;
+		case "wait":
+			PlayerHost.Run(float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture));
+			break;
+		case "screen":
+			Console.Write(Screen());
+			break;
+		case "click":
+			Click(parts.Length > 1 ? line.Substring(6).Trim() : "");
+			break;
+		case "type":
+			Type(parts[1], parts.Length > 2 ? parts[2] : "");
+			break;
+		default:
+			Console.WriteLine("unknown command: " + parts[0]);
+			break;
+		}
+		return true;
+	}
+
+	public static string PathOf(GameObject go)
+	{
+		string path = go.name;
+		for (Transform t = go.transform.parent; t != null; t = t.parent)
+			path = t.name + "/" + path;
+		return path;
+	}
+
+	/// <summary>The active object of that name or path (the last one made, as the newest popup is on top).</summary>
+	public static GameObject FindActive(string name)
+	{
+		return PlayerHost.AllObjects.Where(go => go != null && go.activeInHierarchy
+			&& (go.name == name || PathOf(go) == name || PathOf(go).EndsWith("/" + name))).LastOrDefault();
+	}
+
+	/// <summary>Touches an object as NGUI's camera does: OnPress down and up, then OnClick.</summary>
+	public static bool Click(string name)
+	{
+		GameObject go = FindActive(name);
+		if (go == null)
+		{
+			Console.WriteLine("no active object " + name);
+			return false;
+		}
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		PlayerHost.Step();
+		return true;
+	}
+
+	public static bool Type(string name, string text)
+	{
+		GameObject go = FindActive(name);
+		UIInput input = go != null ? go.GetComponent<UIInput>() : null;
+		if (input == null)
+		{
+			Console.WriteLine("no input " + name);
+			return false;
+		}
+		input.value = text;
+		PlayerHost.Step();
+		return true;
+	}
+
+	/// <summary>Each active object that shows text, with its path, and each active button.</summary>
+	public static string Screen()
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (GameObject go in PlayerHost.AllObjects.ToList())
+		{
+			if (go == null || !go.activeInHierarchy)
+				continue;
+			// GetComponents finds without adding: a placeholder is not given a label by being looked at
+			Component[] all = go.GetComponents(typeof(Component));
+			UILabel label = all.OfType<UILabel>().FirstOrDefault();
+			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+				sb.AppendLine(PathOf(go) + ": " + label.text.Replace("\n", "\\n"));
+			if (all.Any(c => c is UIButtonColor || c is UIButtonMessage || c is UIImageButton || c is UIToggle))
+				sb.AppendLine("[button] " + PathOf(go));
+		}
+		return sb.ToString();
+	}
+}

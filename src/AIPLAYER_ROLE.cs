@@ -1,0 +1,31 @@
+/// <summary>
+/// The fielding roles have the values of AIDEF_PLAYER_ROLE2 (TeamManager casts one to the other
+/// and indexes the defender line-up with eAPR_PITCHER); eAPR_DEPENDER_END follows the last
+/// fielder, and the hitter, runners, umpires and others come after it.
+/// </summary>
+public enum AIPLAYER_ROLE
+{
+	eAPR_CATCHER = (int)AIDEF_PLAYER_ROLE2.eADPR_CATCHER,
+	eAPR_PITCHER = (int)AIDEF_PLAYER_ROLE2.eADPR_PITCHER,
+	eAPR_FBMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_FBMAN,
+	eAPR_SBMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_SBMAN,
+	eAPR_TBMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_TBMAN,
+	eAPR_SSMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_SSMAN,
+	eAPR_LFMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_LFMAN,
+	eAPR_CFMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_CFMAN,
+	eAPR_RFMAN = (int)AIDEF_PLAYER_ROLE2.eADPR_RFMAN,
+	eAPR_DEPENDER_END,
+	eAPR_HITTER,
+	eAPR_1ST_RUNNER,
+	eAPR_2ST_RUNNER,
+	eAPR_3ST_RUNNER,
+	eAPR_HOME_RUNNER,
+	eAPR_JUDGE_1ST,
+	eAPR_JUDGE_2ST,
+	eAPR_JUDGE_3ST,
+	eAPR_JUDGE_HOME,
+	eAPR_OUTER,
+	eAPR_1ST_BASE,
+	PR_HIM,
+	eAPR_NONE
+}

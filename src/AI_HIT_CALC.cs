@@ -1,0 +1,7 @@
+public enum AI_HIT_CALC
+{
+	eAHC_CASE1,
+	eAHC_CASE2,
+	eAHC_CASE3,
+	eAHC_CASE4
+}

@@ -1,0 +1,6 @@
+public enum AI_HUSTLE_TYPE
+{
+	eAHT_NONE,
+	eAHT_SLIDING,
+	eAHT_MIDDLE_GROUND
+}

@@ -1,0 +1,9 @@
+public enum AI_REPORT
+{
+	eAR_BASE_RUN,
+	eAR_BASE_REACH,
+	eAR_BASE_CATCH,
+	eAR_RUNNER_TAG,
+	eAR_FLY_CATCH,
+	eAR_HOME_RUN
+}

@@ -1,0 +1,6 @@
+public enum AI_RUN_TYPE
+{
+	eART_WALK,
+	eART_SLOW_RUN,
+	eART_FULL_RUN
+}

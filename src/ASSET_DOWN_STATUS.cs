@@ -1,0 +1,6 @@
+public enum ASSET_DOWN_STATUS
+{
+	eADS_NONE,
+	eADS_START,
+	eADS_COMPLETE
+}

@@ -1,0 +1,7 @@
+public enum GAME_ROLE
+{
+	eGR_NONE,
+	eGR_PITCHER,
+	eGR_BATTER,
+	eGR_CATCHER
+}

@@ -1,0 +1,44 @@
+// Stands in for the game's TCP server (not part of the project): a player's league season.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+	/// <summary>The league season in play and the last result the client reported for its match.</summary>
+	internal class League
+	{
+		public int LeagueID;
+		public byte Type;
+		public byte Level;
+		public byte Season;
+		public byte MatchCount;
+		public uint Target;
+		public byte Round;
+		public int Wins;
+		public int Draws;
+		public int Losses;
+
+		// N_GAME_RESULT of the match in hand: (card uid, result) of batters and pitchers, the score.
+		public readonly List<int[]> BatterResults = new List<int[]>();
+		public readonly List<int[]> PitcherResults = new List<int[]>();
+		public int MyScore = -1;
+		public int OtherScore = -1;
+
+		public readonly List<int[]> MonthMvps = new List<int[]>();	// (month, card id, gp)
+
+		public void Reset()
+		{
+			LeagueID = 0;
+			Season = 0;
+			Round = 0;
+			Wins = Draws = Losses = 0;
+			ClearResult();
+		}
+
+		public void ClearResult()
+		{
+			BatterResults.Clear();
+			PitcherResults.Clear();
+			MyScore = OtherScore = -1;
+		}
+	}
+}
