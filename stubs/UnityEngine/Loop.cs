@@ -503,6 +503,7 @@ namespace UnityEngine
 			s_RealTime = 0f;
 			s_FrameCount = 0;
 			Application.s_Quit = false;
+			Application.s_PersistentDataPath = null;
 			Resources.ClearCache();
 		}
 	}

@@ -28,7 +28,8 @@ namespace UnityEngine
 			for (int i = 0; i < frames; i++) Engine.Step();
 		}
 
-		// Destroys every object (kept ones too), clears the scheduler, time and the registry of live objects.
+		// Destroys every object (kept ones too), clears the scheduler, time and the registry of live objects;
+		// persistentDataPath is read again from GAME_DATA_DIR.
 		// Scene builders stay registered.
 		public static void Reset()
 		{

@@ -31,7 +31,7 @@ namespace UnityEngine
 	public sealed class Application
 	{
 		internal static bool s_Quit;
-		static string s_PersistentDataPath;
+		internal static string s_PersistentDataPath;
 
 		// The stand-in plays the project's own assets from Resources/ as the Editor's play mode does.
 		public static bool isEditor { get { return true; } }
