@@ -2,6 +2,7 @@
 // server on the address of Resources/ServerData.txt, loads LogoScene, runs frames and reads the
 // typed commands: click NAME, type NAME TEXT, wait SECONDS, screen, quit.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -75,11 +76,22 @@ public static class Program
 		return path;
 	}
 
-	/// <summary>The active object of that name or path (the last one made, as the newest popup is on top).</summary>
+	/// <summary>
+	/// The active object of that name or path (the last one made, as the newest popup is on top);
+	/// PATH#N is the N-th of the active objects that share that path, in the order screen lists them.
+	/// </summary>
 	public static GameObject FindActive(string name)
 	{
-		return PlayerHost.AllObjects.Where(go => go != null && go.activeInHierarchy
-			&& (go.name == name || PathOf(go) == name || PathOf(go).EndsWith("/" + name))).LastOrDefault();
+		int hash = name.LastIndexOf('#');
+		int index;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out index))
+			return Active().Where(go => PathOf(go) == name.Substring(0, hash)).ElementAtOrDefault(index - 1);
+		return Active().Where(go => go.name == name || PathOf(go) == name || PathOf(go).EndsWith("/" + name)).LastOrDefault();
+	}
+
+	static IEnumerable<GameObject> Active()
+	{
+		return PlayerHost.AllObjects.Where(go => go != null && go.activeInHierarchy);
 	}
 
 	/// <summary>Touches an object as NGUI's camera does: OnPress down and up, then OnClick.</summary>
@@ -116,17 +128,16 @@ public static class Program
 	public static string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
-		foreach (GameObject go in PlayerHost.AllObjects.ToList())
+		foreach (GameObject go in Active().ToList())
 		{
-			if (go == null || !go.activeInHierarchy)
-				continue;
+			string path = PathOf(go);
 			// GetComponents finds without adding: a placeholder is not given a label by being looked at
 			Component[] all = go.GetComponents(typeof(Component));
 			UILabel label = all.OfType<UILabel>().FirstOrDefault();
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
-				sb.AppendLine(PathOf(go) + ": " + label.text.Replace("\n", "\\n"));
+				sb.AppendLine(path + ": " + label.text.Replace("\n", "\\n"));
 			if (all.Any(c => c is UIButtonColor || c is UIButtonMessage || c is UIImageButton || c is UIToggle))
-				sb.AppendLine("[button] " + PathOf(go));
+				sb.AppendLine("[button] " + path);
 		}
 		return sb.ToString();
 	}

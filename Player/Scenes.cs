@@ -3,6 +3,7 @@
 // UIButtonMessage called them by name). Whatever else the code finds by name is a placeholder that the
 // stand-in makes on the lookup. A scene's objects all exist before any Awake runs, and AddComponent runs
 // Awake at once, so each script is added after the objects its Awake finds.
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -15,12 +16,11 @@ public static class Scenes
 		PlayerHost.RegisterScene("SinglePlayMenuScene", () => Manager<SinglePlayMenuSceneManager>("OnLeagueButton", "OnNetworkButton",
 			"OnMatchDayButton", "OnHomerunButton", "MyTeamButton", "InventoryButton", "ShopButton", "DraftButton", "MailButton",
 			"OnOptionButton", "OnTeamManagementButton", "OnRalratiaLiverButton", "OnQuitButton", "OnBanner", "OnBanner2", "OnBanner3"));
-		PlayerHost.RegisterScene("ShopScene", () => Manager<ShopSceneManager>());
-		PlayerHost.RegisterScene("TeamManagement", () => Manager<TeamManagementSceneManager>());
+		PlayerHost.RegisterScene("ShopScene", ShopScene);
+		PlayerHost.RegisterScene("TeamManagement", TeamManagement);
 		PlayerHost.RegisterScene("GameOptionScene", GameOptionScene);
 		PlayerHost.RegisterScene("GameHelpScene", () => Manager<GameHelpSceneManager>("On1Button", "On2Button", "On3Button"));
-		PlayerHost.RegisterScene("MissionScene", () => Manager<MissionSceneManager>("OnClickTodayMission", "OnClickBasicMission",
-			"OnClickChallengeMission", "OnClickSeasonGoal"));
+		PlayerHost.RegisterScene("MissionScene", MissionScene);
 		PlayerHost.RegisterScene("AchievementScene", () => Manager<AchievementSceneManager>());
 		PlayerHost.RegisterScene("LeagueIntroScene", () => Manager<LeagueIntroSceneManager>());
 		PlayerHost.RegisterScene("LeagueMainScene", () => Manager<LeagueMainSceneManager>("OnGameSimulButton", "OnMonthSimulButton",
@@ -33,8 +33,7 @@ public static class Scenes
 		PlayerHost.RegisterScene("LeagueMatchRewardScene", () => Manager<LeagueMatchRewardSceneManager>());
 		PlayerHost.RegisterScene("LeagueHistoryScene", () => Manager<LeagueHistorySceneManager>(s_AwardHandlers));
 		PlayerHost.RegisterScene("LeagueResultScene", () => Manager<LeagueResultSceneManager>(s_AwardHandlers));
-		PlayerHost.RegisterScene("LeagueHiddenSelectScene", () => Manager<LeagueHiddenSelectSceneManager>("OnSelect1Button",
-			"OnSelect2Button", "OnSelect3ButtonEnable", "OnSelect3ButtonDisable"));
+		PlayerHost.RegisterScene("LeagueHiddenSelectScene", LeagueHiddenSelectScene);
 		PlayerHost.RegisterScene("MailBoxScene", () => Manager<MailBoxSceneManager>("onRefreshMailList"));
 		PlayerHost.RegisterScene("BattleModeLobbyScene", () => Manager<BattleModeLobbySceneManager>());
 		PlayerHost.RegisterScene("BattleModeResultScene", () => Manager<BattleModeResultSceneManager>("OnClickTodayPitcherRecord",
@@ -53,6 +52,36 @@ public static class Scenes
 			"LeagueGongPointRankScene", "PostSeasonMatchInfoScene", "LeagueTargetScene", "LeagueEndScene",
 			"PostSeasonMatchResultScene", "PostSeasonResultScene", "PlaySettingScene", "MenuScene" })
 			PlayerHost.RegisterScene(name, () => { });
+		// The top bar's record popup: its buttons sent their handlers to the popup (RecordPopUp).
+		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/RecordPopUp", prefab => PrefabButtons(prefab, "OnMissionButton",
+			"OnAchievementButton", "OnHallOfFameButton", "OnCloseBtn"));
+		// The options' credits: their CreditTable scrolls inside a clipped, draggable panel (UITableAutoScroll).
+		PlayerHost.RegisterPrefab("UI/Option/Credit", prefab =>
+		{
+			GameObject panel = prefab.transform.FindChild("CreditPanel/CreditTable").parent.gameObject;
+			panel.GetComponent<UIPanel>();
+			panel.GetComponent<UIDraggablePanel>();
+		});
+		// The main menu's attendance popup closes on a touch (src names no button of it).
+		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/DayCheckPopup", prefab =>
+		{
+			UIButtonMessage message = prefab.AddComponent<UIButtonMessage>();
+			message.target = prefab;
+			message.functionName = "OnClose";
+		});
+		// The player models held a biped skeleton, which BipedLinker indexes by name.
+		foreach (string model in new string[] { GameRule.g_PlayerPrefab, GameRule.g_PlayerJudgeAPrefab, GameRule.g_PlayerJudgeBPrefab,
+			GameRule.g_PRDefender_LHand, GameRule.g_PRDefender_RHand, GameRule.g_PRBatter_LHand, GameRule.g_PRBatter_RHand })
+			PlayerHost.RegisterPrefab(model, Biped);
+		// The pitch-zone marker held both its images: in the zone and out of it.
+		PlayerHost.RegisterPrefab("UI/PitchZone_BallGroup", prefab =>
+		{
+			prefab.transform.Find("PitchZone_Ball").GetComponent<UITexture>();
+			prefab.transform.Find("PitchZone_Ball_ball").GetComponent<UITexture>();
+		});
+		TeamManagementPrefabs();
+		MatchDayPrefabs();
+		ShopPrefabs();
 	}
 
 	// The award menu's handlers on LeagueHistorySceneManager and LeagueResultSceneManager.
@@ -82,12 +111,205 @@ public static class Scenes
 		gm.AddComponent<PreLoadingSceneManager>();
 	}
 
-	// The team name input submitted to the manager's onSubmit.
+	// The team name input submitted to the manager's onSubmit. The team carousel: a slot for each team of
+	// a league (HomeList_Item1...) in TeamList_Grid on a draggable panel; UIGrid_3D centres the middle slot
+	// and selects its team. The confirm popup held OkBtn, CancelBtn and Name_Explain, which the UI also
+	// finds by name before the popup.
 	static void TeamCreateScene()
 	{
+		TeamIDTBL teams = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_ID_TBL) as TeamIDTBL;
+		int slots = teams.GetTBL().Values.Count(t => Utility.GetLeague(t.m_UID) == TEAM_LEAGUE.AL);
+		for (int i = 1; i <= slots; i++)
+			GameObject.Find("TeamList/TeamList_Grid/HomeList_Item" + i);
+		GameObject.Find("TeamList").GetComponent<UIPanel>();
+		GameObject.Find("TeamList").GetComponent<UIDraggablePanel>();
+		foreach (string name in new string[] { "OkBtn", "CancelBtn", "Name_Explain" })
+			GameObject.Find("TeamCreatePopup/" + name);
 		TeamCreateSceneManager manager = Manager<TeamCreateSceneManager>().GetComponent<TeamCreateSceneManager>();
 		GameObject.Find("Anchor/Input").GetComponent<UIInput>().onSubmit.Add(new EventDelegate(manager, "onSubmit"));
 	}
+
+	// The buy popup (PopUp) held its product view, buttons, labels and quantity toggles: hidden with it.
+	static void ShopScene()
+	{
+		foreach (string name in new string[] { "Item", "CloseBtn", "GoldBtn", "CashBtn", "PointBtn", "PopUpExplain", "PopUpGrade",
+			"PopUpTitle", "SELECT_Item_Num1", "SELECT_Item_Num2", "SELECT_Item_Num3" })
+			GameObject.Find("PopUp/" + name);
+		Manager<ShopSceneManager>();
+	}
+
+	// Team management: the scene's panels under Anchor (each view hides its panel, and the lineup its
+	// pitcher or batter group).
+	static void TeamManagement()
+	{
+		for (int i = 1; i <= 11; i++)
+			GameObject.Find("Anchor/LineUpPanel/LineUpGroup/PitcherGroup/PitchercardPos" + i);
+		for (int i = 1; i <= 15; i++)
+			GameObject.Find("Anchor/LineUpPanel/LineUpGroup/BatterGroup/BattercardPos" + i);
+		foreach (string name in new string[] { "DetailBtn", "StaminaBtn", "ConditionBtn", "ShopBtn", "AutoBtn" })
+			GameObject.Find("Anchor/LineUpPanel/LineUpGroup/" + name);
+		GameObject.Find("Anchor/LineUpPanel/TeamDeck_Btn");
+		foreach (string name in new string[] { "EntryList_Grid", "EntryInven/EntryInvenList_Grid", "EntryInven/InvenAllBtn",
+			"EntryInven/InvenExtendBtn", "EntrySelectCard1", "EntrySelectCard1_Info", "EntrySelectCard2", "EntrySelectCard2_Info" })
+			GameObject.Find("Anchor/EntryPanel/EntryGroup/" + name);
+		foreach (string name in new string[] { "UpgradeExplain", "UpgradeExplain2", "UpgradeEnable_Group", "UpgradeSelectCard2",
+			"UpgradeMaterial_Group", "UpgradeSelectCard1", "Upgrade_Fill_Btn", "Upgrade_Gold_Btn", "upgrade_SelectInfo" })
+			GameObject.Find("Anchor/UpgradePanel/" + name);
+		foreach (string name in new string[] { "InventoryItemGroup/InventoryItemList/InventoryItemList_Grid",
+			"InventoryUniformGroup/InventoryUniformList/InventoryUniformList_Grid", "InventoryUniformGroup/InventoryUniformName",
+			"InventoryUniformGroup/InventoryUniform_Display", "InventoryUniformGroup/InventoryUniformRemainDays",
+			"InventoryUniformGroup/InventoryUniformRemainDaysValue", "InventoryUniformGroup/InventoryUniformReleaseBtn",
+			"InventoryUniformGroup/InventoryUniformStat1", "InventoryUniformGroup/InventoryUniformStat1Value",
+			"InventoryUniformGroup/InventoryUniformStat2", "InventoryUniformGroup/InventoryUniformStat2Value",
+			"InventoryUniformGroup/InventoryUniformStat3", "InventoryUniformGroup/InventoryUniformStat3Value" })
+			GameObject.Find("Anchor/InventoryPanel/" + name);
+		Group(GameObject.Find("Anchor/InventoryPanel"), 3, "InventoryItem_Btn", "InventoryUniform_Btn");
+		GameObject.Find("Anchor/BottomPanel");
+		Manager<TeamManagementSceneManager>();
+	}
+
+	// Team management's prefabs, beyond the references the stand-in sets: references to the game's own
+	// scripts, the objects their scripts find by name, the tabs' radio groups, the handlers the buttons
+	// sent, and the clips' events.
+	static void TeamManagementPrefabs()
+	{
+		const string TM = "UI/MLB/TeamManagement/";
+		PlayerHost.RegisterPrefab(TM + "TopPanel", prefab =>
+		{
+			prefab.GetComponent("TeamMgr_TopPanel");
+			Group(prefab, 1, "PitcherBtn", "BatterBtn");
+			Group(prefab, 2, "DH_Btn", "DHOut_Btn");
+		});
+		PlayerHost.RegisterPrefab(TM + "CardInvenPanel", prefab =>
+		{
+			Script(prefab, "TeamMgr_InvenPanel", "m_SortBtn");
+			Group(prefab, 4, "LineUp_Btn", "Inven_Btn");
+			Group(prefab, 5, "SortGroup/ClassDefault", "SortGroup/ClassHigh", "SortGroup/ClassLow");
+			Sends(prefab, "SortGroup/ClassDefault", "OnDefault");
+			Sends(prefab, "SortGroup/ClassHigh", "OnClassHigh");
+			Sends(prefab, "SortGroup/ClassLow", "OnClassLow");
+		});
+		PlayerHost.RegisterPrefab(TM + "EnchantPanel", prefab => Children(prefab, "EnchantSelectGroup", "EnchantCardPos", "MatCardPos",
+			"EnchantMatGroup", "EnchantMatOn", "TrainningLabel", "ExpGauge", "ExpCurGauge", "matSelect_Btn",
+			"Enchant_Btn/Enchant_Btn_Active", "ExpCurrent", "EnchantExplain", "EnchantExplain2", "Enchant_SelectInfo", "ExpMax"));
+		PlayerHost.RegisterPrefab(TM + "EnchantPopUp", prefab =>
+		{
+			Children(prefab, "Enchant_PopUp_Card", "Enchant_PopUp_OkBtn", "Enchant_PopUp_CancelBtn");
+			for (int i = 1; i <= 5; i++)
+			{
+				Children(prefab, "BtnGroup" + i + "/ability_Value", "BtnGroup" + i + "/ability_Text");
+				Group(prefab, 6, "BtnGroup" + i + "/ability_Btn");
+			}
+		});
+		PlayerHost.RegisterPrefab(TM + "MixPanel", prefab =>
+		{
+			Children(prefab, "SuggestValue", "ExpectedValue", "TradeInfo", "MixCurCard", "MixSelectGroup/MixSelectCard1",
+				"MixSelectGroup/MixSelectCard2", "MixSelectGroup/MixSelectCard3", "MixSelectGroup/MixSelectCard4", "MixSelectGroup/MixSelectCard5");
+			Sends(prefab, "Mix_Trade_Btn", "OnTradeBtn");
+			Sends(prefab, "Mix_Option_Btn", "OnOptionBtn");
+		});
+		PlayerHost.RegisterPrefab(TM + "CardDetailPopUp", prefab =>
+		{
+			for (int i = 1; i <= 9; i++)
+				Children(prefab, "Records/Records_Value" + i, "Records/Records_Title" + i, "Records/SRecords_Value" + i, "Records/SRecords_Title" + i);
+			for (int i = 1; i <= 7; i++)
+				Children(prefab, "Infogroup/PlayerInfo_Value" + i);
+			for (int i = 1; i <= 8; i++)
+				Children(prefab, "PitcherPosGroup/PitcherPosbg" + i);
+			Children(prefab, "BatterHitGroup", "ExpGauge", "Exp_Title", "CloseBtn", "Detail_PlayerCard_Front", "Detail_PlayerCard_Back");
+		});
+		PlayerHost.RegisterPrefab(TM + "TeamDeckUI", prefab =>
+		{
+			for (int i = 1; i <= 12; i++)
+				Children(prefab, "TeamDeck_Info" + i, "TeamDeck_value" + i);
+			Children(prefab, "TeamDeckList_Grid", "TeamDeck_Info", "TeamDeck_Current", "TeamDeckOkBtn", "TeamDeckCancelBtn",
+				"TeamDeckApplyDecklBtn", "TeamDeckAllDecklBtn", "TeamDeck_Info_Able_Bg1");
+		});
+		PlayerHost.RegisterPrefab(TM + "InvenAllUI", prefab => Children(prefab, "InvenAll_Grid", "InventoryTitle", "PlayerOut_Btn"));
+		PlayerHost.RegisterPrefab(TM + "CardDeletePopUp", prefab => Children(prefab, "DeleteCard_s"));
+
+		// The card effects: the clip of the Effect child plays as the effect shows; its events show the card
+		// and, at the end, the buttons, whose OK closes the effect.
+		foreach (string path in new string[] { "UI/Effect/CardEnchantEffect", "UI/Effect/CardLevelUpEffect" })
+			PlayerHost.RegisterPrefab(path, prefab =>
+			{
+				prefab.GetComponent(path == "UI/Effect/CardEnchantEffect" ? "CardEffect" : "CardLevelUpEffect");
+				Clip(prefab, "Effect", true, "OnShowCard", "OnAnimationEnd");
+				Sends(prefab, "BtnGroup/OkBtn", "OnClose");
+			});
+		// The new cards' reveal (one card, or several: _B): the background's clip comes first and its end sends
+		// the first card on; each card's clip shows it and at its end moves to the next; then Close shows.
+		foreach (string path in new string[] { "UI/Effect/CardOpenEffect", "UI/Effect/CardOpenEffect_B" })
+			PlayerHost.RegisterPrefab(path, prefab =>
+			{
+				Clip(prefab, "BgAniMessage", true, "OnAnimationEnd");
+				Script(prefab, "CardOpenEffect", "m_BgAniMessage");
+				Clip(prefab, "Effect", true, "OnShowCard", "OnAnimationEnd");
+				Sends(prefab, "CloseBtn", "OnClose");
+			});
+		// The trade's candidates: each logo, tapped, opens its card with an effect of its own.
+		PlayerHost.RegisterPrefab("UI/Effect/CardMixEffect", prefab =>
+		{
+			Component effect = prefab.GetComponent("CardMixEffect");
+			Animation[] logos = (Animation[])effect.GetType().GetField("m_Effect").GetValue(effect);
+			for (int i = 1; i <= 4; i++)
+			{
+				logos[i - 1] = Clip(prefab, "Group" + i + "/Effect", false, "OnShowCard", "OnAnimationEnd");
+				Sends(prefab, "Group" + i + "/Logo", "OnLogo" + i);
+			}
+			Sends(prefab, "AllOkButton", "AllokBtn");
+			Sends(prefab, "ReTradeButton", "ReTradeBtn");
+			Sends(prefab, "OkButton", "okBtn");
+			Sends(prefab, "SelecButton", "SelectBtn");
+		});
+	}
+
+	// The prefab's script; the named fields that referred to the game's own scripts point at a child named
+	// after the field, holding that script.
+	static Component Script(GameObject prefab, string script, params string[] gameRefs)
+	{
+		Component held = prefab.GetComponent(script);
+		foreach (string name in gameRefs)
+		{
+			System.Reflection.FieldInfo f = held.GetType().GetField(name);
+			f.SetValue(held, prefab.transform.Find(name.Substring(2)).gameObject.GetComponent(f.FieldType));
+		}
+		return held;
+	}
+
+	static void Children(GameObject root, params string[] paths)
+	{
+		foreach (string path in paths)
+			root.transform.Find(path);
+	}
+
+	// The clip an animated child held, with the events it sends as it ends; with playAutomatically its
+	// Animation plays it whenever the child is shown.
+	static Animation Clip(GameObject root, string path, bool playAutomatically, params string[] events)
+	{
+		Animation animation = root.transform.Find(path).GetComponent<Animation>();
+		AnimationClip clip = animation.GetClip(animation.gameObject.name);
+		foreach (string name in events)
+			clip.AddEvent(new AnimationEvent { functionName = name });
+		animation.playAutomatically = playAutomatically;
+		return animation;
+	}
+
+	// Toggles (paths under root) that work as one radio group.
+	static void Group(GameObject root, int group, params string[] paths)
+	{
+		foreach (string path in paths)
+			root.transform.Find(path).GetComponent<UIToggle>().group = group;
+	}
+
+	// A button of a prefab whose click sends the handler to the prefab's script.
+	static void Sends(GameObject prefab, string path, string handler)
+	{
+		UIButtonMessage message = prefab.transform.Find(path).GetComponent<UIButtonMessage>();
+		message.target = prefab;
+		message.functionName = handler;
+	}
+
 
 	static void GameOptionScene()
 	{
@@ -96,8 +318,20 @@ public static class Scenes
 		Toggle("PushAlarmToggleBtn", gm, "OnClicked_PushAlarm");
 		Toggle("VibrationToggleBtn", gm, "OnClicked_Vibration");
 		Toggle("SoundEffectToggleBtn", gm, "OnClicked_SoundEffect");
-		Buttons(gm, "OnClicked_UploadData", "OnClicked_DownloadData");
+		// the cloud save's buttons, whose labels the UI sets
+		Button("DataUploadBtn", gm, "OnClicked_UploadData");
+		Button("DataDownloadBtn", gm, "OnClicked_DownloadData");
 		gm.AddComponent<GameOptionSceneManager>();
+	}
+
+	// The tabs Menu1..Menu4 (today, basic, challenge, season goal) sent their handlers to the manager.
+	static void MissionScene()
+	{
+		GameObject gm = new GameObject("GameManager");
+		string[] handlers = { "OnClickTodayMission", "OnClickBasicMission", "OnClickChallengeMission", "OnClickSeasonGoal" };
+		for (int i = 0; i < handlers.Length; i++)
+			Toggle("Menu" + (i + 1), gm, handlers[i]);
+		gm.AddComponent<MissionSceneManager>();
 	}
 
 	// OnChangeToggleBtnN_X reads toggle N-1 of LeagueSettingSceneUI's mode, level and goal arrays.
@@ -113,11 +347,82 @@ public static class Scenes
 		gm.AddComponent<LeagueSettingSceneManager>();
 	}
 
-	// MatchDaySceneUI is a script on MainPanel, which the manager's Awake finds.
+	// MatchDaySceneUI is a script on MainPanel, which the manager's Awake finds. Its Awake finds the line-up
+	// popup (LineUpPopup: the tabs, the card places, hidden until a team is picked) and the player's own
+	// ranking row, whose touch shows his line-up.
 	static void MatchDayLobby()
 	{
+		GameObject lineup = GameObject.Find("LineUpPopup");
+		for (int n = 1; n <= 11; n++)
+			GameObject.Find("LineUpPopup/PitcherGroup/PitchercardPos" + n);
+		for (int n = 1; n <= 15; n++)
+			GameObject.Find("LineUpPopup/BatterGroup/BattercardPos" + n);
+		foreach (string name in new string[] { "LineupTeamName", "LineupRank", "LineupPoint", "LineupLogo" })
+			GameObject.Find("LineUpPopup/" + name);
+		Button("LineUpPopup/Pitcher_Btn", lineup, "OnPitcher");
+		Button("LineUpPopup/Batter_Btn", lineup, "OnBatter");
+		Button("LineUpPopup/DH_Btn", lineup, "OnDH");
+		Button("LineUpPopup/DHOUT_Btn", lineup, "OnWithOutDH");
+		Button("LineUpPopup/Exit", lineup, "OnExit");
+		Button("MatchDayMyRankListItem", GameObject.Find("MatchDayMyRankListItem"), "OnLineUp");
 		Held<MatchDaySceneUI>("MainPanel", "OnPlayBallBtn", "OnRankingReward", "OnHelpBtn");
 		Manager<MatchDaySceneManager>();
+	}
+
+	// The top bar (GlobalUI, its script GlobalUIManager on StaticUI Root): the charge buttons of the bar and the
+	// payment popup's close sent their handlers to it. The random box's three boxes and its close sent theirs
+	// to RandomBoxPopUp; the one-time offer's buy and close theirs to OneTimePopUP.
+	static void ShopPrefabs()
+	{
+		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/GlobalUI", prefab =>
+		{
+			GameObject root = prefab.transform.Find("StaticUI Root").gameObject;
+			foreach (string[] button in new string[][] { new string[] { "TopBarGroup/ChargeStarBtn", "OnChargeCash" },
+				new string[] { "TopBarGroup/ChargeGoldBtn", "OnChargeGold" }, new string[] { "PaymentGroup/CloseButton2", "OnCloseButton" } })
+			{
+				UIButtonMessage message = root.transform.Find(button[0]).GetComponent<UIButtonMessage>();
+				message.target = root;
+				message.functionName = button[1];
+			}
+		});
+		PlayerHost.RegisterPrefab("UI/Effect/Randombox", prefab =>
+		{
+			Sends(prefab, "Item1", "OnItem");
+			Sends(prefab, "Item2", "OnItem2");
+			Sends(prefab, "Item3", "OnItem3");
+			Sends(prefab, "CloseButton", "OnClose");
+		});
+		PlayerHost.RegisterPrefab("UI/CYVERA/GlobalUI/OneTimePopUP", prefab =>
+		{
+			Sends(prefab, "OkCancel_Frame/OkCancel_OK", "OnBuy");
+			Sends(prefab, "OkCancel_Frame/OkCancel_Cancel", "OnExit");
+		});
+	}
+
+	// The match-day lobby's prefabs held their buttons: the intro's next, a ranking row's touch (its line-up),
+	// the rematch options (toggles the script reads), Ok and Exit, the reward tiers and Exit, the reward's
+	// Close.
+	static void MatchDayPrefabs()
+	{
+		PlayerHost.RegisterPrefab("UI/Matchday/MatchIntro", prefab => Sends(prefab, "NextBtn", "OnNextBtn"));
+		PlayerHost.RegisterPrefab("UI/Matchday/MatchDayRankListItem", prefab => Sends(prefab, "", "OnLineUp"));
+		PlayerHost.RegisterPrefab("UI/Matchday/MatchDayRematchPopup", prefab =>
+		{
+			for (int n = 1; n <= 4; n++)
+			{
+				prefab.transform.Find("Frame/OptionBtn" + n).GetComponent<UIToggle>();
+				Sends(prefab, "Frame/OptionBtn" + n, "OnOption" + n);
+			}
+			Sends(prefab, "Frame/Ok", "OnOk");
+			Sends(prefab, "Frame/Exit", "OnExit");
+		});
+		PlayerHost.RegisterPrefab("UI/Matchday/MatchDayRewardInfoPopup", prefab =>
+		{
+			for (int n = 1; n <= 7; n++)
+				Sends(prefab, "Frame/Toggle" + n, "OnToggle" + n);
+			Sends(prefab, "Frame/Exit", "OnExit");
+		});
+		PlayerHost.RegisterPrefab("UI/Matchday/MatchDayRewardPopup", prefab => Sends(prefab, "RP_Frame/Close", "OnClose"));
 	}
 
 	static void MatchDayResult()
@@ -129,9 +434,35 @@ public static class Scenes
 	// The match: the manager asks its own object for DayLightManager and StadiumBGManager.
 	static void HitDefenceLocalScene()
 	{
+		// The field: home plate at the origin, centre field along +z, first base along +x; the batter's boxes beside the
+		// plate (a left-handed batter on the first-base side) and the dugouts behind first and third.
+		Place("HomeBase", 0f, 0f);
+		Place("1stBase", 19.4f, 19.4f);
+		Place("2stBase", 0f, 38.8f);
+		Place("3stBase", -19.4f, 19.4f);
+		Place("HitLBase", 1f, 0f);
+		Place("HitRBase", -1f, 0f);
+		Place("1stDugBase", 25f, 8f);
+		Place("3stDugBase", -25f, 8f);
+		// The text broadcast's ball trail: a sprite animation per effect group (AIBallEffectTBL: 0 to 8).
+		GameObject trail = new GameObject("MLB14_Eff_AITrail");
+		UISpriteAnimation[] trails = new UISpriteAnimation[9];
+		for (int i = 0; i < trails.Length; i++)
+			trails[i] = trail.transform.Find("Trail" + i).GetComponent<UISpriteAnimation>();
+		trail.SetActive(false);
+		trail.AddComponent<AI_BallTrail_Effect>().m_AniList = trails;
+		trail.SetActive(true);
 		Held<SoundManager>("SoundManager");
 		Held<CommentaryManager>("CommentaryManager");
-		Held<TextBroadCastSceneUI>("TextBroadCastGroup", "OnFastModeActiveBtn", "OnTBCFastButton", "OnTBCNormalButton");
+		// The text broadcast: its captions and panels come and go by their tweens, whose ends step the broadcast on.
+		GameObject tbc = new GameObject("TextBroadCastGroup");
+		foreach (string caption in new string[] { "MainBroadCast", "HitBroadCast", "BatterBroadCast", "InningBroadCast", "ChangePlayerBroadCast" })
+			tbc.transform.Find(caption).GetComponent<UILabel>();
+		foreach (string panel in new string[] { "MainBroadCast", "HitBroadCast", "BatterBroadCast", "InningBroadCast", "ChangePlayerBroadCast",
+			"ScoreBoard", "CurrentBatter", "CurrentPitcher", "CurrentBatter_TodayRecord" })
+			tbc.transform.Find(panel).GetComponent<TweenAlpha>();
+		Buttons(tbc, "OnFastModeActiveBtn", "OnTBCFastButton", "OnTBCNormalButton");
+		tbc.AddComponent<TextBroadCastSceneUI>();
 		GameObject gm = new GameObject("GameManager");
 		gm.AddComponent<DayLightManager>();
 		gm.AddComponent<StadiumBGManager>();
@@ -139,15 +470,76 @@ public static class Scenes
 		gm.AddComponent<HDLSceneManager>();
 	}
 
-	// The home-run derby: the manager asks its own object for DirtyManager.
+	// The UI shows one of NextLeagueSelectButton3Enable / NextLeagueSelectButton3Disable and names the
+	// CompleteButton; the first two choices' buttons are named after their handlers.
+	static void LeagueHiddenSelectScene()
+	{
+		GameObject gm = new GameObject("GameManager");
+		Buttons(gm, "OnSelect1Button", "OnSelect2Button");
+		Button("NextLeagueSelectButton3Enable", gm, "OnSelect3ButtonEnable");
+		Button("NextLeagueSelectButton3Disable", gm, "OnSelect3ButtonDisable");
+		Button("CompleteButton", gm, "OnCompleteButton");
+		gm.AddComponent<LeagueHiddenSelectSceneManager>();
+	}
+
+	static void Place(string name, float x, float z)
+	{
+		new GameObject(name).transform.position = new Vector3(x, 0f, z);
+	}
+
+	// The bones, dummies and shadow objects of a player model that the code finds by name, at a standing
+	// player's height (the hands' dummies carry the ball).
+	static void Biped(GameObject model)
+	{
+		Transform root = model.transform;
+		foreach (string part in new string[] { "Root_Dummy", "SHProjector", "NSShadow" })
+			PlayerHost.PrefabPart(root, part, Vector3.zero);
+		Transform bip = PlayerHost.PrefabPart(root, "Bip001", new Vector3(0f, 1f, 0f)).transform;
+		PlayerHost.PrefabPart(bip, "Bip001 Footsteps", new Vector3(0f, -1f, 0f));
+		PlayerHost.PrefabPart(bip, "Bip001 Head", new Vector3(0f, 0.7f, 0f));
+		foreach (string part in new string[] { "Bip001 Prop1", "R_Hand_throw", "R_Hand_catch" })
+			PlayerHost.PrefabPart(bip, part, new Vector3(-0.3f, 0.4f, 0f));
+		foreach (string part in new string[] { "Bip001 Prop2", "L_Hand_throw", "L_Hand_catch" })
+			PlayerHost.PrefabPart(bip, part, new Vector3(0.3f, 0.4f, 0f));
+	}
+
+	// The home-run derby: the manager asks its own object for DirtyManager. Its buttons sit on the UI
+	// layers that SetUICameraLayerMask shows one at a time: the lineup's LineupStartButton and
+	// LineupMainMenuButton (the UI sets their texts), the play layer's UIMenuButton (SetActiveMenuButton),
+	// the menu's and the result's choices. The main camera and the hit-ball camera were set in the inspector.
 	static void HitLocalScene()
 	{
 		Held<SoundManager>("SoundManager");
 		GameObject gm = new GameObject("GameManager");
 		gm.AddComponent<DirtyManager>();
-		Buttons(gm, "OnStart", "OnBatterReselectButton", "OnRestartButton", "OnGuessButton", "OnMenuButton", "OnMenuCloseButton",
-			"OnMainMenuButton");
-		gm.AddComponent<HitLocalSceneManager>();
+		Button("UILayerLineUp/LineupStartButton", gm, "OnStart");
+		Button("UILayerLineUp/LineupMainMenuButton", gm, "OnMainMenuButton");
+		Button("UILayerGamePlay/UIMenuButton", gm, "OnMenuButton");
+		Button("UILayerGamePlay/GuessButton", gm, "OnGuessButton");
+		foreach (string layer in new string[] { "UILayerMenu", "UILayerGameResult" })
+		{
+			Button(layer + "/BatterReselectButton", gm, "OnBatterReselectButton");
+			Button(layer + "/RestartButton", gm, "OnRestartButton");
+			Button(layer + "/MainMenuButton", gm, "OnMainMenuButton");
+		}
+		Button("UILayerMenu/MenuCloseButton", gm, "OnMenuCloseButton");
+		Camera mainCamera = new GameObject("Main Camera").AddComponent<Camera>();
+		BSplineMover mover = new GameObject("SplineCamera").AddComponent<BSplineMover>();
+		mover.m_RenderCamera = mover.gameObject.AddComponent<Camera>();
+		HitLocalSceneManager manager = gm.AddComponent<HitLocalSceneManager>();
+		manager.m_MainCamera = mainCamera;
+		manager.m_CameraSplineMover = new BSplineMover[] { mover };
+	}
+
+	// A prefab's buttons, children named after their handlers (OnMissionButton: MissionButton), sending them to its root.
+	static void PrefabButtons(GameObject prefab, params string[] handlers)
+	{
+		foreach (string handler in handlers)
+		{
+			UIButtonMessage message = prefab.transform.FindChild(handler.Substring(2)).gameObject.AddComponent<UIButtonMessage>();
+			message.target = prefab;
+			message.functionName = handler;
+		}
 	}
 
 	// The scene's manager on "GameManager", with its scene-wired buttons.

@@ -655,7 +655,9 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 
 	/// <summary>
 	/// The match is played as the other modes play theirs: HitDefenceLocalScene through the
-	/// loading scene, here simulated against the network opponent's lineup.
+	/// loading scene, here simulated against the network opponent's lineup. It runs as the text
+	/// broadcast from its start (as HDLSceneManager puts each battle inning back to it); taking it
+	/// over by hand is the paid entry (R_BATTLE_ENTER_GAME).
 	/// </summary>
 	void StartMatch()
 	{
@@ -664,6 +666,7 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 		GlobalData.g_eGameMode = GAME_MODE.NETWORK_BATTLE;
 
 		LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.Init();
+		LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_TextBroadCast = true;
 
 		LEVEL_MANAGER.SetLoadSceneName("HitDefenceLocalScene");
 		LEVEL_MANAGER.m_GameSceneManager.LoadScene(GameScene.LoadingScene);

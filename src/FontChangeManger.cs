@@ -100,17 +100,17 @@ public class FontChangeManger
 		for(int i = 0; i < text.Length; ++i)
 		{
 			
-			if(text[i].GetHashCode() >= 0x0030)
+			if((int)text[i] >= 0x0030)
 			{
-				if(text[i].GetHashCode() <= 0x0039)
+				if((int)text[i] <= 0x0039)
 				{
 					continue;
 				}
 			}
 			
-			if(text[i].GetHashCode() >= 0x3040)
+			if((int)text[i] >= 0x3040)
 			{
-				if(text[i].GetHashCode() <= 0x309F)
+				if((int)text[i] <= 0x309F)
 				{
 					NextLan = LANGUAGE.JP;
 					break;
@@ -118,9 +118,9 @@ public class FontChangeManger
 				
 				
 			}
-			if(text[i].GetHashCode() >= 0x30A0)
+			if((int)text[i] >= 0x30A0)
 			{
-				if(text[i].GetHashCode() <= 0x30FF)
+				if((int)text[i] <= 0x30FF)
 				{
 					NextLan = LANGUAGE.JP;
 					break;
@@ -128,18 +128,18 @@ public class FontChangeManger
 				
 			}
 		
-			if(text[i].GetHashCode() >= 0x4E00)
+			if((int)text[i] >= 0x4E00)
 			{
-				if(text[i].GetHashCode() <= 0x9FBF)
+				if((int)text[i] <= 0x9FBF)
 				{
 					NextLan = LANGUAGE.CHI;
 					break;
 				}
 				
 			}
-			if(text[i].GetHashCode() >= 0xAC00)
+			if((int)text[i] >= 0xAC00)
 			{
-				if(text[i].GetHashCode() <= 0xD7A3)
+				if((int)text[i] <= 0xD7A3)
 				{
 					NextLan = LANGUAGE.KOR;
 					break;

@@ -145,6 +145,7 @@ public class HitLocalSceneUI : SceneUI
 		this.m_UIBallType = GameObject.Find("BallType").GetComponent<UIButton>();
 		this.m_UIBallSpeed = GameObject.Find("BallSpeed");
 		this.m_BatterList = GameObject.Find("BatterList");
+		this.m_BatterZone = GameObject.Find("BatterSzone");
 	}
 
 	private void AdjustUI()

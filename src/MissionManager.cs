@@ -1640,7 +1640,7 @@ public class MissionManager
 		else if( eVar == MISSION_VARIABLES.G_INNING22 )									return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.G_INNING22 );
 		else if( eVar == MISSION_VARIABLES.GET_B_ONEGAME_HIT7 )							return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.B_ONEGAME_HIT7 );
 		else if( eVar == MISSION_VARIABLES.GET_B_DOUBLEPLAY4 )							return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.B_DOUBLEPLAY4 );
-		else if( eVar == MISSION_VARIABLES.GET_B_GRANDSLAM2 )							return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.B_SEASON_GRANDSLAM15 );
+		else if( eVar == MISSION_VARIABLES.GET_B_GRANDSLAM2 )							return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.B_INNING_GRANDSLAM2 );
 		else if( eVar == MISSION_VARIABLES.GET_P_POSTSEASON_NOHITNORUN )				return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.P_POSTSEASON_NOHITNORUN );
 		else if( eVar == MISSION_VARIABLES.GET_P_WORLD_PERFECTGAME )					return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.P_WORLD_PERFECTGAME );
 		else if( eVar == MISSION_VARIABLES.GET_B_BA424 )								return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.B_BA424 );

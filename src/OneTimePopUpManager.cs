@@ -94,7 +94,7 @@ internal class OneTimePopUpManager : Singlton<OneTimePopUpManager>
 			GameObject gameObject = GameObject.Find("OneTimePopUP(Clone)");
 			if (gameObject == null)
 			{
-				oneTimePopUP = ICreate.Create<OneTimePopUP>("Anchor", "UI/CYVERA/GlobalUI/OneTimePopUp");
+				oneTimePopUP = ICreate.Create<OneTimePopUP>("Anchor", "UI/CYVERA/GlobalUI/OneTimePopUP");
 			}
 			else
 			{

@@ -35,9 +35,9 @@ public class SceneManager {
         if (currScene == Scene && force == false)
             return GameScene.None;
 
-		// While the lineup has an empty starting slot, leaving the lineup is refused with a popup.
-		// This check also guards PopScene.
-		if(currScene == GameScene.MyTeamLineUpScene)
+		// While the lineup has an empty starting slot, leaving the lineup (team management) is refused
+		// with a popup. This check also guards PopScene.
+		if(currScene == GameScene.TeamManagementScene)
 		{
 			if(GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.IsEmptyStartingPlayerCard())
 			{
@@ -111,7 +111,7 @@ public class SceneManager {
 
 		// The empty-starting-slot check is done before popping, so a refused pop loses no stack
 		// entry.
-		if(currScene == GameScene.MyTeamLineUpScene && GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.IsEmptyStartingPlayerCard())
+		if(currScene == GameScene.TeamManagementScene && GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.IsEmptyStartingPlayerCard())
 		{
 			GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG(220567), BCommonStringTBL.GetStringG(220240), false));
 			return GameScene.None;

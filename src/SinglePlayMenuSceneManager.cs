@@ -750,7 +750,7 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork, IRalraT
 
     void OnTeamManagementButton()
     {
-        LEVEL_MANAGER.PushScene(GameScene.MyTeamLineUpScene);
+        LEVEL_MANAGER.PushScene(GameScene.TeamManagementScene);
     }
 
     void OnRalratiaLiverButton()

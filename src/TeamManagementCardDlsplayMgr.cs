@@ -165,15 +165,15 @@ public class TeamManagementCardDlsplayMgr
 		if(ppCard != null)
 		{
 			// The first 9 entries are the batting order and are placed by defensive position, not
-			// by index. The pitcher is skipped; a non-zero position maps to slot position-1, and
-			// NONE maps to slot 0.
+			// by index. The pitcher is skipped; a fielder's position maps to slot position-1, and
+			// the DH (position 0) to slot 0.
 			for(int i=0; i<9; ++i)
 			{
 				int nDefPosition = ppCard[i].GetDefensePosition();
 				if((int)nDefPosition == (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER)
 					continue;
 				
-				if((int)nDefPosition != (int)BPLAYER_DEF_POSITION.eBPDP_NONE) {
+				if((int)nDefPosition != (int)BPLAYER_DEF_POSITION.eBPDP_DH) {
 					m_BatterListCard[i].DisplayPlayerCard(ppCard[i]);
 					parent[nDefPosition-1].GetComponent<LineUpPlayerBtn>().Set(m_BatterListCard[i]);
 				}

@@ -424,7 +424,8 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 
 	/// <summary>
 	/// Success (1) adds the enchant and the stat; success or not the card's experience starts
-	/// again (SendPlayerCardEnchant). The enchant effect plays only on success.
+	/// again (SendPlayerCardEnchant) and the enchant's cost (BRuleEnchantTBL) is paid: the point
+	/// and cash left follow. The enchant effect plays only on success.
 	/// </summary>
 	void ReceiveEnchant()
 	{
@@ -441,6 +442,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 		int nCardUID = NETMANAGER.Read.ReadInt32();
 		byte btStat = NETMANAGER.Read.ReadByte();
 		byte btSuccess = NETMANAGER.Read.ReadByte();
+		ReadPointAndCash();
 
 		int nSlot;
 		PlayerCard card = LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(eSlotType, (uint)nCardUID, out nSlot);

@@ -528,34 +528,34 @@ public class Utility
 		for (int i = 0; i < text.Length; i++)
 		{
 			// 숫자
-			if (text[i].GetHashCode() >= '0' && text[i].GetHashCode() <= '9')
+			if ((int)text[i] >= '0' && (int)text[i] <= '9')
 				length++;
 			// 영어
-			else if ((text[i].GetHashCode() >= 'A' && text[i].GetHashCode() <= 'Z') ||
-			(text[i].GetHashCode() >= 'a' && text[i].GetHashCode() <= 'z'))
+			else if (((int)text[i] >= 'A' && (int)text[i] <= 'Z') ||
+			((int)text[i] >= 'a' && (int)text[i] <= 'z'))
 			{
 				length++;
 			}
 			// 영어2
-			else if (text[i].GetHashCode() >= 191 && text[i].GetHashCode() <= 255)
+			else if ((int)text[i] >= 191 && (int)text[i] <= 255)
 			{
 				length += 2;
 			}
 			// 일본
-			else if ((text[i].GetHashCode() >= 12352 && text[i].GetHashCode() <= 12447) ||
-			(text[i].GetHashCode() >= 12448 && text[i].GetHashCode() <= 12543))
+			else if (((int)text[i] >= 12352 && (int)text[i] <= 12447) ||
+			((int)text[i] >= 12448 && (int)text[i] <= 12543))
 			{
 				lan = LANGUAGE.JP;
 				length += 2;
 			}
 			// 중국
-			else if (text[i].GetHashCode() >= 19968 && text[i].GetHashCode() <= 40895)
+			else if ((int)text[i] >= 19968 && (int)text[i] <= 40895)
 			{
 				lan = LANGUAGE.CHI;
 				length += 2;
 			}
 			// 한국
-			else if (text[i].GetHashCode() >= 44032 && text[i].GetHashCode() <= 55203)
+			else if ((int)text[i] >= 44032 && (int)text[i] <= 55203)
 			{
 				lan = LANGUAGE.KOR;
 				length += 2;

@@ -84,6 +84,11 @@ namespace GameServer
 
 		bool ReadFully(byte[] buffer, int count, int offset = 0)
 		{
+			// The client's socket waits for the ACK of one small frame before it sends the next (Nagle),
+			// and a delayed ACK holds that for ~40 ms: the game's frames run on game time, far faster, so
+			// its replies would lag behind. Linux: acknowledge at once (TCP_QUICKACK, which each read resets).
+			if (OperatingSystem.IsLinux())
+				m_Client.Client?.SetRawSocketOption(6, 12, BitConverter.GetBytes(1));	// null once Stop closed it: the read ends
 			int done = 0;
 			while (done < count)
 			{
@@ -150,6 +155,7 @@ namespace GameServer
 				{
 					System.Diagnostics.Debug.WriteLine("GameServer: " + type + ": " + e);
 				}
+				m_Server.Save();
 			}
 			return true;
 		}

@@ -22,7 +22,7 @@ namespace GameServer
 		int m_RequestedPort;
 
 		internal readonly Handlers Handlers = new Handlers();
-		internal readonly Accounts Accounts = new Accounts();
+		internal Accounts Accounts = new Accounts();
 		internal Tables Tables;
 
 		/// <param name="port">the loopback port to listen on; 0 picks a free one (see Port after Start)</param>
@@ -55,8 +55,17 @@ namespace GameServer
 		/// </summary>
 		public bool PurchasesPaid { get; set; }
 
+		/// <summary>
+		/// The file that keeps the accounts from one start to the next (null: in memory only). By default
+		/// GameServer.json in the game's save folder (GAME_DATA_DIR, else ./GameData), so that a new save
+		/// folder is a new world.
+		/// </summary>
+		public string DataPath { get; set; } = Path.Combine(Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "GameData", "GameServer.json");
+
 		public void Start()
 		{
+			if (DataPath != null)
+				Accounts = Accounts.Load(DataPath);
 			Tables = new Tables(ResourcesPath ?? FindResources());
 			m_Listener = new TcpListener(IPAddress.Loopback, m_RequestedPort);
 			m_Listener.Start();
@@ -81,6 +90,13 @@ namespace GameServer
 
 		/// <summary>Held while a request is handled, so handlers see one consistent state.</summary>
 		internal object Lock { get { return m_Lock; } }
+
+		// After each request, under Lock.
+		internal void Save()
+		{
+			if (DataPath != null)
+				Accounts.Save(DataPath);
+		}
 
 		void AcceptLoop()
 		{

@@ -1,5 +1,5 @@
 // Stands in for NGUI's UILabel (with the fork's Color setter and m_LocalLanage flag): it keeps its
-// text, font and colour; nothing is drawn.
+// text, font and colour (a scene's label has a blank font); nothing is drawn.
 using UnityEngine;
 
 public class UILabel : UIWidget
@@ -14,7 +14,13 @@ public class UILabel : UIWidget
 
 	public UIFont font
 	{
-		get { return mFont; }
+		get
+		{
+			// a label that a scene or prefab held had its font (missing art: a blank one, named as the game's fonts are)
+			if (mFont == null && gameObject != null && gameObject.m_Placeholder)
+				mFont = Resources.Load("FontMaterial/ENGFont_B16", typeof(UIFont)) as UIFont;
+			return mFont;
+		}
 		set { mFont = value; }
 	}
 

@@ -14,6 +14,8 @@ namespace UnityEngine
 	public sealed class Resources
 	{
 		static Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+		// What a missing prefab held, by its path (PlayerHost.RegisterPrefab).
+		internal static Dictionary<string, Action<GameObject>> s_Prefabs = new Dictionary<string, Action<GameObject>>();
 		static readonly string[] kTextExtensions = { ".txt", ".bytes", ".csv" };
 
 		internal static string Folder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
@@ -72,9 +74,14 @@ namespace UnityEngine
 		static Object Placeholder(string path, Type type)
 		{
 			string name = Path.GetFileName(path);
+			// An untyped load from a texture folder (MLB_UITexture/...) was a texture.
+			if (type == typeof(Object) && Path.GetDirectoryName(path).IndexOf("texture", StringComparison.OrdinalIgnoreCase) >= 0)
+				type = typeof(Texture2D);
 			if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject prefab = new GameObject(name, true, true);
+				Action<GameObject> build;
+				if (s_Prefabs.TryGetValue(path, out build)) build(prefab);
 				if (type == typeof(Object) || type == typeof(GameObject)) return prefab;
 				return GameObject.CanAdd(type) || type == typeof(Transform) ? prefab.GetComponent(type) : null;
 			}

@@ -1,6 +1,6 @@
 // Stands in for Unity's built-in components: Camera (plausible projection math), Light, renderers, colliders,
-// Projector, AudioSource, legacy Animation (zero-length placeholder clips that end on the next frame),
-// GUITexture, Physics and GeometryUtility. They keep the values set on them and draw nothing.
+// Projector, AudioSource, legacy Animation (zero-length placeholder clips that end on the next frame and
+// then send the events the clip held), GUITexture, Physics and GeometryUtility. They keep the values set on them and draw nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -173,13 +173,19 @@ namespace UnityEngine
 
 	public sealed class AnimationClip : Object
 	{
+		internal List<AnimationEvent> m_Events = new List<AnimationEvent>();
+
 		// Missing art: a placeholder clip has no length.
 		public float length { get { return 0f; } }
+
+		// The events the clip held (its art is missing, so the host names them): with no length, all come
+		// at its end, in the order added.
+		public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
 	}
 
-	// Only a parameter type of the game's event receivers: the clips that held events are missing art.
 	public sealed class AnimationEvent
 	{
+		public string functionName { get; set; }
 	}
 
 	public sealed class AnimationState
@@ -207,6 +213,23 @@ namespace UnityEngine
 	{
 		List<AnimationState> m_States = new List<AnimationState>();
 		List<AnimationState> m_Queue = new List<AnimationState>();
+		bool m_PlayAutomatically;
+		bool m_WasActive;
+
+		// Looked at once at the end of its first frame (a copy of a prefab keeps playAutomatically).
+		public Animation() { Engine.s_Animations.Add(this); }
+
+		// Plays the default clip whenever the object becomes active (seen at the end of that frame). Off
+		// unless the host says the prefab's Animation had it.
+		public bool playAutomatically
+		{
+			get { return m_PlayAutomatically; }
+			set
+			{
+				m_PlayAutomatically = value;
+				if (value && !Engine.s_Animations.Contains(this)) Engine.s_Animations.Add(this);
+			}
+		}
 
 		// What the prefab's Animation held: on a placeholder object an unknown clip name is a placeholder clip.
 		AnimationState State(string name)
@@ -288,15 +311,22 @@ namespace UnityEngine
 
 		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
-		// End of frame: clips that reached their end stop; the queue goes on.
+		// End of frame: clips that reached their end stop and send their events; the queue goes on.
 		internal void Tick()
 		{
-			if (m_Destroyed) { Engine.s_Animations.Remove(this); return; }
-			if (!gameObject.activeInHierarchy) return;
+			if (m_Destroyed || m_GameObject == null) { Engine.s_Animations.Remove(this); return; }
+			if (m_GameObject.m_IsAsset) return;
+			bool active = gameObject.activeInHierarchy;
+			if (active && !m_WasActive && m_PlayAutomatically) Play();
+			m_WasActive = active;
+			if (!active) return;
 			foreach (AnimationState s in m_States.ToArray())
 			{
 				if (!s.m_Playing || Time.frameCount < s.m_EndFrame) continue;
 				s.m_Playing = false;
+				if (s.clip != null)
+					foreach (AnimationEvent e in s.clip.m_Events.ToArray())
+						gameObject.SendMessage(e.functionName, e, SendMessageOptions.DontRequireReceiver);
 				if (!isPlaying && m_Queue.Count > 0)
 				{
 					AnimationState next = m_Queue[0];
@@ -304,7 +334,7 @@ namespace UnityEngine
 					Begin(next);
 				}
 			}
-			if (!isPlaying && m_Queue.Count == 0) Engine.s_Animations.Remove(this);
+			if (!isPlaying && m_Queue.Count == 0 && !m_PlayAutomatically) Engine.s_Animations.Remove(this);
 		}
 	}
 

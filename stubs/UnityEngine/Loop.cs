@@ -401,13 +401,7 @@ namespace UnityEngine
 				RunPhase("LateUpdate", true);
 				RunPhase("FixedUpdate", true);
 				foreach (Animation a in s_Animations.ToArray()) a.Tick();
-				while (s_ToDestroy.Count > 0)
-				{
-					Object[] list = s_ToDestroy.ToArray();
-					s_ToDestroy.Clear();
-					foreach (Object o in list) DestroyNow(o);
-				}
-				s_Behaviours.RemoveAll(b => b.m_Destroyed);
+				DestroyPending();
 				if (s_PendingLevel != null)
 				{
 					string level = s_PendingLevel;
@@ -428,6 +422,18 @@ namespace UnityEngine
 			{
 				s_InFrame = false;
 			}
+			Pace();
+		}
+
+		// Game time runs far ahead of real time, while the server answers in real time: at most four frames a
+		// real millisecond, so that a reply that takes a few milliseconds costs a fraction of a game second,
+		// not the game's whole wait for it.
+		static readonly System.Diagnostics.Stopwatch s_Pace = System.Diagnostics.Stopwatch.StartNew();
+		static void Pace()
+		{
+			if (s_FrameCount % 4 != 0) return;
+			if (s_Pace.Elapsed.TotalMilliseconds < 1.0) System.Threading.Thread.Sleep(1);
+			s_Pace.Restart();
 		}
 
 		// ---- levels ----
@@ -476,6 +482,19 @@ namespace UnityEngine
 			{
 				s_Loading = false;
 			}
+			// what the new scene's Awake destroyed (a second copy of a kept object) is gone before the next frame
+			DestroyPending();
+		}
+
+		static void DestroyPending()
+		{
+			while (s_ToDestroy.Count > 0)
+			{
+				Object[] list = s_ToDestroy.ToArray();
+				s_ToDestroy.Clear();
+				foreach (Object o in list) DestroyNow(o);
+			}
+			s_Behaviours.RemoveAll(b => b.m_Destroyed);
 		}
 
 		internal static void Quit()

@@ -239,7 +239,10 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public Component AddComponent(Type componentType)
+		public Component AddComponent(Type componentType) { return AddComponent(componentType, false); }
+
+		// held: the component a placeholder stands for (what the scene or prefab held).
+		Component AddComponent(Type componentType, bool held)
 		{
 			if (m_Destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
 			if (componentType == typeof(Transform)) return m_Transform;
@@ -251,8 +254,21 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_GameObject = this;
 			m_Components.Add(c);
+			if (held) SetHeldReferences(c);
 			Engine.OnComponentAdded(c);
 			return c;
+		}
+
+		// A game script that a placeholder holds had its object references set in the inspector: see HeldReferences.
+		void SetHeldReferences(Component c)
+		{
+			foreach (FieldInfo f in HeldReferences.Fields(c.GetType()))
+			{
+				if (f.GetValue(c) != null) continue;
+				string name = f.Name.StartsWith("m_") ? f.Name.Substring(2) : f.Name;
+				Transform child = m_Transform.m_Children.Find(x => x.m_GameObject.name == name) ?? Lookup.Placeholder(name, m_Transform);
+				f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)child.m_GameObject : child.m_GameObject.GetComponent(f.FieldType));
+			}
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -277,7 +293,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && m_Placeholder && !m_Destroyed && CanAdd(type)) c = AddComponent(type);
+			if (c == null && m_Placeholder && !m_Destroyed && CanAdd(type)) c = AddComponent(type, true);
 			return c;
 		}
 
@@ -290,7 +306,7 @@ namespace UnityEngine
 			if (m_Placeholder && !m_Destroyed)
 			{
 				Type t = Messages.FindType(type);
-				if (t != null && CanAdd(t)) return AddComponent(t);
+				if (t != null && CanAdd(t)) return AddComponent(t, true);
 			}
 			return null;
 		}
@@ -298,7 +314,7 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() where T : Component
 		{
 			T found = FindInChildren<T>(m_Transform);
-			if (found == null && m_Placeholder && !m_Destroyed && CanAdd(typeof(T))) found = (T)AddComponent(typeof(T));
+			if (found == null && m_Placeholder && !m_Destroyed && CanAdd(typeof(T))) found = (T)AddComponent(typeof(T), true);
 			return found;
 		}
 
@@ -543,7 +559,8 @@ namespace UnityEngine
 					if (go.activeInHierarchy) return go;
 					inactiveMatch = true;
 				}
-				if (inactiveMatch) return null;
+				// A clone is made by code (Instantiate), never held by a scene: one that is not there is absent.
+				if (inactiveMatch || name.EndsWith("(Clone)")) return null;
 				return Placeholder(name, null).m_GameObject;
 			}
 			string path = name.TrimStart('/');

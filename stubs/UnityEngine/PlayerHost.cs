@@ -14,6 +14,22 @@ namespace UnityEngine
 			Engine.s_Scenes[levelName] = build;
 		}
 
+		// The builder runs on the blank prefab that Resources.Load makes for that path: it adds what the prefab
+		// held (e.g. the buttons whose handlers only the prefab wired). Prefab builders stay registered.
+		public static void RegisterPrefab(string path, Action<GameObject> build)
+		{
+			Resources.s_Prefabs[path] = build;
+		}
+
+		// A part that a prefab builder adds to the prefab: a plain object that holds only what it is given.
+		public static GameObject PrefabPart(Transform parent, string name, Vector3 localPosition)
+		{
+			GameObject go = new GameObject(name, false, parent.m_GameObject.m_IsAsset);
+			go.m_Transform.SetParent(parent, false);
+			go.m_Transform.localPosition = localPosition;
+			return go;
+		}
+
 		// One frame: time; pending Start; Update; coroutines; Invoke timers; LateUpdate; FixedUpdate;
 		// animations; end-of-frame Destroy; level loads.
 		public static void Step()

@@ -35,7 +35,9 @@ namespace UnityEngine
 
 		// The stand-in plays the project's own assets from Resources/ as the Editor's play mode does.
 		public static bool isEditor { get { return true; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
+		// The build is the Android one (UnityToApp answers as its native bridge: AOS), so the game's
+		// Android-only paths (the store through UnityToApp, the back key) are the ones taken.
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 		public static int targetFrameRate { get; set; }
 

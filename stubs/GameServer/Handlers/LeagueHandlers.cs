@@ -24,9 +24,10 @@ namespace GameServer
 		const int COL_MATCH_WIN = 2;
 		const int COL_MATCH_DRAW = 3;
 		const int COL_MATCH_LOSE = 4;
+		const int COL_MATCH_DIRECT_PLAY = 5;
 		const int COL_MATCH_LEVEL_BONUS = 6;
 
-		// BLeagueSeasonResultTBL / BLeaguePostSeasonResultTBL: uid, season, setting (level), result, item, count
+		// BLeagueSeasonResultTBL / BLeaguePostSeasonResultTBL: uid, season, setting (league type), result, item, count
 		const int COL_SEASON = 1;
 		const int COL_SETTING = 2;
 		const int COL_RESULT = 3;
@@ -50,7 +51,7 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_GAME_END, GameEnd);
 			h.On(PROTOCAL_TYPE.R_LEAGUE_END, LeagueEnd);
 			h.On(PROTOCAL_TYPE.R_LEAGUE_POSTSEASON_END, PostSeasonEnd);
-			h.On(PROTOCAL_TYPE.R_LEAGUE_POSTSEASON_ADVANCE, (c, r) => c.Send(PROTOCAL_TYPE.A_LEAGUE_POSTSEASON_ADVANCE, new Packet().Byte(0)));
+			h.On(PROTOCAL_TYPE.R_LEAGUE_POSTSEASON_ADVANCE, PostSeasonAdvance);
 			h.On(PROTOCAL_TYPE.N_LEAGUE_MONTH_MVP, (c, r) => c.Account.League.MonthMvps.Add(new int[] { r.Byte(), r.Int32(), r.Int32() }));
 			h.On(PROTOCAL_TYPE.N_LEAGUE_CANCEL, Cancel);
 		}
@@ -92,11 +93,12 @@ namespace GameServer
 		{
 			r.Byte();	// home team
 			r.Byte();	// away team
-			r.Byte();	// player at home
+			bool myHome = r.Byte() == 1;
 			r.Byte();	// game type
 			byte round = r.Byte();
 			Account a = c.Account;
 			a.League.Round = round;
+			a.League.MyHome = myHome;
 			a.League.ClearResult();
 			a.MatchUID[MODE_LEAGUE] = c.Accounts.NewUID();
 			a.MatchFast[MODE_LEAGUE] = 0;
@@ -165,11 +167,14 @@ namespace GameServer
 					card.Stamina = stamina;
 			}
 			r.Byte();	// 1
-			r.Byte();	// play count
+			l.PlayCount = r.Byte();
 			r.Byte();	// play count
 			c.Account.TeamRate = r.Byte();
-			l.MyScore = r.Byte();
-			l.OtherScore = r.Byte();
+			// the client's simulation keeps the home team in its slot 1, sent first
+			int homeScore = r.Byte();
+			int awayScore = r.Byte();
+			l.MyScore = l.MyHome ? homeScore : awayScore;
+			l.OtherScore = l.MyHome ? awayScore : homeScore;
 		}
 
 		// Playing the day again: the pitchers' stamina goes back; with insurance one item is used.
@@ -236,7 +241,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Ends the match: the reported result pays its points (BLeagueMatchResultTBL row of the
-		/// league level, else the first row), the cards that played gain their result as experience,
+		/// league level, else the first row: the reward, the level bonus and the hand-play bonus as
+		/// league points, the win/draw/lose bonus as match points, as the reward screen adds them), the cards that played gain their result as experience,
 		/// the bench rests. 1: no such match.
 		/// </summary>
 		static void GameEnd(Connection c, Request r)
@@ -269,7 +275,7 @@ namespace GameServer
 			}
 			else
 				++l.Draws;
-			int leagueGP = Tables.Int(row, COL_MATCH_REWARD) + Tables.Int(row, COL_MATCH_LEVEL_BONUS) * l.Level;
+			int leagueGP = Tables.Int(row, COL_MATCH_REWARD) + Tables.Int(row, COL_MATCH_LEVEL_BONUS) + Tables.Int(row, COL_MATCH_DIRECT_PLAY) * l.PlayCount;
 			int matchGP = Tables.Int(row, resultColumn);
 			a.Point += leagueGP + matchGP;
 
@@ -301,12 +307,11 @@ namespace GameServer
 			c.Send(PROTOCAL_TYPE.A_GAME_END, p);
 		}
 
-		static void MailRewards(Connection c, Account a, string table, int result)
+		static void MailRewards(Connection c, Account a, string table, int season, int type, int result)
 		{
-			League l = a.League;
 			foreach (string[] row in c.Tables.Rows(table))
 			{
-				if (Tables.Int(row, COL_SEASON) == l.Season && Tables.Int(row, COL_SETTING) == l.Level
+				if (Tables.Int(row, COL_SEASON) == season && Tables.Int(row, COL_SETTING) == type
 					&& Tables.Int(row, COL_RESULT) == result && Tables.Int(row, COL_ITEM) > 0)
 					MailHandlers.Send(c, a, MailHandlers.TYPE_LEAGUE_REWARD, Tables.Int(row, COL_ITEM), Tables.Int(row, COL_COUNT));
 			}
@@ -333,18 +338,30 @@ namespace GameServer
 			}
 			r.UInt16();
 			r.Byte();
-			MailRewards(c, a, "BLeagueSeasonResultTBL", rank);
+			MailRewards(c, a, "BLeagueSeasonResultTBL", a.League.Season, a.League.Type, rank);
 			c.Send(PROTOCAL_TYPE.A_LEAGUE_END, new Packet().Int32(rank).Int32((int)(average * 1000)).Int32(third).Int32(awards));
 		}
 
-		// The post season's end (two layouts: the third byte is the last series or the season rank).
+		// A series won: its reward is mailed. The client names the series by its type's distance from
+		// the division series; the reward row, as the winner's popup looks it up, is one further on.
+		static void PostSeasonAdvance(Connection c, Request r)
+		{
+			int season = r.Byte();
+			int type = r.Byte();
+			int last = r.Byte();
+			MailRewards(c, c.Account, "BLeaguePostSeasonResultTBL", season, type, last + 1);
+			c.Send(PROTOCAL_TYPE.A_LEAGUE_POSTSEASON_ADVANCE, new Packet().Byte(0));
+		}
+
+		// The post season's end: the last series' reward is mailed if the team won it (the champion).
 		static void PostSeasonEnd(Connection c, Request r)
 		{
-			Account a = c.Account;
-			r.Byte();	// season
-			r.Byte();	// league type
-			int result = r.Byte();
-			MailRewards(c, a, "BLeaguePostSeasonResultTBL", result);
+			int season = r.Byte();
+			int type = r.Byte();
+			int last = r.Byte();
+			r.Byte();	// team rate
+			if (r.Byte() == 1)
+				MailRewards(c, c.Account, "BLeaguePostSeasonResultTBL", season, type, last + 1);
 			c.Send(PROTOCAL_TYPE.A_LEAGUE_POSTSEASON_END, new Packet().Byte(0));
 		}
 

@@ -150,6 +150,11 @@ namespace GameServer
 			byte result = a.HasTeam ? NAME_OK : CheckTeamName(c, teamName);
 			if (result == NAME_OK && !a.HasTeam && !TeamHandlers.CreateTeam(c, a, teamId, teamName))
 				result = NAME_INVALID;
+			else if (result == NAME_OK && a.AcceptMissions.Count == 0 && a.CompleteMissions.Count == 0)
+			{
+				MissionHandlers.Begin(c, a);
+				MailHandlers.Welcome(c, a);
+			}
 
 			Packet p = new Packet().String(a.LoginName).Guid(a.Key).Byte(result == NAME_OK ? a.TeamUID : teamId)
 				.String(result == NAME_OK ? a.TeamName : teamName).Byte(result);

@@ -14,6 +14,7 @@ namespace GameServer
 		public const byte TYPE_MISSION_REWARD = 0;
 		public const byte TYPE_ACHIEVEMENT_REWARD = 1;
 		public const byte TYPE_LEAGUE_REWARD = 2;
+		public const byte TYPE_REG_REWARD = 3;
 		public const byte TYPE_SYSTEM = 5;
 		public const byte TYPE_DAY_REWARD = 21;
 		public const byte TYPE_MATCHDAY_REWARD = 23;
@@ -41,6 +42,16 @@ namespace GameServer
 			m.Count = count;
 			m.Expire = DateTime.Now.AddDays(KEEP_DAYS);
 			a.Mails.Add(m);
+		}
+
+		// The sign-up rewards a new account finds in its mailbox (BItemTBL item, count): gold, stars,
+		// condition-up and stamina items.
+		static readonly int[,] s_Welcome = { { 43000015, 1000 }, { 43000016, 10 }, { 43000001, 3 }, { 43000002, 2 } };
+
+		public static void Welcome(Connection c, Account a)
+		{
+			for (int i = 0; i < s_Welcome.GetLength(0); ++i)
+				Send(c, a, TYPE_REG_REWARD, s_Welcome[i, 0], s_Welcome[i, 1]);
 		}
 
 		static List<Mail> Current(Account a)

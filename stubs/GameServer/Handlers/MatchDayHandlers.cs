@@ -6,8 +6,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// Match day (MatchDaySceneManager, MatchDayResultSceneManager, HDLSceneManager): today's
-	/// opponent from BMatchDay_ScheduleTBL, the player's record, the ranking of all teams by
-	/// match-day points, another team's line-up, and the paid start and entrance.
+	/// opponent, the player's record of the day, the ranking of all teams by today's match-day
+	/// points, another team's line-up, and the paid start and entrance.
 	/// </summary>
 	internal static class MatchDayHandlers
 	{
@@ -30,26 +30,32 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_ENTRANCE, Entrance);
 		}
 
-		static string[] TodaysRow(Connection c, Account a)
+		// Today's game of the player's team: (opponent, 1 when the player is away). From
+		// BMatchDay_ScheduleTBL when it lists one, else the day turns through BMatchDay_TeamTBL.
+		static int[] TodaysGame(Connection c, Account a)
 		{
 			DateTime today = DateTime.Today;
-			string[] any = null;
 			foreach (string[] row in c.Tables.Rows("BMatchDay_ScheduleTBL"))
 			{
-				if (Tables.Int(row, COL_MONTH) != today.Month - 1 || Tables.Int(row, COL_DAY) != today.Day)
-					continue;
-				if (Tables.Int(row, COL_USER_TEAM) == a.TeamUID)
-					return row;
-				if (any == null)
-					any = row;
+				if (Tables.Int(row, COL_MONTH) == today.Month - 1 && Tables.Int(row, COL_DAY) == today.Day
+					&& Tables.Int(row, COL_USER_TEAM) == a.TeamUID)
+					return new int[] { Tables.Int(row, COL_AI_TEAM), Tables.Int(row, COL_AWAY) };
 			}
-			return any;
+			List<int> teams = new List<int>();
+			foreach (string[] row in c.Tables.Rows("BMatchDay_TeamTBL"))
+			{
+				if (Tables.Int(row, 0) != a.TeamUID)
+					teams.Add(Tables.Int(row, 0));
+			}
+			if (teams.Count == 0)
+				return new int[] { 0, 0 };
+			return new int[] { teams[(today.DayOfYear + a.TeamUID) % teams.Count], today.DayOfYear % 2 };
 		}
 
-		/// <summary>Today's opponent for the player's team (0 if the schedule has no game today).</summary>
+		/// <summary>Today's opponent for the player's team (0 if there is none).</summary>
 		public static byte TodaysOpponent(Connection c, Account a)
 		{
-			return (byte)Tables.Int(TodaysRow(c, a), COL_AI_TEAM);
+			return (byte)TodaysGame(c, a)[0];
 		}
 
 		static List<Account> Ranking(Connection c)
@@ -57,28 +63,33 @@ namespace GameServer
 			List<Account> teams = new List<Account>();
 			foreach (Account a in c.Accounts.All)
 			{
-				if (a.HasTeam)
-					teams.Add(a);
+				if (!a.HasTeam)
+					continue;
+				a.MatchDay.Today();
+				teams.Add(a);
 			}
 			teams.Sort((x, y) => y.MatchDay.Point != x.MatchDay.Point ? y.MatchDay.Point.CompareTo(x.MatchDay.Point) : x.GameIndex.CompareTo(y.GameIndex));
 			return teams;
 		}
 
+		// As MatchDayManager.SetMatchDayTeam takes it: year, month, day, type, opponent, home (1: the
+		// player is at home), updated, games played today, seconds left today, rank, today's points,
+		// the AI team's rating in the recorded game, both teams' record, then rewards waiting (none).
 		static void MyInfo(Connection c, Request r)
 		{
 			Account a = c.Account;
-			MatchDay m = a.MatchDay;
+			MatchDay m = a.MatchDay.Today();
+			int[] game = TodaysGame(c, a);
 			DateTime now = DateTime.Now;
 			Packet p = new Packet()
-				.Int16(Ranking(c).IndexOf(a) + 1).Byte(m.Wins).Byte(m.Draws).Byte(m.Losses).Byte(m.Rematches)
-				.Byte(Tables.Int(TodaysRow(c, a), COL_AWAY)).Byte(0).Int16(m.Point)
-				.Int32((int)(now.Date.AddDays(1) - now).TotalSeconds)
-				.Int32(int.Parse(now.ToString("yyyyMMdd"))).Int32(a.TeamRating).Byte(m.AwayCount);
-			foreach (short s in m.AwayRecord)
+				.Int16(now.Year).Byte(now.Month).Byte(now.Day).Byte(0).Byte(game[0]).Byte(game[1] == 1 ? 0 : 1).Byte(0)
+				.Int16(m.Played).Int32((int)(now.Date.AddDays(1) - now).TotalSeconds)
+				.Int32(Ranking(c).IndexOf(a) + 1).Int32(m.Point).Byte(m.EnemyRate);
+			foreach (short s in m.MyRecord)
 				p.Int16(s);
-			foreach (short s in m.HomeRecord)
+			foreach (short s in m.EnemyRecord)
 				p.Int16(s);
-			p.Int32(0).Int32(0).Int32(0).Int32(0).Int32(0).Int32(0);	// no reward waiting, reserved
+			p.Int32(0).Int32(0).Int32(0).Int32(0).Int32(0).Int32(0);
 			c.Send(PROTOCAL_TYPE.A_MATCHDAY_MYINFO, p);
 		}
 
@@ -118,7 +129,8 @@ namespace GameServer
 			c.Send(answer, p);
 		}
 
-		// The day's game: its cost in points and cash. 1: not enough points, 2: not enough cash.
+		// The day's game (option: the rematch's team buffs): its cost in points and cash.
+		// 1: not enough points, 2: not enough cash.
 		static void GameStart(Connection c, Request r)
 		{
 			byte option = r.Byte();
@@ -137,29 +149,21 @@ namespace GameServer
 			}
 			a.Point -= costPoint;
 			a.Cash -= costCash;
-			if (option != 0)
-				++a.MatchDay.Rematches;
+			++a.MatchDay.Today().Played;
 			c.Send(PROTOCAL_TYPE.A_MATCHDAY_GAME_START, new Packet().Byte(0).Int32(a.Point).Int32(a.Cash));
 		}
 
-		// The game's result: its match-day points (positive a win, zero a draw) and the per-team record.
+		// The game's result: today's best match-day points and the record of that game (the client
+		// keeps the best of the day), and the AI team's rating.
 		static void GameEnd(Connection c, Request r)
 		{
-			MatchDay m = c.Account.MatchDay;
-			int addPoint = r.Int32();
+			MatchDay m = c.Account.MatchDay.Today();
+			m.Point = r.Int32();
 			m.EnemyRate = r.Byte();
-			for (int i = 0; i < m.AwayRecord.Length; ++i)
-				m.AwayRecord[i] = r.Int16();
-			for (int i = 0; i < m.HomeRecord.Length; ++i)
-				m.HomeRecord[i] = r.Int16();
-			m.Point = Math.Max(0, m.Point + addPoint);
-			++m.Played;
-			if (addPoint > 0)
-				++m.Wins;
-			else if (addPoint == 0)
-				++m.Draws;
-			else
-				++m.Losses;
+			for (int i = 0; i < m.MyRecord.Length; ++i)
+				m.MyRecord[i] = r.Int16();
+			for (int i = 0; i < m.EnemyRecord.Length; ++i)
+				m.EnemyRecord[i] = r.Int16();
 			c.Send(PROTOCAL_TYPE.A_MATCHDAY_GAME_END, new Packet().Byte(0));
 		}
 

@@ -138,9 +138,21 @@ namespace GameServer
 				int num = Tables.Int(row, COL_ONE_SHOP + i * 2 + 1);
 				if (product == null || num <= 0)
 					continue;
-				Item item = ItemGrant.Give(c, a, Tables.Int(product, ShopHandlers.COL_ITEM), num * Math.Max(1, Tables.Int(product, ShopHandlers.COL_ITEM_NUM)));
-				if (item == null)
+				int itemId = Tables.Int(product, ShopHandlers.COL_ITEM);
+				int amount = num * Math.Max(1, Tables.Int(product, ShopHandlers.COL_ITEM_NUM));
+				int category = ItemGrant.Category(c, itemId);
+				if (category == ItemGrant.CATEGORY_POINT || category == ItemGrant.CATEGORY_CASH)
+				{
+					ItemGrant.Give(c, a, itemId, amount);
 					continue;
+				}
+				// The client adds each item of the answer as a new inventory entry (OneTimePopUpManager
+				// .OneReceiveBuy), so none joins a stack held already.
+				Item item = new Item();
+				item.UID = c.Accounts.NewUID();
+				item.ItemId = itemId;
+				item.Count = (ushort)amount;
+				a.Items.Add(item);
 				items.Int32(item.UID).Int32(item.ItemId).Double(item.Expire == DateTime.MinValue ? 0 : item.Expire.ToOADate()).UInt16(item.Count);
 				++count;
 			}

@@ -16,6 +16,9 @@ namespace GameServer
 		// MISSION_ELEMENT_STATE tags of mission rows (4, 5 and 8 are conditions and assignments)
 		const int TAG_SINGLE = 1;
 		const int TAG_DAILY = 3;
+		const int TAG_ASSIGN = 8;
+		const int TAG_BASIC = 9;
+		const int TAG_CHALLENGE = 10;
 		const int TAG_ACHIEVEMENT = 11;
 		const int COL_UID = 1;
 		const int COL_REWARD = 5;
@@ -33,6 +36,30 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_MISSION_OBTAIN, Obtain);
 			h.On(PROTOCAL_TYPE.R_MISSION_DAILY, Daily);
 			h.On(PROTOCAL_TYPE.R_MISSION_OKCANCEL, OkCancel);
+		}
+
+		/// <summary>
+		/// A new account's missions: every basic, challenge and achievement mission that no row of
+		/// BMissionAssignTBL unlocks (those come later through R_MISSION_OBTAIN).
+		/// </summary>
+		public static void Begin(Connection c, Account a)
+		{
+			List<int> assigned = new List<int>();
+			foreach (string[] row in c.Tables.Rows("BMissionAssignTBL"))
+			{
+				if (Tables.Int(row, 0) == TAG_ASSIGN)
+					assigned.Add(Tables.Int(row, 2));
+			}
+			foreach (string table in TABLES)
+			{
+				foreach (string[] row in c.Tables.Rows(table))
+				{
+					int tag = Tables.Int(row, 0);
+					int missionID = Tables.Int(row, COL_UID);
+					if ((tag == TAG_BASIC || tag == TAG_CHALLENGE || tag == TAG_ACHIEVEMENT) && !assigned.Contains(missionID) && !a.AcceptMissions.Contains(missionID))
+						a.AcceptMissions.Add(missionID);
+				}
+			}
 		}
 
 		static bool IsMissionTag(int tag)

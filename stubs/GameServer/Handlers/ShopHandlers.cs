@@ -23,8 +23,8 @@ namespace GameServer
 		const int COL_MILEAGE = 49;					// + 3 * tier
 		const int TIERS = 3;
 
-		// E_SHOP_PRODUCT_CATEGORY.eSPC_POPULAR (the list of popular products), after eSPC_ITEM
-		const int CATEGORY_POPULAR = 6;
+		// E_SHOP_PRODUCT_CATEGORY.eSPC_HOT_ITEM: the popular products (BShopTBL.GetList's category 0)
+		const int CATEGORY_POPULAR = 0;
 
 		// E_GAME_MONEY_TYPE
 		const int MONEY_POINT = 0;

@@ -41,6 +41,7 @@ namespace GameServer
 		// BPlayerCardTBL columns
 		const int COL_CARD_KIND = 1;
 		const int COL_CARD_PLAYER = 3;
+		const int COL_CARD_STRENGTH = 11;		// the most stamina the client's card holds
 		const int COL_CARD_RECOVERY = 12;
 		const int COL_CARD_DEFENCE = 13;
 		const int COL_CARD_THROW = 14;
@@ -806,7 +807,8 @@ namespace GameServer
 		/// The cost in points is the card's row of BRuleEnchant (kind, enchant so far); the chance
 		/// is that row's rate, else it falls as the enchants mount: (max - enchant) in (max + 1).
 		/// An enchant-chance item (itemUID) adds its value and is used up. Success adds an enchant
-		/// and one to the chosen stat; either way the experience starts again.
+		/// and one to the chosen stat; either way the experience starts again. The reply ends with
+		/// the point and cash left.
 		/// </summary>
 		static void Enchant(Connection c, Request r)
 		{
@@ -853,7 +855,8 @@ namespace GameServer
 				AddAbility(card, stat, 1);
 			}
 			card.Exp = 0;
-			c.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, new Packet().Byte(OK).Byte(type).Int32(uid).Byte(stat).Byte(success ? 1 : 0));
+			c.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, new Packet().Byte(OK).Byte(type).Int32(uid).Byte(stat).Byte(success ? 1 : 0)
+				.Int32(a.Point).Int32(a.Cash));
 		}
 
 		/// <summary>
@@ -1230,8 +1233,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A condition item raises the card's condition by its value (at least one step, at most
-		/// the best); a stamina item fills its stamina (by its value, else to the full). The reply
-		/// carries the value after.
+		/// the best); a stamina item fills its stamina (by its value, else to the full: the card's
+		/// strength, which the client's card holds as its most). The reply carries the value after.
 		/// </summary>
 		static void ItemUseCard(Connection c, Request r)
 		{
@@ -1243,9 +1246,10 @@ namespace GameServer
 			Item item = a.FindItem(itemUID);
 			int effect = item == null ? 0 : Effect(c, item);
 			int value = item == null ? 0 : Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_VALUE);
+			int full = card == null ? 0 : Tables.Int(CardRow(c, card.CardId), COL_CARD_STRENGTH);
 			Packet p = new Packet().Byte(type).Int32(cardUID).Int32(itemUID);
 			if (card == null || !(effect == EFFECT_CONDITION_UP || effect == EFFECT_FILL_HEALTH)
-				|| (effect == EFFECT_CONDITION_UP ? card.Condition >= CONDITION_BEST : card.Stamina >= Card.FULL_STAMINA))
+				|| (effect == EFFECT_CONDITION_UP ? card.Condition >= CONDITION_BEST : card.Stamina >= full))
 			{
 				c.Send(PROTOCAL_TYPE.A_TEAMITEM_USECARD, p.Byte(INVALID).Byte(effect).Byte(0));
 				return;
@@ -1254,7 +1258,7 @@ namespace GameServer
 			if (effect == EFFECT_CONDITION_UP)
 				card.Condition = (byte)Math.Min(CONDITION_BEST, card.Condition + Math.Max(1, value));
 			else
-				card.Stamina = (byte)(value > 0 ? Math.Min(Card.FULL_STAMINA, card.Stamina + value) : Card.FULL_STAMINA);
+				card.Stamina = (byte)(value > 0 ? Math.Min(full, card.Stamina + value) : full);
 			c.Send(PROTOCAL_TYPE.A_TEAMITEM_USECARD, p.Byte(OK).Byte(effect)
 				.Byte(effect == EFFECT_CONDITION_UP ? card.Condition : card.Stamina));
 		}

@@ -11,6 +11,9 @@ namespace GameServer
 		public const int START_POINT = 10000;
 		public const int START_CASH = 100;
 		public const byte START_INVEN_SLOTS = 5;
+		// The card inventories hold at least a lineup's worth: the client lists the equipped cards in the
+		// inventory's pool of card views (TeamManagementCardDlsplayMgr), as its 15-slot panels show.
+		public const byte START_CARD_SLOTS = 15;
 
 		public int GameIndex;
 		public string LoginName;
@@ -31,8 +34,8 @@ namespace GameServer
 		public int Mileage;
 		public int Country;
 
-		public byte PitcherInven = START_INVEN_SLOTS;
-		public byte BatterInven = START_INVEN_SLOTS;
+		public byte PitcherInven = START_CARD_SLOTS;
+		public byte BatterInven = START_CARD_SLOTS;
 		public byte UniformInven = START_INVEN_SLOTS;
 		public byte ItemInven = START_INVEN_SLOTS;
 		public byte CouponInven = START_INVEN_SLOTS;

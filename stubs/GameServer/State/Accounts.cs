@@ -1,6 +1,11 @@
-// Stands in for the game's TCP server (not part of the project): all accounts and the id counters.
+// Stands in for the game's TCP server (not part of the project): all accounts and the id counters, kept
+// in a file from one start to the next.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace GameServer
 {
@@ -67,5 +72,49 @@ namespace GameServer
 		}
 
 		public Random Random { get { return m_Random; } }
+
+		// What the file keeps.
+		class Kept
+		{
+			public List<Account> Accounts;
+			public int NextGameIndex;
+			public int NextUID;
+		}
+
+		// Every field, the read-only ones (the lists and arrays an account is made with) read back too.
+		static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions
+		{
+			IncludeFields = true,
+			TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { SetReadOnlyFields } },
+		};
+
+		static void SetReadOnlyFields(JsonTypeInfo type)
+		{
+			foreach (JsonPropertyInfo p in type.Properties)
+			{
+				FieldInfo f = p.AttributeProvider as FieldInfo;
+				if (p.Set == null && f != null)
+					p.Set = (o, v) => f.SetValue(o, v);
+			}
+		}
+
+		/// <summary>The accounts kept in the file at path; none when there is no file.</summary>
+		public static Accounts Load(string path)
+		{
+			Accounts accounts = new Accounts();
+			if (!File.Exists(path))
+				return accounts;
+			Kept kept = JsonSerializer.Deserialize<Kept>(File.ReadAllText(path), s_Json);
+			accounts.m_List.AddRange(kept.Accounts);
+			accounts.m_NextGameIndex = kept.NextGameIndex;
+			accounts.m_NextUID = kept.NextUID;
+			return accounts;
+		}
+
+		public void Save(string path)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+			File.WriteAllText(path, JsonSerializer.Serialize(new Kept { Accounts = m_List, NextGameIndex = m_NextGameIndex, NextUID = m_NextUID }, s_Json));
+		}
 	}
 }

@@ -16,12 +16,14 @@ namespace GameServer
 		public int Wins;
 		public int Draws;
 		public int Losses;
+		public bool MyHome;		// the player's team at home in the match in hand
 
 		// N_GAME_RESULT of the match in hand: (card uid, result) of batters and pitchers, the score.
 		public readonly List<int[]> BatterResults = new List<int[]>();
 		public readonly List<int[]> PitcherResults = new List<int[]>();
 		public int MyScore = -1;
 		public int OtherScore = -1;
+		public int PlayCount;		// hand-played parts of the match
 
 		public readonly List<int[]> MonthMvps = new List<int[]>();	// (month, card id, gp)
 
@@ -39,6 +41,7 @@ namespace GameServer
 			BatterResults.Clear();
 			PitcherResults.Clear();
 			MyScore = OtherScore = -1;
+			PlayCount = 0;
 		}
 	}
 }

@@ -1,18 +1,34 @@
 // Stands in for the game's TCP server (not part of the project): a player's match-day record.
+using System;
+
 namespace GameServer
 {
-	/// <summary>The match-day mode: points, results and the per-team record the client reports.</summary>
+	/// <summary>
+	/// The match-day mode of one day: the games started, the best points and the per-team record of
+	/// that game (as the client reports them), and the AI team's rating in it.
+	/// </summary>
 	internal class MatchDay
 	{
+		public DateTime Date;
 		public int Point;
-		public int Wins;
-		public int Draws;
-		public int Losses;
-		public int Rematches;
-		public int AwayCount;
 		public int Played;
 		public byte EnemyRate;
-		public readonly short[] AwayRecord = new short[10];
-		public readonly short[] HomeRecord = new short[10];
+		public readonly short[] MyRecord = new short[10];
+		public readonly short[] EnemyRecord = new short[10];
+
+		/// <summary>A new day starts a new record.</summary>
+		public MatchDay Today()
+		{
+			if (Date != DateTime.Today)
+			{
+				Date = DateTime.Today;
+				Point = 0;
+				Played = 0;
+				EnemyRate = 0;
+				Array.Clear(MyRecord, 0, MyRecord.Length);
+				Array.Clear(EnemyRecord, 0, EnemyRecord.Length);
+			}
+			return this;
+		}
 	}
 }
