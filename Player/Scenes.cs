@@ -53,8 +53,11 @@ public static class Scenes
 			"PostSeasonMatchResultScene", "PostSeasonResultScene", "PlaySettingScene", "MenuScene" })
 			PlayerHost.RegisterScene(name, () => { });
 		// The top bar's record popup: its buttons sent their handlers to the popup (RecordPopUp).
-		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/RecordPopUp", prefab => PrefabButtons(prefab, "OnMissionButton",
-			"OnAchievementButton", "OnHallOfFameButton", "OnCloseBtn"));
+		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/RecordPopUp", prefab =>
+		{
+			foreach (string handler in new string[] { "OnMissionButton", "OnAchievementButton", "OnHallOfFameButton", "OnCloseBtn" })
+				Sends(prefab, handler.Substring(2), handler);
+		});
 		// The options' credits: their CreditTable scrolls inside a clipped, draggable panel (UITableAutoScroll).
 		PlayerHost.RegisterPrefab("UI/Option/Credit", prefab =>
 		{
@@ -434,8 +437,8 @@ public static class Scenes
 	// The match: the manager asks its own object for DayLightManager and StadiumBGManager.
 	static void HitDefenceLocalScene()
 	{
-		// The field: home plate at the origin, centre field along +z, first base along +x; the batter's boxes beside the
-		// plate (a left-handed batter on the first-base side) and the dugouts behind first and third.
+		// The field: home plate at the origin, centre field along +z, first base along +x; the batter's
+		// boxes beside the plate (a left-handed batter's on the first-base side); the dugouts.
 		Place("HomeBase", 0f, 0f);
 		Place("1stBase", 19.4f, 19.4f);
 		Place("2stBase", 0f, 38.8f);
@@ -454,7 +457,7 @@ public static class Scenes
 		trail.SetActive(true);
 		Held<SoundManager>("SoundManager");
 		Held<CommentaryManager>("CommentaryManager");
-		// The text broadcast: its captions and panels come and go by their tweens, whose ends step the broadcast on.
+		// The text broadcast: its captions and panels come and go by tweens, whose ends step it on.
 		GameObject tbc = new GameObject("TextBroadCastGroup");
 		foreach (string caption in new string[] { "MainBroadCast", "HitBroadCast", "BatterBroadCast", "InningBroadCast", "ChangePlayerBroadCast" })
 			tbc.transform.Find(caption).GetComponent<UILabel>();
@@ -482,6 +485,7 @@ public static class Scenes
 		gm.AddComponent<LeagueHiddenSelectSceneManager>();
 	}
 
+	// A scene object that marks a place on the field.
 	static void Place(string name, float x, float z)
 	{
 		new GameObject(name).transform.position = new Vector3(x, 0f, z);
@@ -529,17 +533,6 @@ public static class Scenes
 		HitLocalSceneManager manager = gm.AddComponent<HitLocalSceneManager>();
 		manager.m_MainCamera = mainCamera;
 		manager.m_CameraSplineMover = new BSplineMover[] { mover };
-	}
-
-	// A prefab's buttons, children named after their handlers (OnMissionButton: MissionButton), sending them to its root.
-	static void PrefabButtons(GameObject prefab, params string[] handlers)
-	{
-		foreach (string handler in handlers)
-		{
-			UIButtonMessage message = prefab.transform.FindChild(handler.Substring(2)).gameObject.AddComponent<UIButtonMessage>();
-			message.target = prefab;
-			message.functionName = handler;
-		}
 	}
 
 	// The scene's manager on "GameManager", with its scene-wired buttons.

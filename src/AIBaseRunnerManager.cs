@@ -582,7 +582,8 @@ public class AIBaseRunnerManager
 	/// <summary>
 	/// Moves every runner to the slot of the base his running state names (the batter who reached
 	/// first becomes the runner on first...), gives him that role and, unless bNotReposition, puts
-	/// him on the base. A runner still on his way home is left on third. Done once per play.
+	/// him on the base. A runner still on his way home is left on third. Done once per play; it
+	/// closes the batter's turn (his hit by the base he reached, his record, the next batter).
 	/// </summary>
 	public void CalcAdvance(bool bNotReposition)
 	{
@@ -633,7 +634,16 @@ public class AIBaseRunnerManager
 
 			m_Runner[slot] = player;
 			PlaceRunner(player, slot, !bNotReposition);
+
+			// The batter who stopped on a base hit safely: a single, a double or a triple.
+			if(oldSlot == ciHitterSlot && player.m_hitResult == AI_HIT_RESULT.eAHR_NONE)
+			{
+				player.m_hitResult = (slot == 0) ? AI_HIT_RESULT.eAHR_SINGLE : (slot == 1) ? AI_HIT_RESULT.eAHR_DOUBLE : AI_HIT_RESULT.eAHR_TRIPLE;
+			}
 		}
+
+		// The batter's turn is over: his result goes into the records and the next batter is up.
+		m_AIManager.CalcHitterRecord();
 	}
 
 	private void PlaceRunner(AIPlayer player, int slot, bool bReposition)

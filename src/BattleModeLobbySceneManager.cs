@@ -798,9 +798,13 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 		LEVEL_MANAGER.m_GameDataStorage.CalcNetworkOtherTeamRate();
 	}
 
+	/// <summary>
+	/// The battle error popup, as HDLSceneManager shows a refused A_BATTLE_ENTER_GAME.
+	/// </summary>
 	void ShowErrorPopup(PROTOCAL_TYPE pType, byte btResult)
 	{
-		GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG(1090501), BCommonStringTBL.GetStringG(1090501) + btResult.ToString(), false));
+		GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG((uint)UI_RES_STRING.UIS_BATTLEROYAL_2),
+			BCommonStringTBL.GetStringG((uint)UI_RES_STRING.UIS_ERROR_NORMAL), false));
 		Debug.LogError("Network : " + pType + " Error : " + btResult);
 	}
 

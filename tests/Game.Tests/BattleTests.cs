@@ -1,0 +1,156 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+	static AISimulationManager Sim { get { return GlobalData.GetLevelManager().m_GameDataStorage.m_AINetworkModeSimulationManager; } }
+	static PersonalInfo Money { get { return GlobalData.GetLevelManager().m_GameDataStorage.m_PersonalInfo; } }
+
+	static string Label(string path)
+	{
+		GameObject go = Program.FindActive(path);
+		return go == null ? null : go.GetComponent<UILabel>().text;
+	}
+
+	static int Count(string path)
+	{
+		return PlayerHost.AllObjects.Count(go => go != null && go.activeInHierarchy && Program.PathOf(go).EndsWith(path));
+	}
+
+	// A new user's first way in: the menu's battle button, the first-charge offer declined, a country
+	// (North America, the first), then the lobby with the server's record and ranking on screen.
+	static void ToLobby()
+	{
+		GameHost.ToMainMenu("Tigers");
+		GameHost.Click("NetworkButton");
+		GameHost.Run(1f);
+		GameHost.Click("EventPopUpGroup/InFrame/OkCancel_Cancel");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeCountrySelectSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(1f);
+		foreach (string button in new string[] { "RightBtn", "Btn_NA", "RightBtn", "NA_DragablePanel/grid/Item1/Btn_1", "RightBtn" })
+			GameHost.Click(button);
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeLobbySceneManager && !GameUI.s_IsActive_LoadingUI
+			&& !string.IsNullOrEmpty(Label("5SCORE_Value")) && Count("RankingList_Grid/BattleModeRank_Elem(Clone)") > 0, 30f), GameHost.Screen());
+	}
+
+	static void ToResult()
+	{
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeResultSceneManager && !GameUI.s_IsActive_LoadingUI
+			&& !string.IsNullOrEmpty(Label("Line1/Value1")), 60f), GameHost.Screen());
+	}
+
+	static void BackToLobby(string score)
+	{
+		GameHost.Click("GRM_NextBtn");
+		Assert.Equal("Match Reward", Label("RewardPage/Title"));
+		GameHost.Click("ComplateButton");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeLobbySceneManager && !string.IsNullOrEmpty(Label("5SCORE_Value"))
+			&& (score == null || Label("5SCORE_Value") == score), 30f), GameHost.Screen());
+	}
+
+	// A given score in place of the match (started: A_BATTLE_START is in), as the match's end leaves it.
+	static void Given(int mine, int theirs)
+	{
+		byte me = (byte)GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID;
+		bool home = GlobalData.IsMyHomeGround();
+		GlobalData.g_bNetworkBattleMode = true;
+		Sim.Initialize(home ? me : GlobalData.g_OtherTeamUID, home ? GlobalData.g_OtherTeamUID : me, (int)GlobalData.g_HomeRotation, (int)GlobalData.g_AwayRotation);
+		Sim.m_Team[home ? 1 : 0].m_Score = mine;
+		Sim.m_Team[home ? 0 : 1].m_Score = theirs;
+		GlobalData.GetLevelManager().PushScene(GameScene.BattleMode_ResultScene, true);
+		ToResult();
+	}
+
+	[Fact]
+	public void BattleFromTheMenuPlaysToItsResultAndMovesTheRating()
+	{
+		ToLobby();
+		Assert.Equal((int)E_COUNTRY_CODE.eCC_NORTH_AMERICA, Money.m_nCountry);
+		// my record and a ranking: my team and the four the server made, all at the starting score
+		Assert.Equal("1000", Label("5SCORE_Value"));
+		Assert.Equal("0-0", Label("3RECORD_Value"));
+		Assert.Equal("Tigers", Label("MyRanking/Name"));
+		Assert.Equal(5, Count("RankingList_Grid/BattleModeRank_Elem(Clone)/Name"));
+		Assert.Equal("5", Label("TicketCount"));
+
+		// an opponent is found and the match is broadcast to its end
+		GameHost.Click("MatchingBtn");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is HDLSceneManager, 60f), GameHost.Screen());
+		string opponent = GlobalData.GetLevelManager().m_GameDataStorage.m_NetworkOtherTeamData.m_teamName;
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeResultSceneManager, 3600f), GameHost.Screen());
+		ToResult();
+		bool home = GlobalData.IsMyHomeGround();
+		int mine = Sim.m_Team[home ? 1 : 0].m_Score, theirs = Sim.m_Team[home ? 0 : 1].m_Score;
+		Assert.Equal(mine + "", Label(home ? "HomeTeamScore" : "AwayTeamScore"));
+		Assert.Equal(theirs + "", Label(home ? "AwayTeamScore" : "HomeTeamScore"));
+		if (mine != theirs)
+			Assert.EndsWith(mine > theirs ? "WIN" : "LOSE", Label("GameResult"));
+		// Elo with K = 32 between equal scores: a win +16, a loss -16, a draw 0
+		int change = 16 * Math.Sign(mine - theirs);
+		Assert.Equal(change + "", Label("Line1/Value1"));
+		Assert.Equal(change + "", Label("Line5/Value1"));
+
+		// the lobby shows the new score and record; the opponent moved the other way
+		BackToLobby((1000 + change).ToString());
+		Assert.Equal((mine > theirs ? 1 : 0) + "-" + (mine < theirs ? 1 : 0), Label("3RECORD_Value"));
+		Assert.Equal("4", Label("TicketCount"));
+		Assert.True(GameHost.RunUntil(() => PlayerHost.AllObjects.Any(go => go != null && go.activeInHierarchy && go.name == "BattleModeRank_Elem(Clone)"
+			&& go.transform.FindChild("Name").GetComponent<UILabel>().text == opponent
+			&& go.transform.FindChild("Score").GetComponent<UILabel>().text == (1000 - change).ToString()), 10f), GameHost.Screen());
+		GameHost.Stop();
+	}
+
+	// Taking over the match costs the server's entry price, which then grows. A loss opens a revenge
+	// on that team; won, it adds the revenge bonus to the Elo change (984 against 1016 wins 17), and
+	// the revenge is closed. Each match takes a ticket (BBattleModeCommonTBL): with none left the
+	// start is refused and the lobby stays.
+	[Fact]
+	public void EntryCostsRevengeAddsItsBonusAndTicketsRunOut()
+	{
+		ToLobby();
+		GameHost.Click("MatchingBtn");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is HDLSceneManager && Program.FindActive("InterventionButton") != null
+			&& Label("InterventionButton/Label") == "100", 60f), GameHost.Screen());
+		string opponent = GlobalData.GetLevelManager().m_GameDataStorage.m_NetworkOtherTeamData.m_teamName;
+		int gold = Money.m_nPoint;
+		GameHost.Click("InterventionButton");
+		GameHost.Click("OkCancel_OK");
+		Assert.True(GameHost.RunUntil(() => Money.m_nPoint == gold - 100, 10f), GameHost.Screen());
+		Assert.Equal(200, GlobalData.g_BattleNextEnterPoint);
+		Assert.False(Sim.m_TextBroadCast);
+
+		Given(0, 3);
+		Assert.Equal("-16", Label("Line1/Value1"));
+		BackToLobby("984");
+		GameHost.Click("RevengeListButton");
+		Assert.True(GameHost.RunUntil(() => Label("RevengeList_Grid/BattleModeRevenge_Elem(Clone)/Name") == opponent, 10f), GameHost.Screen());
+		GameHost.Click("RevengeBtn");
+		Assert.True(GameHost.RunUntil(() => Program.FindActive("PlayGroup") != null, 10f), GameHost.Screen());
+		Given(3, 0);
+		Assert.Equal(opponent, GlobalData.GetLevelManager().m_GameDataStorage.m_NetworkOtherTeamData.m_teamName);
+		Assert.Equal(new[] { "17", "0", "5", "22" }, new[] { "Line1", "Line2", "Line3", "Line5" }.Select(l => Label(l + "/Value1")));
+		BackToLobby("1006");
+		GameHost.Click("RevengeListButton");
+		Assert.Equal(0, Count("RevengeList_Grid/BattleModeRevenge_Elem(Clone)"));
+		GameHost.Click("HistoryListButton");
+		Assert.True(GameHost.RunUntil(() => Count("HistoryList_Grid/BattleModeHistory_Elem(Clone)") == 2, 10f), GameHost.Screen());
+
+		int tickets = (GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL) as BBattleModeCommonTBL).eGBC_DEFAULT_USER_TICKET_DAILY;
+		for (int i = 2; i < tickets; i++)
+		{
+			GameHost.Click("MatchingBtn");
+			Assert.True(GameHost.RunUntil(() => Program.FindActive("PlayGroup") != null, 10f), GameHost.Screen());
+			Given(1, 2);
+			BackToLobby(null);
+		}
+		Assert.Equal("0", Label("TicketCount"));
+		GameHost.Click("MatchingBtn");
+		Assert.True(GameHost.RunUntil(() => Label("Ok_Desc2") == "An error occurred.", 10f), GameHost.Screen());
+		GameHost.Run(5f);
+		Assert.Null(Program.FindActive("PlayGroup"));
+		Assert.True(GlobalData.GetGameManager() is BattleModeLobbySceneManager);
+		GameHost.Stop();
+	}
+}

@@ -1,0 +1,128 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class OptionTests
+{
+	static s_LevelManager Game { get { return GlobalData.GetLevelManager(); } }
+
+	static void ToOptions()
+	{
+		GameHost.Click("OptionButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<GameOptionSceneManager>() != null, 10f), GameHost.Screen());
+		GameHost.Run(0.5f);
+	}
+
+	static string PopupText()
+	{
+		GameObject desc = Program.FindActive("OkCancel_Desc") ?? Program.FindActive("Ok_Desc2");
+		return desc != null ? desc.GetComponent<UILabel>().text : GameHost.Screen();
+	}
+
+	[Fact]
+	public void SoundAndLanguageChosenInOptionsAreReadBackAtTheNextStart()
+	{
+		GameHost.ToMainMenu("Settings");
+		ToOptions();
+		GameHost.Click("BGMToggleBtn");
+		GameHost.Click("LocalBtn");
+		GameHost.Click("EspBtn");
+		GameHost.Click("GameCreditBtn");
+		Assert.Contains("CreditTable/CreditItem(Clone): Thank you for playing", GameHost.Screen());
+		Transform credits = Program.FindActive("CreditPanel").transform;
+		float top = credits.localPosition.y;
+		GameHost.Run(2f);
+		Assert.True(credits.localPosition.y > top, "the credits do not roll");
+		GameHost.Click("LeftBtn");	// closes the language list
+		GameHost.Click("LeftBtn");	// leaves, saving GameConfigData.bin
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+
+		GameHost.Restart();
+		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "PreLoadingScene", 30f), GameHost.Screen());
+		GameConfigData config = Game.m_GameDataStorage.m_gameConfig;
+		Assert.True(config.m_BGMMute);
+		Assert.False(config.m_effectSoundMute);
+		Assert.Equal((int)LANGUAGE.ESP, config.m_Lang);
+		Assert.True(config.m_bTutorialRecord[0]);	// the basic tutorial, seen on the first visit to the menu
+		Assert.True(BGMManager.GetBgmSource(BGMManager.GetCurrentTrack()).mute);
+		GameHost.Stop();
+	}
+
+	[Fact]
+	public void ResetsWithoutTheirNeedsUploadsAndTheReportEndInTheGamesMessages()
+	{
+		GameHost.ToMainMenu("Resets");
+		ToOptions();
+		GameHost.Click("TeamResetBtn");
+		Assert.Equal("You need a Team Reset item. Buy one?", PopupText());
+		GameHost.Click("OkCancel_Cancel");
+		GameHost.Click("SeasonResetBtn");
+		Assert.Equal("There is no league season in progress.", PopupText());
+		GameHost.Click("Ok_OK2");
+		// the cloud save needs the platform account, which is never signed in here
+		GameHost.Click("DataUploadBtn");
+		Assert.Equal("Sign in to your account first.", PopupText());
+		GameHost.Click("Ok_OK2");
+
+		// the report server is this machine's (FtpManager.REPORT_URL), where nothing listens
+		string report = Path.Combine(Application.persistentDataPath, "ReportLog.txt");
+		Assert.True(File.Exists(report));
+		StringWriter log = new StringWriter();
+		TextWriter stderr = System.Console.Error;
+		System.Console.SetError(log);
+		try
+		{
+			GameHost.Click("SendReportBtn");
+			GameHost.Click("OkCancel_OK");
+		}
+		finally
+		{
+			System.Console.SetError(stderr);
+		}
+		Assert.Contains("FtpManager::UploadContent() Failed : ftp://127.0.0.1:8228/Report/", log.ToString());
+		Assert.False(File.Exists(report));
+		Assert.Equal("The report was sent.", PopupText());
+		GameHost.Stop();
+	}
+
+	[Fact]
+	public void ResettingTheLeagueReturnsItToItsIntro()
+	{
+		GameHost.ToLeagueMain("Restarts");
+		Assert.True(Game.m_GameDataStorage.m_LeagueData.m_OnLeague);
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+		ToOptions();
+		GameHost.Click("SeasonResetBtn");
+		Assert.Equal("Reset the season? All progress will be lost.", PopupText());
+		GameHost.Click("OkCancel_OK");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+		Assert.False(Game.m_GameDataStorage.m_LeagueData.m_OnLeague);
+		GameHost.Run(1f);
+		GameHost.Click("LeagueButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<LeagueIntroSceneManager>() != null, 10f), GameHost.Screen());
+		GameHost.Stop();
+	}
+
+	[Fact]
+	public void TheMenusHelpOpensATutorialAndClosingItRestoresTime()
+	{
+		GameHost.ToMainMenu("Helpers");
+		GameHost.Click("Page7/Contents/CloseBtn");	// the first visit's basic tutorial
+		Assert.Equal(1f, Time.timeScale);
+		GameHost.Click("RightBtn");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.NotNull(Program.FindActive("HelpMenuListGrid/HelpMenuBtn(Clone)"));
+
+		GameHost.Click("HelpMenuListGrid/HelpMenuBtn(Clone)");
+		Assert.True(GlobalData.GetTutorialManager().IsOnTutorial());
+		Assert.Null(Program.FindActive("HelpMenuListGrid/HelpMenuBtn(Clone)"));
+		GameHost.Click("DefaultPanel/HelpMenuBtn");	// back to the list, still paused
+		Assert.False(GlobalData.GetTutorialManager().IsOnTutorial());
+		Assert.Equal(0f, Time.timeScale);
+		GameHost.Click("TAnchor(BR)/Panel/CloseBtn");
+		Assert.False(GlobalData.GetTutorialManager().IsOnHelpPopup());
+		Assert.Equal(1f, Time.timeScale);
+		GameHost.Stop();
+	}
+}
