@@ -76,6 +76,19 @@ public static class Scenes
 		foreach (string model in new string[] { GameRule.g_PlayerPrefab, GameRule.g_PlayerJudgeAPrefab, GameRule.g_PlayerJudgeBPrefab,
 			GameRule.g_PRDefender_LHand, GameRule.g_PRDefender_RHand, GameRule.g_PRBatter_LHand, GameRule.g_PRBatter_RHand })
 			PlayerHost.RegisterPrefab(model, Biped);
+		// The match's popups held the parts that their Awake finds by name.
+		PlayerHost.RegisterPrefab("UI/PlayGame/MainMenuPopUp", prefab => Parts(prefab, "AIPlay_Btn", "PlayerChange_Btn", "Option_Btn",
+			"MainScene_Btn", "MainMenuClose_Btn", "MainMenuPopUp_Explain2"));
+		PlayerHost.RegisterPrefab("UI/PlayGame/ChancePlayPopUp", prefab => Parts(prefab, "InterventionPopUp_Title", "InterventionPopUp_Text",
+			"InterventionOkButton", "InterventionCancelButton"));
+		PlayerHost.RegisterPrefab("UI/PlayGame/UseItemPopUp", prefab => Parts(prefab, "UseItem_Title", "UseItem_Desc", "UseItem_OK",
+			"UseItem_Cancel"));
+		// The music title's animation calls BgmTitle.CloseTitle as it ends, which removes the title.
+		PlayerHost.RegisterPrefab("UI/BgmTitle", prefab =>
+		{
+			prefab.transform.Find("Title").GetComponent<BgmTitle>();
+			Clip(prefab, "Title", true, "CloseTitle");
+		});
 		// The pitch-zone marker held both its images: in the zone and out of it.
 		PlayerHost.RegisterPrefab("UI/PitchZone_BallGroup", prefab =>
 		{
@@ -483,6 +496,12 @@ public static class Scenes
 		Button("NextLeagueSelectButton3Disable", gm, "OnSelect3ButtonDisable");
 		Button("CompleteButton", gm, "OnCompleteButton");
 		gm.AddComponent<LeagueHiddenSelectSceneManager>();
+	}
+
+	static void Parts(GameObject prefab, params string[] names)
+	{
+		foreach (string name in names)
+			prefab.transform.Find(name);
 	}
 
 	// A scene object that marks a place on the field.

@@ -386,6 +386,10 @@ public class GameNetworkManager
 			{
 				return;	
 			}
+			catch (NullReferenceException)
+			{
+				return;	// a client whose connection failed or was closed holds no socket
+			}
 			finally
 			{
 				m_bConnected		= false; 

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MatchTests
+{
+	const int STEAL_BASE = 5, THROW = 10, USER_CONTROL_WAIT = 14, FOUL_BALL = 15, CALC_PITCHING = 18;
+
+	// A new user closes each tutorial that opens (its close button).
+	static void CloseTutorial()
+	{
+		GameObject close = PlayerHost.AllObjects.LastOrDefault(g => g != null && g.activeInHierarchy && (g.name == "CloseBtn" || g.name == "ImgBoard")
+			&& Program.PathOf(g).Contains("TutorialPrefab"));
+		if (close != null)
+			GameHost.Click(Program.PathOf(close));
+	}
+
+	// From the main menu: a new season (62 games, easy, first goal), today's match in that play mode.
+	static void ToLeagueMatch(string playButton)
+	{
+		GameHost.ToMainMenu("Matchers");
+		CloseTutorial();
+		GameHost.Click("LeagueButton");
+		GameHost.Run(1);
+		GameHost.Click("EventPopUpGroup/InFrame/OkCancel_Cancel");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueIntroSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("ProgressBtn");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueSettingSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(1);
+		foreach (string toggle in new string[] { "1/3TimeToggle", "EasyToggle", "Goal1Toggle", "ProgressBtn", "ProgressBtn" })
+		{
+			GameHost.Click(toggle);
+			GameHost.Run(1);
+		}
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueMainSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(2);
+		CloseTutorial();
+		GameHost.Click("VSButton");
+		GameHost.Run(1);
+		GameHost.Click(playButton);
+		GameHost.Run(1);
+		GameHost.Click("PlayBallButton");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is HDLSceneManager, 20f), GameHost.Screen());
+	}
+
+	static int State(HDLSceneManager hdl) { return hdl.m_HDLHitScene.m_SceneState.GetSceneState(); }
+
+	static bool Active(string name) { return Program.FindActive(name) != null; }
+
+	static string Label(string name)
+	{
+		GameObject go = PlayerHost.AllObjects.LastOrDefault(g => g != null && g.name == name);
+		UILabel label = go == null ? null : go.GetComponents(typeof(Component)).OfType<UILabel>().FirstOrDefault();
+		return label == null ? "" : label.text;
+	}
+
+	// The pitcher throws on the bat control's release; the bat swings on its press when the pitched
+	// ball is nearer the plate than z (metres).
+	static void SwingAt(HDLSceneManager hdl, float z)
+	{
+		CloseTutorial();
+		GameHost.Click("RightButton");
+		Assert.True(GameHost.RunUntil(() => State(hdl) == THROW && GlobalData.GetPitcherThrowBall() != null, 10f));
+		while (GlobalData.GetPitcherThrowBall() != null && GlobalData.GetPitcherThrowBall().transform.position.z > z)
+			PlayerHost.Step();
+		GameHost.Click("RightButton");
+	}
+
+	// Auto play: the text broadcast plays the whole match, and the result scene shows its score.
+	[Fact]
+	public void LeagueMatchOnAutoPlaysNineInningsToTheResult()
+	{
+		ToLeagueMatch("AIPlayBtn");
+		AISimulationManager sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
+		List<string> boards = new List<string>();
+		List<string> lines = new List<string>();
+		Assert.True(GameHost.RunUntil(() =>
+		{
+			string b = Label("T_APoint") + "-" + Label("T_BPoint");
+			if (boards.Count == 0 || boards[boards.Count - 1] != b) boards.Add(b);
+			string l = Label("MainBroadCast");
+			if (sim.m_Inning == 1 && (lines.Count == 0 || lines[lines.Count - 1] != l)) lines.Add(l);
+			return GlobalData.GetGameManager() is LeagueMatchResultSceneManager;
+		}, 1200f), GameHost.Screen());
+		Assert.True(sim.m_Inning >= 9);
+		// the broadcast's board followed the runs to the final score; the first inning went line by line
+		Assert.Contains(sim.m_Team[0].m_Score + "-" + sim.m_Team[1].m_Score, boards);
+		Assert.True(lines.Count(l => l.Length > 0) >= 3, string.Join("\n", lines));
+		for (int t = 0; t < 2; t++)
+			Assert.Equal(Enumerable.Range(0, sim.m_Inning).Sum(i => sim.m_Team[t].GetInningScore(i)), sim.m_Team[t].m_Score);
+		GameHost.Run(2);
+		string screen = GameHost.Screen();
+		Assert.Contains("Run/Home: " + sim.m_Team[1].m_Score + "\n", screen);
+		Assert.Contains("Run/Away: " + sim.m_Team[0].m_Score + "\n", screen);
+		GameHost.Stop();
+	}
+
+	// Batting by hand (the bat control: release to pitch, press to swing).
+	[Fact]
+	public void HandPlayedSwingGoesByItsTiming()
+	{
+		ToLeagueMatch("AttackPlayBtn");
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		Assert.True(GameHost.RunUntil(() => { CloseTutorial(); return State(hdl) == STEAL_BASE && !hdl.m_pause; }, 600f), GameHost.Screen());
+		GameHost.Run(0.5f);
+		// a swing while the ball has just left the hand is too early: a strike
+		SwingAt(hdl, 17f);
+		GameHost.Run(0.1f);
+		Assert.True(Active("SwingFastBoard"), GameHost.Screen());
+		Assert.True(GameHost.RunUntil(() => State(hdl) == CALC_PITCHING, 10f));
+		Assert.Equal(1, hdl.GetStrikeCount());
+		CloseTutorial();
+		GameHost.Click("RightButton");
+		Assert.True(GameHost.RunUntil(() => State(hdl) == STEAL_BASE, 10f));
+		GameHost.Run(0.5f);
+		// a swing timed to meet the ball at the plate: in play (or foul), or a strike when the bat misses it
+		SwingAt(hdl, 2.4f);
+		int after = -1;
+		Assert.True(GameHost.RunUntil(() => { after = State(hdl); return after == USER_CONTROL_WAIT || after == FOUL_BALL || after == CALC_PITCHING; }, 10f));
+		Assert.False(Active("SwingFastBoard") || Active("SwingSlowBoard"));
+		Assert.True(after != CALC_PITCHING || hdl.GetStrikeCount() == 2);
+		GameHost.Stop();
+	}
+
+	// Worked by hand, no drag, g = 9.81, landing where the ball's centre is 0.02 m up. The throw:
+	// 4.47 = 0.149 kg x 30 m/s, flat from 1.8 m toward home: t = sqrt(2 x 1.78 / 9.81) = 0.6024 s,
+	// 18.07 m. The hit: 200 x 2.71 / 160 / 0.149 = 22.735 m/s at 30 degrees up from 1 m,
+	// 1 + 11.367t - 4.905t^2 = 0.02 gives t = 2.4007 s, 47.27 m; 20 degrees toward third that is
+	// (-16.17, 44.42): fair; 50 degrees toward third it is (-36.21, 30.39): foul.
+	[Fact]
+	public void PitchAndHitLandWhereWorkedOut()
+	{
+		GameObject ball = new GameObject("ball");
+		BallPhysics3 physics = ball.AddComponent<BallPhysics3>();
+		physics.SetRotation(Quaternion.Euler(0f, 180f, 0f));
+		physics.SetLHDegree(0f);
+		physics.SetStartPos(new Vector3(0f, 1.8f, 18.44f));
+		Assert.True(physics.AddForce(0.149f * 30f, true));
+		AssertNear(new Vector3(0f, 0.02f, 0.37f), physics.GetImpactPosition(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT));
+		Assert.InRange(physics.GetImpactTime(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT), 0.601f, 0.604f);
+
+		GlobalData.SetHitBall(ball);
+		foreach (float lr in new float[] { -20f, -50f })
+		{
+			physics.Initialize();
+			physics.SetRotation(Quaternion.Euler(0f, lr, 0f));
+			physics.SetMass(0.149f);
+			physics.SetLHDegree(30f);
+			physics.SetStartPos(new Vector3(0f, 1f, 0f));
+			Assert.True(physics.AddForce(200f, false));
+			Assert.InRange(physics.GetImpactTime(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT), 2.399f, 2.402f);
+			AssertNear(lr == -20f ? new Vector3(-16.17f, 0.02f, 44.42f) : new Vector3(-36.21f, 0.02f, 30.39f),
+				physics.GetImpactPosition(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT));
+			Assert.Equal(lr == -50f, GameRule.CheckFoulBall());
+		}
+	}
+
+	static void AssertNear(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 0.05f, "expected " + expected + ", got " + actual);
+	}
+
+	// A match left in the 4th inning (the game closed) goes on from there when the user comes back
+	// to the league screen and presses VS.
+	[Fact]
+	public void InterruptedMatchResumesWhereItStopped()
+	{
+		ToLeagueMatch("AIPlayBtn");
+		AISimulationManager sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
+		Func<string> state = () => sim.m_Inning + " " + sim.m_InningType + " " + sim.m_Team[0].m_Score + "-" + sim.m_Team[1].m_Score;
+		Assert.True(GameHost.RunUntil(() => sim.m_Inning >= 4, 600f));
+		string before = state();
+		GameHost.Restart();
+		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "PreLoadingScene", 30f), GameHost.Screen());
+		GameHost.Run(1.5f);
+		GameHost.Click("GameStart");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is SinglePlayMenuSceneManager && !GameUI.s_IsActive_LoadingUI, 30f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("LeagueButton");
+		GameHost.Run(1);
+		GameHost.Click("EventPopUpGroup/InFrame/OkCancel_Cancel");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueMainSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("VSButton");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is HDLSceneManager, 20f), GameHost.Screen());
+		sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
+		Assert.Equal(before, state());
+		Assert.True(GameHost.RunUntil(() => sim.m_Inning >= 5, 600f));
+		GameHost.Stop();
+	}
+}
