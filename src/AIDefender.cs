@@ -66,7 +66,6 @@ public class AIDefender : GameAI
 	private float				m_fActionStart = 0.0f;
 	private BallPhysics3		m_ThrowBall = null;
 
-	private AIPlayer			m_ReceivePlayer = null;		//	the one throwing to this player
 	private bool				m_bReceiving = false;
 	private float				m_fReceiveTime = 0.0f;		//	when the thrown ball arrives
 
@@ -103,7 +102,6 @@ public class AIDefender : GameAI
 		m_bReleased = false;
 		m_bThrowMotionDone = false;
 		m_ThrowBall = null;
-		m_ReceivePlayer = null;
 		m_bReceiving = false;
 	}
 
@@ -416,8 +414,6 @@ public class AIDefender : GameAI
 	/// </summary>
 	public void SetReceivePlayer(AIPlayer throwPlayer)
 	{
-		m_ReceivePlayer = throwPlayer;
-
 		if(m_Mode == ciModeIdle && throwPlayer != null)
 		{
 			m_AIPlayer.LookAt(throwPlayer, false);
@@ -863,7 +859,6 @@ public class AIDefender : GameAI
 
 		m_bReceiving = false;
 		m_AIPlayer.SetReceivePlayer(false, null);
-		m_ReceivePlayer = null;
 
 		m_nGeneration++;
 		int nGeneration = m_nGeneration;

@@ -51,7 +51,6 @@ public class BallRollItem2
 		return m_fSpeed - m_fDeceleration * fTime;
 	}
 
-	public Vector3 GetDir()				{ return m_v3Dir; }
 	public bool GetUseItem()			{ return m_bUseItem; }
 	public float GetStartTime()			{ return m_fStartTime; }
 	public float GetEndTime()			{ return m_fEndTime; }

@@ -2512,8 +2512,8 @@ public class GameDataStorage
 	}
 	/// <summary>
 	/// The postseason stream has no version header. Championship series are written only once the
-	/// series type reaches ENLCS, and the World Series only from EWS. The reader gates on the same
-	/// values, which it reads from the first field.
+	/// series type reaches eST_CHAMPION_SHIP, and the World Series only from eST_WORLD_SERIES. The
+	/// reader gates on the same values, which it reads from the first field.
 	/// </summary>
 	public void WritePostSeasonScheduleData()
 	{

@@ -68,7 +68,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 	
 	public override int GetClassType ()
 	{
-		return (int)CLASS_TYPE.CT_HITTER_SCENE_MGR;
+		return (int)ClassType.CLASS_INGAME_SP_HITMODE_INGAME;
 	}
 	
 	// Use this for initialization
@@ -245,8 +245,8 @@ public class HitterSceneManager : MonoBehaviourExtend {
 			
 			// Ball type is set first and prediction entered next, so the scene opens in
 			// prediction.
-			m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_INITIALIZE);
-			m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_PREDICTION);
+			m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_BALLTYPE_SET);
+			m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_PREDICT);
 			
 			
 			m_bInit = true;
@@ -257,7 +257,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 	
 	public override void RJoystickOnPress (RJoyStick stick)
 	{
-		if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_THROW)
+		if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_PITCH)
 		{
 			OnHitButton();
 		}
@@ -270,16 +270,16 @@ public class HitterSceneManager : MonoBehaviourExtend {
 	/// </summary>
 	public override void RJoyStickOnRelease (RJoyStick stick)
 	{
-		if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_PREDICTION)
+		if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_PREDICT)
 		{
 			OnReadyButton();
 		}
-		else if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_TURN_END)
+		else if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_EVAL)
 		{
 			Debug.Log (" Send Turn Complete... by RJoyStickOnRelease");
 			m_Packet.Send_TURN_COMPLETE();
 			
-			m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END_WAIT);
+			m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_READY);
 		}
 
 	}
@@ -295,7 +295,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 	/// </summary>
 	public override void RJoyStickOnChange (RJoyStick stick)
 	{
-		if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_PREDICTION)
+		if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_PREDICT)
 		{
 			RSTICK_DIRECTION dir = stick.GetDirection();
 			int val = (int)dir;
@@ -354,7 +354,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 			m_Packet.Send_TURN_RESULT(m_PlayerHitMeters, m_PlayerCount, m_PlayerOutCount, m_PlayerHitCount, m_PlayerThrowCount, m_PlayerStrikeCount, m_PlayerBallCount);
 			
 			
-			m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END);
+			m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_EVAL);
 		}
 		else
 		{
@@ -362,7 +362,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 			
 			m_Packet.Send_TURN_RESULT(m_PlayerHitMeters, m_PlayerCount, m_PlayerOutCount, m_PlayerHitCount, m_PlayerThrowCount, m_PlayerStrikeCount, m_PlayerBallCount);
 
-			m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END);
+			m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_EVAL);
 		}
 	}
 	
@@ -468,7 +468,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 	/// </summary>
 	void OnHitByMotion()
 	{
-		if(m_SceneState.GetSceneState() != (int)PITCHER_SCENESTATE.ePS_THROW)
+		if(m_SceneState.GetSceneState() != ePHITER_SCENE_STATE.eHSS_PITCH)
 		{
 			// hit miss...
 			m_Packet.Send_SWING();
@@ -575,7 +575,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 				GlobalData.MakeSMBall(cBallPos, calcHeight, calcDegree1, calcPower, this);
 				Invoke("OnHitActiveCamera", 0.5f);
 				
-				m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_HIT);
+				m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_HIT);
 				
 				AddHitCount();
 			}
@@ -594,7 +594,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 		
 		m_SceneUI.ShowPredictGroup(false);
 		m_SceneUI.SetActiveThrowCount(false);
-		m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_THROW_WAIT);
+		m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_THROW_WAIT);
 	}
 
   	public override void OnMotionComplete(GameObject go, PLAYER_MOTION2 motion)
@@ -618,24 +618,24 @@ public class HitterSceneManager : MonoBehaviourExtend {
 			break;
 			
 		case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_1:
-			if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_TURN_END)
+			if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_EVAL)
 			{
 				Debug.Log (" Send Turn Complete... by OnMotionEvent, eME_B_HUT_SWING1_COMPLETE");
 				m_Packet.Send_TURN_COMPLETE();
 				
-				m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END_WAIT);
+				m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_READY);
 			}
 			
 			m_PlayerBatter.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_B_WAIT);
 			break;
 				
 		case PLAYER_MOTION_TYPE.ePMT_B_CANCEL:
-			if(m_SceneState.GetSceneState() == (int)PITCHER_SCENESTATE.ePS_TURN_END)
+			if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_EVAL)
 			{
 				Debug.Log (" Send Turn Complete... by OnMotionEvent, eME_B_HUT_SWING1_COMPLETE");
 				m_Packet.Send_TURN_COMPLETE();
 				
-				m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_TURN_END_WAIT);
+				m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_READY);
 			}
 			
 			m_PlayerBatter.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_B_WAIT);
@@ -718,7 +718,7 @@ public class HitterSceneManager : MonoBehaviourExtend {
 		
 		GlobalData.SetPitcherThrowBall(THBall.gameObject);
 		
-		m_SceneState.SetSceneState((int)PITCHER_SCENESTATE.ePS_THROW);
+		m_SceneState.SetSceneState(ePHITER_SCENE_STATE.eHSS_PITCH);
 		
 		AddThrowCount();
 	}

@@ -2,6 +2,7 @@ public enum MISSION_STATE
 {
 	NONE,
 	ACCEPT,
+	REWARD = 1,
 	COMPLETE,
 	COMPLETE_READY,
 

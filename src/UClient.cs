@@ -193,7 +193,7 @@ public class UClient : MonoBehaviourExtend, INetwork
 		int xpos = Screen.width - 200;
 		// Buttons stack 50 pixels apart in a 200-pixel column against the right edge, each shown
 		// only in its network state.
-		if( NetState == E_NETSTATE.E_NONE )
+		if( NetState == E_NETSTATE.E_NON_CONNECT )
 		{
 			if ( GUI.Button( new Rect(xpos, 10, 200, 40), "Connect Server" ))
 			{

@@ -46,9 +46,6 @@ namespace GameServer
 		/// <summary>The account this connection logged in as (null before login).</summary>
 		public Account Account;
 
-		/// <summary>The scene the client last reported with N_GAME_SCENE.</summary>
-		public byte Scene;
-
 		public void Run()
 		{
 			try

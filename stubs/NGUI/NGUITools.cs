@@ -4,8 +4,6 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	public static float soundVolume = 1f;
-
 	static AudioSource mSoundSource;
 
 	/// <summary>
@@ -13,7 +11,6 @@ public static class NGUITools
 	/// </summary>
 	public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
 	{
-		volume *= soundVolume;
 		if (clip == null || volume <= 0.01f)
 			return null;
 		if (mSoundSource == null)

@@ -1,4 +1,4 @@
-// Stands in for NGUI's RealTime: time that ignores Time.timeScale. It follows the engine's unscaled
+// Stands in for NGUI's RealTime: frame time that ignores Time.timeScale. It follows the engine's unscaled
 // clock (Time.realtimeSinceStartup), which advances one frame step per frame.
 using UnityEngine;
 
@@ -7,8 +7,6 @@ public class RealTime : MonoBehaviour
 	static int mFrame = -1;
 	static float mLast;
 	static float mDelta;
-
-	public static float time { get { return Time.realtimeSinceStartup; } }
 
 	/// <summary>
 	/// The unscaled length of the current frame.

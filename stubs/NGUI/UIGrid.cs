@@ -1,6 +1,6 @@
 // Stands in for NGUI's UIGrid (with the fork's ForceMove): Reposition lays the children out in cells of
-// cellWidth x cellHeight, maxPerLine to a line (0: one line), sorted by name when sorted, skipping
-// inactive children when hideInactive; repositionNow asks for it on the next Update.
+// cellWidth x cellHeight, maxPerLine to a line (0: one line), skipping inactive children when
+// hideInactive; repositionNow asks for it on the next Update.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,14 +9,12 @@ public class UIGrid : MonoBehaviour
 	public enum Arrangement
 	{
 		Horizontal,
-		Vertical,
 	}
 
 	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool sorted = false;
 	public bool hideInactive = true;
 
 	protected bool mStarted = false;
@@ -66,17 +64,13 @@ public class UIGrid : MonoBehaviour
 			if (t && (!hideInactive || NGUITools.GetActive(t.gameObject)))
 				list.Add(t);
 		}
-		if (sorted)
-			list.Sort(delegate (Transform a, Transform b) { return string.Compare(a.name, b.name); });
 
 		int x = 0;
 		int y = 0;
 		foreach (Transform t in list)
 		{
 			float depth = t.localPosition.z;
-			t.localPosition = (arrangement == Arrangement.Horizontal) ?
-				new Vector3(cellWidth * x, -cellHeight * y, depth) :
-				new Vector3(cellWidth * y, -cellHeight * x, depth);
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, depth);
 
 			if (++x >= maxPerLine && maxPerLine > 0)
 			{

@@ -8,10 +8,7 @@ public class UIInput : UIWidgetContainer
 {
 	public delegate char Validator(string currentText, char nextChar);
 
-	public static UIInput current;
-
 	public UILabel label;
-	public int maxChars = 0;
 	public Validator validator;
 
 	/// <summary>
@@ -60,7 +57,7 @@ public class UIInput : UIWidgetContainer
 			{
 				if (validator != null)
 					c = validator(mValue, c);
-				if (c != 0 && (maxChars <= 0 || mValue.Length < maxChars))
+				if (c != 0)
 					mValue += c;
 			}
 		}
@@ -69,10 +66,7 @@ public class UIInput : UIWidgetContainer
 
 	void Submit()
 	{
-		UIInput prev = current;
-		current = this;
 		EventDelegate.Execute(onSubmit);
-		current = prev;
 	}
 
 	void UpdateLabel()

@@ -1,7 +1,6 @@
 // Stands in for NGUI's UIToggle (with the fork's onChecked, Text, isEnabled, DefaultClickSound and
-// Refresh): a click flips it (in a group: checks it and unchecks the others), and a change calls
-// onChange, and onChecked when it became checked. The value set before Start is applied (and
-// reported) at Start, as in NGUI.
+// Refresh): a click flips it (in a group: checks it and unchecks the others), and a change to checked
+// calls onChecked. The value set before Start is applied (and reported) at Start, as in NGUI.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -12,16 +11,12 @@ public class UIToggle : UIWidgetContainer
 	public delegate void IntDelegate(int idx);
 
 	public static List<UIToggle> list = new List<UIToggle>();
-	public static UIToggle current;
 
 	/// <summary>
 	/// Toggles of the same non-zero group work as radio buttons.
 	/// </summary>
 	public int group = 0;
-	public UIWidget activeSprite;
 	public bool startsActive = false;
-	public bool optionCanBeNone = false;
-	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	/// <summary>
 	/// Fork: called with the group when the toggle becomes checked.
@@ -37,7 +32,7 @@ public class UIToggle : UIWidgetContainer
 		get { return mIsActive; }
 		set
 		{
-			if (group == 0 || value || optionCanBeNone || !mStarted)
+			if (group == 0 || value || !mStarted)
 				Set(value);
 		}
 	}
@@ -138,8 +133,6 @@ public class UIToggle : UIWidgetContainer
 		{
 			mIsActive = state;
 			startsActive = state;
-			if (activeSprite != null)
-				activeSprite.alpha = state ? 1f : 0f;
 			return;
 		}
 		if (mIsActive == state)
@@ -155,14 +148,7 @@ public class UIToggle : UIWidgetContainer
 		}
 
 		mIsActive = state;
-		if (activeSprite != null)
-			activeSprite.alpha = state ? 1f : 0f;
-
-		UIToggle prev = current;
-		current = this;
-		EventDelegate.Execute(onChange);
 		if (state && onChecked != null)
 			onChecked(group);
-		current = prev;
 	}
 }

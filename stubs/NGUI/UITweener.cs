@@ -1,8 +1,6 @@
 // Stands in for NGUI's UITweener (with the fork's onFinish, ResetPlay and DefaultDuration): a tween
-// advances each Update over duration seconds, after delay, on unscaled time (RealTime) unless
-// ignoreTimeScale is off (game time); Style.Once ends it, calling onFinished, then onFinish, and
-// disabling it; Loop and PingPong go on.
-using System.Collections.Generic;
+// advances each Update over duration seconds on unscaled time (RealTime); Style.Once (the one style
+// the game sets) ends it, calling onFinish and disabling it.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -12,25 +10,16 @@ public abstract class UITweener : MonoBehaviour
 	public enum Style
 	{
 		Once,
-		Loop,
-		PingPong,
 	}
 
-	public static UITweener current;
-
 	public Style style = Style.Once;
-	public bool ignoreTimeScale = true;
-	public float delay = 0f;
 	public float duration = 1f;
-	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	/// <summary>
 	/// Fork: called with the tween when a Style.Once tween ends.
 	/// </summary>
 	public OnFinished onFinish;
 
-	bool mStarted = false;
-	float mStartTime = 0f;
 	float mDuration = 0f;
 	float mAmountPerDelta = 1000f;
 	float mFactor = 0f;
@@ -75,50 +64,15 @@ public abstract class UITweener : MonoBehaviour
 
 	protected void Update()
 	{
-		float delta = ignoreTimeScale ? RealTime.deltaTime : Time.deltaTime;
-		float time = ignoreTimeScale ? RealTime.time : Time.time;
+		mFactor += amountPerDelta * RealTime.deltaTime;
 
-		if (!mStarted)
-		{
-			mStarted = true;
-			mStartTime = time + delay;
-		}
-		if (time < mStartTime)
-			return;
-
-		mFactor += amountPerDelta * delta;
-
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f)
-				mFactor -= Mathf.Floor(mFactor);
-		}
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1f)
-			{
-				mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-			else if (mFactor < 0f)
-			{
-				mFactor = -mFactor;
-				mFactor -= Mathf.Floor(mFactor);
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-		}
-
-		if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+		if (duration == 0f || mFactor > 1f || mFactor < 0f)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
 
-			UITweener prev = current;
-			current = this;
-			EventDelegate.Execute(onFinished);
 			if (onFinish != null)
 				onFinish(this);
-			current = prev;
 
 			// Stays on when a callback started it again.
 			if (duration == 0f || (mFactor == 1f && mAmountPerDelta > 0f) || (mFactor == 0f && mAmountPerDelta < 0f))
@@ -128,11 +82,6 @@ public abstract class UITweener : MonoBehaviour
 		{
 			Sample(mFactor, false);
 		}
-	}
-
-	protected void OnDisable()
-	{
-		mStarted = false;
 	}
 
 	public void Sample(float factor, bool isFinished)
@@ -157,7 +106,6 @@ public abstract class UITweener : MonoBehaviour
 	/// </summary>
 	public void Reset()
 	{
-		mStarted = false;
 		mFactor = (mAmountPerDelta < 0f) ? 1f : 0f;
 		Sample(mFactor, false);
 	}
@@ -182,7 +130,6 @@ public abstract class UITweener : MonoBehaviour
 		T comp = NGUITools.GetOwn<T>(go);
 		if (comp == null)
 			comp = go.AddComponent<T>();
-		comp.mStarted = false;
 		comp.duration = duration;
 		comp.mFactor = 0f;
 		comp.mAmountPerDelta = Mathf.Abs(comp.mAmountPerDelta);

@@ -8,8 +8,6 @@ namespace UnityEngine.SocialPlatforms
 	{
 		class NotSignedIn : ILocalUser
 		{
-			public string userName { get { return string.Empty; } }
-			public string id { get { return string.Empty; } }
 			public bool authenticated { get { return false; } }
 
 			public void Authenticate(Action<bool> callback)

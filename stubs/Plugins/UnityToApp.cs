@@ -1,11 +1,9 @@
 // Stands in for UnityToApp, the game's native Android/iOS bridge: device facts, the install's UUID,
 // the publisher's live sign-in, ad banners, local push, billing and the analytics events that
 // FlurryAgent, FacebookAgent and MobileAppTrackerAgent hand to it. On this machine: the Android (AOS)
-// build flavour, no phone, no signed-in live account, no banner, offerwall, vibrator or clipboard,
-// trackers that do nothing, and a store where every purchase answers unpaid unless a test sets
-// otherwise (SetPurchaseAnswerForTest).
+// build flavour, no phone, no signed-in live account, no banner, offerwall, local push, vibrator or clipboard,
+// trackers that do nothing, and a store where every purchase answers unpaid.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
@@ -29,10 +27,7 @@ public static class UnityToApp
 	const string VersionName = "1.0.0";
 	const string UUIDFile = "UnityToApp_UUID.txt";
 
-	static GameObject s_Listener;
 	static bool s_AcceptC2dm = true;
-	static Dictionary<int, string> s_LocalPush = new Dictionary<int, string>();
-	static string s_PurchaseAnswer;
 
 	public static int getVersion() { return (int)AppVersion.AV_AOS; }
 	public static string getVersionName() { return VersionName; }
@@ -82,22 +77,15 @@ public static class UnityToApp
 	public static void showRalratiaLiveButton(bool show) { }
 
 	/// <summary>
-	/// The object that native answers are sent to.
+	/// The object that native answers are sent to: none come here but the purchase's, which names its own.
 	/// </summary>
-	public static void setUnityListerner(GameObject listener) { s_Listener = listener; }
+	public static void setUnityListerner(GameObject listener) { }
 
 	public static bool isUserAcceptC2dm() { return s_AcceptC2dm; }
 	public static void setUserAcceptC2dm(bool accept) { s_AcceptC2dm = accept; }
 
-	public static void setLocalPushNotification(int id, string title, string tag, string message, string sound, int seconds)
-	{
-		s_LocalPush[id] = message;
-	}
-
-	public static void cancelLocalPushNotification(int id)
-	{
-		s_LocalPush.Remove(id);
-	}
+	public static void setLocalPushNotification(int id, string title, string tag, string message, string sound, int seconds) { }
+	public static void cancelLocalPushNotification(int id) { }
 
 	public static void Viration(int milliseconds) { }
 	public static void setBanner(bool show, Enum bannerType) { }
@@ -115,27 +103,14 @@ public static class UnityToApp
 	public static void GoogleConsumePurchase() { }
 
 	/// <summary>
-	/// Answers the listener at once: onGoogleBillingPurchaseFailed (unpaid), or, only after a test has
-	/// called SetPurchaseAnswerForTest, onGoogleBillingPurchaseSuccess with the answer it set.
+	/// Answers the listener at once: onGoogleBillingPurchaseFailed (unpaid).
 	/// </summary>
 	public static void requestPurchase(string listenerName, string pID, string pName, string pTID, string pBPInfo)
 	{
 		GameObject listener = GameObject.Find(listenerName);
 		if (listener == null)
 			return;
-		if (s_PurchaseAnswer == null)
-			listener.SendMessage("onGoogleBillingPurchaseFailed", pID, SendMessageOptions.DontRequireReceiver);
-		else
-			listener.SendMessage("onGoogleBillingPurchaseSuccess", s_PurchaseAnswer, SendMessageOptions.DontRequireReceiver);
-	}
-
-	/// <summary>
-	/// For tests only: the answer ("pid|tid|signature|json|orderId") later purchases get; null puts
-	/// back the unpaid answer.
-	/// </summary>
-	public static void SetPurchaseAnswerForTest(string answer)
-	{
-		s_PurchaseAnswer = answer;
+		listener.SendMessage("onGoogleBillingPurchaseFailed", pID, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// Trackers: nothing is sent.

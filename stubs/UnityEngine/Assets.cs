@@ -147,11 +147,6 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		internal int m_Width;
-		internal int m_Height;
-
-		public virtual int width { get { return m_Width; } set { m_Width = value; } }
-		public virtual int height { get { return m_Height; } set { m_Height = value; } }
 	}
 
 	public class Texture2D : Texture
@@ -162,8 +157,6 @@ namespace UnityEngine
 
 		public Texture2D(int width, int height)
 		{
-			m_Width = width;
-			m_Height = height;
 			m_Pixels = new Color[width * height];
 		}
 
@@ -206,13 +199,6 @@ namespace UnityEngine
 		public void SetColor(string propertyName, Color color) { m_Properties[propertyName] = color; }
 		public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
 		public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
-
-		internal Material Copy()
-		{
-			Material m = (Material)CloneAsset();
-			m.m_Properties = new Dictionary<string, object>(m_Properties);
-			return m;
-		}
 	}
 
 	public sealed class Mesh : Object
@@ -222,8 +208,6 @@ namespace UnityEngine
 
 	public sealed class AudioClip : Object
 	{
-		// Missing art: a placeholder clip has no length.
-		public float length { get { return 0f; } }
 	}
 
 	public sealed class AssetBundle : Object
@@ -264,7 +248,6 @@ namespace UnityEngine
 	public sealed class WWW : IDisposable
 	{
 		static HttpClient s_Client;
-		string m_Url;
 		byte[] m_Bytes;
 		string m_Error;
 		bool m_Done;
@@ -272,7 +255,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			m_Url = url;
 			Uri uri;
 			if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) { Fail("Malformed URL: " + url); return; }
 			if (uri.IsFile)

@@ -24,12 +24,8 @@ namespace UnityEngine
 	public sealed class RequireComponent : System.Attribute
 	{
 		internal Type m_Type0;
-		internal Type m_Type1;
-		internal Type m_Type2;
 
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, Inherited = true, AllowMultiple = false)]
@@ -40,9 +36,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public sealed class RangeAttribute : System.Attribute
 	{
-		public readonly float min;
-		public readonly float max;
-
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+		public RangeAttribute(float min, float max) { }
 	}
 }

@@ -4,8 +4,6 @@ namespace UnityEngine
 	public sealed class GUI
 	{
 		public static bool Button(Rect position, string text) { return false; }
-		public static void Label(Rect position, string text) { }
-		public static string TextField(Rect position, string text, int maxLength) { return text; }
 	}
 
 	public sealed class GUILayoutOption

@@ -584,14 +584,11 @@ namespace GameServer
 		static void HomerunDerby(Connection c, Request r)
 		{
 			Battle b = c.Account.Battle;
-			int cardId = r.Int32();
+			r.Int32();	// card id
 			int combo = r.UInt16();
 			int score = r.Int32();
 			if (score > b.HomerunScore)
-			{
 				b.HomerunScore = score;
-				b.HomerunCardId = cardId;
-			}
 			b.HomerunCombo = Math.Max(b.HomerunCombo, combo);
 		}
 	}

@@ -62,11 +62,9 @@ namespace GameServer
 			l.Type = r.Byte();
 			l.Level = r.Byte();
 			l.Season = r.Byte();
-			l.MatchCount = r.Byte();
-			l.Target = r.UInt32();
+			r.Byte();	// match count
+			r.UInt32();	// goal
 			l.LeagueID = c.Accounts.NewUID();
-			l.Round = 0;
-			l.Wins = l.Draws = l.Losses = 0;
 			l.ClearResult();
 			c.Send(PROTOCAL_TYPE.A_LEAGUE_START, new Packet().Byte(0).Int32(l.LeagueID));
 		}
@@ -84,7 +82,6 @@ namespace GameServer
 				return;
 			}
 			ItemGrant.Use(a, item, 1);
-			a.League.Target = goal;
 			c.Send(PROTOCAL_TYPE.A_LEAGUE_GOAL_UPDATAE, new Packet().Byte(0).Byte(goal).Int32(serial));
 		}
 
@@ -95,9 +92,8 @@ namespace GameServer
 			r.Byte();	// away team
 			bool myHome = r.Byte() == 1;
 			r.Byte();	// game type
-			byte round = r.Byte();
+			r.Byte();	// round
 			Account a = c.Account;
-			a.League.Round = round;
 			a.League.MyHome = myHome;
 			a.League.ClearResult();
 			a.MatchUID[MODE_LEAGUE] = c.Accounts.NewUID();
@@ -169,7 +165,7 @@ namespace GameServer
 			r.Byte();	// 1
 			l.PlayCount = r.Byte();
 			r.Byte();	// play count
-			c.Account.TeamRate = r.Byte();
+			r.Byte();	// team rate
 			// the client's simulation keeps the home team in its slot 1, sent first
 			int homeScore = r.Byte();
 			int awayScore = r.Byte();
@@ -264,17 +260,9 @@ namespace GameServer
 				row = c.Tables.Rows("BLeagueMatchResultTBL")[0];
 			int resultColumn = COL_MATCH_DRAW;
 			if (l.MyScore > l.OtherScore)
-			{
 				resultColumn = COL_MATCH_WIN;
-				++l.Wins;
-			}
 			else if (l.MyScore < l.OtherScore)
-			{
 				resultColumn = COL_MATCH_LOSE;
-				++l.Losses;
-			}
-			else
-				++l.Draws;
 			int leagueGP = Tables.Int(row, COL_MATCH_REWARD) + Tables.Int(row, COL_MATCH_LEVEL_BONUS) + Tables.Int(row, COL_MATCH_DIRECT_PLAY) * l.PlayCount;
 			int matchGP = Tables.Int(row, resultColumn);
 			a.Point += leagueGP + matchGP;

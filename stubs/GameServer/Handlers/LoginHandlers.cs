@@ -133,7 +133,7 @@ namespace GameServer
 			r.Byte();	// sdk version
 			r.Byte();	// platform
 			string teamName = r.String();
-			string phone = r.String();
+			r.String();	// phone
 			string udid = r.String();
 			string uuid = r.String();
 
@@ -144,7 +144,6 @@ namespace GameServer
 				a.Uuid = uuid;
 			}
 			a.Udid = udid;
-			a.Phone = phone;
 
 			// A device whose account has its team already gets that account back.
 			byte result = a.HasTeam ? NAME_OK : CheckTeamName(c, teamName);

@@ -17,7 +17,6 @@ namespace GameServer
 		public const byte TYPE_REG_REWARD = 3;
 		public const byte TYPE_SYSTEM = 5;
 		public const byte TYPE_DAY_REWARD = 21;
-		public const byte TYPE_MATCHDAY_REWARD = 23;
 
 		const int KEEP_DAYS = 30;
 

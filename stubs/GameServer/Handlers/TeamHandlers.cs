@@ -32,7 +32,6 @@ namespace GameServer
 		// (he bats there), 9-14 for the bench.
 		const int LINEUP = 9;
 		const int BATTER_SLOTS = 14;
-		const int PITCHER_SLOTS = 11;
 		const int STARTING_PITCHERS = 5;
 		const int CLOSER_SLOT = 10;
 		const int NDH_PITCHER = 8;
@@ -82,7 +81,6 @@ namespace GameServer
 		// PLAYERCARD_KIND
 		const int KIND_BASIC = 1;
 		const int KIND_REGULAR = 2;
-		const int KIND_STAR = 3;
 		const int KIND_GOLDEN = 4;
 		const int KIND_LEGEND = 5;
 		const int KIND_CAREERHIGH = 6;
@@ -104,8 +102,6 @@ namespace GameServer
 		static readonly int[] PITCHER_ENCHANT = { ADD_CONTROL, ADD_PITCH_SPEED, ADD_STAMINA, ADD_RECOVERY, ADD_SPIRITS };
 
 		// GAMECOMMON_DATA
-		const int GC_INVEN_BATTER_MAX = 10;
-		const int GC_INVEN_PITCHER_MAX = 11;
 		const int GC_MAX_ENCHANT = 12;			// REGULAR..ELITE, then 18: REGULAR_SE..CAREERHIGH_SE
 		const int GC_MAX_ENCHANT_SE = 18;
 		const int GC_MAX_EXP = 23;				// REGULAR..LEGEND, ELITE at 27; then 28: REGULAR_SE..LEGEND_SE
@@ -132,7 +128,6 @@ namespace GameServer
 		const int COL_MIX_RETRADE_TYPE = 5;
 		const int COL_MIX_RETRADE_COST = 6;
 		const int COL_MIX_CHANCE = 7;
-		const int MONEY_GOLD = 1;
 		const int MONEY_CASH = 2;
 		const int MIX_MIN_CARDS = 3;
 		const int MIX_MAX_CARDS = 5;
@@ -162,7 +157,7 @@ namespace GameServer
 		{
 			h.On(PROTOCAL_TYPE.R_TEAM_CREATE, Create);
 			h.On(PROTOCAL_TYPE.R_TEAM_DELETE, Delete);
-			h.On(PROTOCAL_TYPE.N_GAME_SCENE, (c, r) => c.Scene = r.Byte());
+			h.On(PROTOCAL_TYPE.N_GAME_SCENE, (c, r) => { });
 			h.On(PROTOCAL_TYPE.N_TEAMINFO_RATING, Rating);
 			h.On(PROTOCAL_TYPE.R_TEAMCARD_UPDATE_SLOTINDEX, UpdateSlotIndex);
 			h.On(PROTOCAL_TYPE.R_TEAMCARD_EQUIPUPDATE, EquipUpdate);
@@ -271,11 +266,10 @@ namespace GameServer
 
 		static void Rating(Connection c, Request r)
 		{
-			byte rate = r.Byte();
+			r.Byte();	// rate
 			short rating = r.Int16();
 			if (c.Account == null)
 				return;
-			c.Account.TeamRate = rate;
 			c.Account.TeamRating = rating;
 		}
 

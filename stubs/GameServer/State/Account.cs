@@ -20,13 +20,11 @@ namespace GameServer
 		public Guid Key;
 		public string Uuid;
 		public string Udid;
-		public string Phone;
 		public string LiveId;
 
 		public byte TeamUID;				// 0: no team yet
 		public string TeamName = string.Empty;
 		public int TeamDeck;
-		public byte TeamRate;				// N_TEAMINFO_RATING
 		public short TeamRating;
 
 		public int Point = START_POINT;

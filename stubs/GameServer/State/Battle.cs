@@ -41,7 +41,6 @@ namespace GameServer
 
 		public int HomerunScore;
 		public int HomerunCombo;
-		public int HomerunCardId;
 	}
 
 	/// <summary>One match of the history, seen from the account that keeps it.</summary>

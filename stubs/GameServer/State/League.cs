@@ -10,12 +10,6 @@ namespace GameServer
 		public byte Type;
 		public byte Level;
 		public byte Season;
-		public byte MatchCount;
-		public uint Target;
-		public byte Round;
-		public int Wins;
-		public int Draws;
-		public int Losses;
 		public bool MyHome;		// the player's team at home in the match in hand
 
 		// N_GAME_RESULT of the match in hand: (card uid, result) of batters and pitchers, the score.
@@ -31,8 +25,6 @@ namespace GameServer
 		{
 			LeagueID = 0;
 			Season = 0;
-			Round = 0;
-			Wins = Draws = Losses = 0;
 			ClearResult();
 		}
 

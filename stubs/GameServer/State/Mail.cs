@@ -12,6 +12,5 @@ namespace GameServer
 		public int ItemId;
 		public int Count;
 		public DateTime Expire;
-		public bool Read;
 	}
 }
