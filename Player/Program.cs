@@ -120,6 +120,8 @@ public static class Program
 			return false;
 		}
 		input.value = text;
+		// the keyboard's Done ends the typing: NGUI submits the input
+		EventDelegate.Execute(input.onSubmit);
 		PlayerHost.Step();
 		return true;
 	}

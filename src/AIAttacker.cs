@@ -256,18 +256,8 @@ public class AIAttacker : GameAI
 			return false;
 		}
 
-		AIATK_PLAYER_ROLE atkRole = AIATK_PLAYER_ROLE.eAAPR_NONE;
-		switch(m_AIPlayer.GetAIRole())
-		{
-		case AIPLAYER_ROLE.eAPR_HITTER:		atkRole = AIATK_PLAYER_ROLE.eAAPR_HITTER;		break;
-		case AIPLAYER_ROLE.eAPR_1ST_RUNNER:	atkRole = AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER;	break;
-		case AIPLAYER_ROLE.eAPR_2ST_RUNNER:	atkRole = AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER;	break;
-		case AIPLAYER_ROLE.eAPR_3ST_RUNNER:	atkRole = AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER;	break;
-		default:
-			return false;
-		}
-
-		return aiManager.m_BaseRunnerManager.GetPlayer(atkRole) == m_AIPlayer;
+		// Another role gives slot -1, which holds nobody.
+		return aiManager.m_BaseRunnerManager.GetPlayer(AIBaseRunnerManager.SlotOfRole(m_AIPlayer.GetAIRole())) == m_AIPlayer;
 	}
 
 	private void StartRun(Vector3 v3TargetPos, float fSpeedTime)

@@ -21,6 +21,7 @@ public class AIBaseRunnerManager
 	private AIPlayer[]		m_Runner = new AIPlayer[ciSlotCount];
 	private List<AIPlayer>	m_HomeInList = new List<AIPlayer>();
 	private List<AIPlayer>	m_OutList = new List<AIPlayer>();
+	private static readonly int[]	m_LeadFirstOrder = { 2, 1, 0, ciHitterSlot };	//	slots from the lead runner back to the batter
 
 	/// <summary>
 	/// Set once CalcAdvance has settled the runners of the play; the scene clears it for the next
@@ -295,11 +296,9 @@ public class AIBaseRunnerManager
 	/// </summary>
 	public bool CheckOneBaseTwoRunner(out AIATK_PLAYER_ROLE role2, out AIATK_PLAYER_ROLE role3)
 	{
-		int[] order = { 2, 1, 0, ciHitterSlot };
-
-		for(int a = 0; a < order.Length; a++)
+		for(int a = 0; a < m_LeadFirstOrder.Length; a++)
 		{
-			AIPlayer lead = m_Runner[order[a]];
+			AIPlayer lead = m_Runner[m_LeadFirstOrder[a]];
 			if(lead == null || !lead.IsBaseReach())
 			{
 				continue;
@@ -311,13 +310,13 @@ public class AIBaseRunnerManager
 				continue;
 			}
 
-			for(int b = a + 1; b < order.Length; b++)
+			for(int b = a + 1; b < m_LeadFirstOrder.Length; b++)
 			{
-				AIPlayer trail = m_Runner[order[b]];
+				AIPlayer trail = m_Runner[m_LeadFirstOrder[b]];
 				if(trail != null && trail.IsBaseReach() && m_AIManager.ConverterTargetBase(trail.m_CurrRunningState) == baseRole)
 				{
-					role2 = (AIATK_PLAYER_ROLE)order[a];
-					role3 = (AIATK_PLAYER_ROLE)order[b];
+					role2 = (AIATK_PLAYER_ROLE)m_LeadFirstOrder[a];
+					role3 = (AIATK_PLAYER_ROLE)m_LeadFirstOrder[b];
 					return true;
 				}
 			}
@@ -443,26 +442,19 @@ public class AIBaseRunnerManager
 
 	public void RunnerOut(AIATK_PLAYER_ROLE role)
 	{
-		int slot = (int)role;
-		AIPlayer player = GetPlayer(slot);
-		if(player == null)
-		{
-			return;
-		}
-
-		m_Runner[slot] = null;
-		StopRunning(player);
-
-		if(!m_OutList.Contains(player))
-		{
-			m_OutList.Add(player);
-		}
-
-		SetRunnerForceOutState();
+		LeaveSlot(role, m_OutList);
 	}
 
 	public void RunnerHomeIn(AIATK_PLAYER_ROLE role)
 	{
+		LeaveSlot(role, m_HomeInList);
+	}
+
+	/// <summary>
+	/// The player of the slot stops and leaves the play for list (out or home in).
+	/// </summary>
+	private void LeaveSlot(AIATK_PLAYER_ROLE role, List<AIPlayer> list)
+	{
 		int slot = (int)role;
 		AIPlayer player = GetPlayer(slot);
 		if(player == null)
@@ -471,22 +463,17 @@ public class AIBaseRunnerManager
 		}
 
 		m_Runner[slot] = null;
-		StopRunning(player);
-
-		if(!m_HomeInList.Contains(player))
-		{
-			m_HomeInList.Add(player);
-		}
-
-		SetRunnerForceOutState();
-	}
-
-	private void StopRunning(AIPlayer player)
-	{
 		if(player.GetAIType() == GAME_AI_TYPE.eGAT_ATTACKER)
 		{
 			player.InitAReadyAI(PLAYER_MOTION_TYPE.ePMT_NONE);
 		}
+
+		if(!list.Contains(player))
+		{
+			list.Add(player);
+		}
+
+		SetRunnerForceOutState();
 	}
 
 	/// <summary>
@@ -601,8 +588,7 @@ public class AIBaseRunnerManager
 		}
 
 		// Lead runners first, so that the base goes to the one ahead.
-		int[] order = { 2, 1, 0, ciHitterSlot };
-		foreach(int oldSlot in order)
+		foreach(int oldSlot in m_LeadFirstOrder)
 		{
 			AIPlayer player = oldRunner[oldSlot];
 			if(player == null)
@@ -957,8 +943,7 @@ public class AIBaseRunnerManager
 	public bool ActiveAllNextBaseRun()
 	{
 		bool bOrdered = false;
-		int[] order = { 2, 1, 0, ciHitterSlot };
-		foreach(int i in order)
+		foreach(int i in m_LeadFirstOrder)
 		{
 			AIPlayer player = m_Runner[i];
 			if(player == null)
@@ -1031,8 +1016,7 @@ public class AIBaseRunnerManager
 			return null;
 		}
 
-		int[] order = { 2, 1, 0, ciHitterSlot };
-		foreach(int i in order)
+		foreach(int i in m_LeadFirstOrder)
 		{
 			AIPlayer player = m_Runner[i];
 			if(player != null && m_AIManager.ConverterTargetBase(player.m_CurrRunningState) == baseRole)
@@ -1320,7 +1304,10 @@ public class AIBaseRunnerManager
 		return m_AIManager.m_HDLSceneManager.GetOutCount();
 	}
 
-	private static int SlotOfRole(AIPLAYER_ROLE role)
+	/// <summary>
+	/// Slot of the batter's or a runner's role, -1 for any other role.
+	/// </summary>
+	public static int SlotOfRole(AIPLAYER_ROLE role)
 	{
 		switch(role)
 		{

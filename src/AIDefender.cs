@@ -225,19 +225,15 @@ public class AIDefender : GameAI
 	//-- the fielders' stance as the pitch comes and after it.
 	public void InitDefenseReady()
 	{
-		if(IsBusyWithBall())
-		{
-			return;
-		}
-
-		m_nGeneration++;
-		m_Mode = ciModeIdle;
-		m_bArrivePending = false;
-		m_ActionStatus = AI_ACTION_STATUS.eAAS_WAIT;
-		m_AIPlayer.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_D_READY);
+		InitStance(PLAYER_MOTION_TYPE.ePMT_D_READY);
 	}
 
 	public void InitDefenseWait()
+	{
+		InitStance(PLAYER_MOTION_TYPE.ePMT_D_DEFENSE_WAIT);
+	}
+
+	private void InitStance(PLAYER_MOTION_TYPE motion)
 	{
 		if(IsBusyWithBall())
 		{
@@ -248,7 +244,7 @@ public class AIDefender : GameAI
 		m_Mode = ciModeIdle;
 		m_bArrivePending = false;
 		m_ActionStatus = AI_ACTION_STATUS.eAAS_WAIT;
-		m_AIPlayer.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_D_DEFENSE_WAIT);
+		m_AIPlayer.PlayAnimation(motion);
 	}
 
 	/// <summary>

@@ -11,7 +11,8 @@ using UnityEngine;
 /// matchup screen then shows the two teams and their starters before the match loads.
 /// An opponent is sent as one record: i32 game index, str team name, u8 team UID, i32 country,
 /// i32 wins, i32 losses, i32 rank, i32 score, i32 team deck, u32 uniform item, then u8 count and
-/// that many equipped cards as N_GAME_PLAYINFO sends them (ReadEnemyTeam).
+/// that many equipped cards as N_GAME_PLAYINFO sends them (ReadEnemyTeam; each card is read by
+/// TeamManagementSceneManager.ReadCard).
 /// </summary>
 public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 {
@@ -137,7 +138,7 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 		GlobalData.g_bLeagueMode = false;
 		GlobalData.g_bNetworkBattleMode = false;
 
-		_NOTIFY_GAME_SCENE();
+		NOTIFY_GAME_SCENE(E_SERVER_GAME_SCENE.eGS_BATTLE);
 
 		m_SceneUI = new BattleModeLobbySceneUI();
 		m_SceneUI.Initialize(this);
@@ -345,13 +346,6 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 			case PROTOCAL_TYPE.A_BATTLE_TICKET_REFILL:		ReceiveTicketRefill();		break;
 			case PROTOCAL_TYPE.E_BATTLE_REWARDSEASON:		ReceiveRewardSeason();		break;
 		}
-	}
-
-	void _NOTIFY_GAME_SCENE()
-	{
-		NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-		NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_BATTLE);
-		NETMANAGER.Write.SerializeEnd();
 	}
 
 	void _REQ_BATTLE_MYINFO()
@@ -753,42 +747,9 @@ public class BattleModeLobbySceneManager : MonoBehaviourExtend, INetwork
 		otherCardManager.SetDefaultMyTeamData(btTeamUID);
 		otherCardManager.m_TeamDeckManager.Clear();
 
-		BPlayerCardTBL playerCardTBL = LEVEL_MANAGER.m_TBLManager.GetTable(TBL_NAME.eTN_PLAYERCARD_TBL) as BPlayerCardTBL;
 		byte btCardCount = NETMANAGER.Read.ReadByte();
 		for (int i = 0; i < btCardCount; ++i)
-		{
-			byte btCardType = NETMANAGER.Read.ReadByte();
-			int nCardUID = NETMANAGER.Read.ReadInt32();
-			int nCardID = NETMANAGER.Read.ReadInt32();
-			byte btSlotIndex = NETMANAGER.Read.ReadByte();
-			byte btPosition = NETMANAGER.Read.ReadByte();
-			byte btCondition = NETMANAGER.Read.ReadByte();
-			byte btAccrueEnchant = NETMANAGER.Read.ReadByte();
-			byte btEnchant = NETMANAGER.Read.ReadByte();
-			float fExp = NETMANAGER.Read.ReadFloat();
-			byte btStamina = NETMANAGER.Read.ReadByte();
-			byte btSlotIndex2 = NETMANAGER.Read.ReadByte();
-
-			int[] addStatus = new int[(int)PLAYERCARD_ADD_STAT.MAX];
-			byte btAddCount = NETMANAGER.Read.ReadByte();
-			for (int j = 0; j < btAddCount; ++j)
-			{
-				byte btStat = NETMANAGER.Read.ReadByte();
-				byte btValue = NETMANAGER.Read.ReadByte();
-				addStatus[btStat] = btValue;
-			}
-
-			BPlayerCard bPlayerCard = null;
-			if (playerCardTBL.FindFromTBL((uint)nCardID, out bPlayerCard))
-			{
-				otherCardManager.CreateCard(btCardType, nCardUID, nCardID, btSlotIndex, btPosition, btCondition, btAccrueEnchant, btEnchant,
-					fExp, btStamina, bPlayerCard.m_PlayerUID, btTeamUID, addStatus, btSlotIndex2);
-			}
-			else
-			{
-				Debug.LogError("ERROR : BattleModeLobbySceneManager::ReadEnemyTeam() Invalid Player : " + nCardID);
-			}
-		}
+			TeamManagementSceneManager.ReadCard(NETMANAGER, otherCardManager, btTeamUID);
 
 		otherCardManager.EndLoaded();
 

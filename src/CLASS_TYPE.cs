@@ -12,7 +12,6 @@ public static class CLASS_TYPE
 	public const int CT_LOGO_SCENE_MGR					= 3;
 	public const int CT_SCENE_UI						= 5;	// scene UIs
 	public const int CT_HDLSceneManager					= 6;	// ShadowChecker, HDLSCameraManager, HitLocalSceneUI compare 6
-	public const int CT_HITTER_SCENE_MGR				= 8;
 	public const int CT_HITMODE_LOBBY					= 9;
 	public const int CT_LEAGUE_RANK_SCENE_MGR			= 10;
 	public const int CT_SCENE_MANAGER_SCHEDULE			= 11;	// LeagueScheduleSceneManager

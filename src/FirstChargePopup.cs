@@ -135,8 +135,8 @@ public class FirstChargePopup : MonoBehaviour {
 
         a = data.m_szChargePopupImg[GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_Lang];
         SetChargePopupTexture(a);
-        // On UGAME the slot rows are shifted by 6. For example, 202405 gives 20240501..06 by
-        // default and 20240507..12 on UGAME, while the banners always come from ...01.
+        // On the LG store (eV_LG) the slot rows are shifted by 6. For example, 202405 gives
+        // 20240501..06 by default and 20240507..12 on LG, while the banners always come from ...01.
         int nVersion = 0;
         if (UnityToApp.getVersion() == (int)E_VENDER.eV_LG)
         {

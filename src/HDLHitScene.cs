@@ -2248,13 +2248,13 @@ public class HDLHitScene : ClassObject
         if (m_SceneState.CurPitcherMode() == HDLS_PITCHER_MODE.eHDLS_PM_WINNINGSHOT)
         {
             m_PlayerPitcher.CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_WINNINGSHOT_THROW);
-            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_PERFECTBALL, 1, true);
+            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_PERFECTBALL, 1);
         }
         else
         {
             m_PlayerPitcher.CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_THROW);
             if (m_PitcherRelease == BPLAYER_PITCH_RELEASE.eBPP_RELEASE_PERFECT)
-                LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_PERFECT_PITCH, 1, true);
+                LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_PERFECT_PITCH, 1);
         }
 
         m_BallData = LEVEL_MANAGER.m_BallDataManager.GetBallData(m_currBallTypeID);
@@ -3760,7 +3760,7 @@ public class HDLHitScene : ClassObject
         PlayHitterMotion(PLAYER_MOTION_TYPE.ePMT_B_BUNT_SWING, false);
 
         GlobalData.GetIngameSoundMgr().PlaySound(GAME_SOUND.eGS_BUNT);
-        GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_BUNT, 1, true);
+        GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_BUNT, 1);
 
         if (GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_vibe == true)
         {

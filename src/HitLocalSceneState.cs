@@ -17,8 +17,6 @@ public class HitLocalSceneState : SceneState
 	CustomTimer				m_StateTimer;
 	HDLS_HITTER_MODE		m_eCurHitterMode = HDLS_HITTER_MODE.eHDLS_HM_NONE;
 
-	bool					m_bPitchJudged;
-
 	public bool				isHit;
 	public bool				isSwing;
 	public bool				m_bIsFoul;
@@ -158,7 +156,6 @@ public class HitLocalSceneState : SceneState
 	void OnEnterReadyHitting()
 	{
 		isHit = false;
-		m_bPitchJudged = false;
 
 		m_StateTimer.Active = true;
 		m_SceneManager.m_SceneUI.OnOffHitGauge(true, false);
@@ -217,10 +214,6 @@ public class HitLocalSceneState : SceneState
 
 	void JudgePitch()
 	{
-		if (m_bPitchJudged)
-			return;
-		m_bPitchJudged = true;
-
 		m_SceneManager.m_PitchFinalPos = m_SceneManager.m_Spline.FindPosition(1.0f);
 
 		if (isSwing)

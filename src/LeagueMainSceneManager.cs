@@ -277,7 +277,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend , INetwork
 		GlobalUIManager.Instance.SceneChangeSetting();
 		
 		//미션 설정(리그 메뉴에 들어온 횟수)
-		LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,1,true);
+		LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.ENTRY_LEAGUEMENU,1);
 		
 		//시뮬라이션 모드 초기화
 		LEVEL_MANAGER.m_LeagueManager.IS_FULL_SIMULMODE  = false;

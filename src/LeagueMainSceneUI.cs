@@ -254,7 +254,7 @@ public class LeagueMainSceneUI : SceneUI {
 	{
 		m_LineUp.OnEnter ();
 		// 라인업 열기를 했다.
-		GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_LINEUP,1,true);
+		GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_LINEUP,1);
 	}
 	#endregion
 

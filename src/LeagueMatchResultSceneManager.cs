@@ -723,7 +723,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
                             bool bDelete = false;
                             LEVEL_MANAGER.m_MyItemManager.DecreaseItemData((uint)nInsuranceItemUID, 1, out bDelete );
                             // 재경기 요청 - 업적
-                            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_REMATCH, 1, true);
+                            LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.USED_REMATCH, 1);
                         }
                         else
                         {
@@ -1255,18 +1255,18 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
         TEAM_LEAGUE team = Utility.GetLeague(btTEAM);
         if (team == TEAM_LEAGUE.AL)
         {
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_MVP_B_AL)].m_teamUID);//MVP타자
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_TRIPLECROWN_B_AL)].m_teamUID);//3관왕타자
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_MVP_P_AL)].m_teamUID);//MVP투수
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_TRIPLECROWN_P_AL)].m_teamUID);//3관왕투수
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_AL_MVP)].m_teamUID);//MVP타자
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_AL_HANK_AARON)].m_teamUID);//3관왕타자
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_AL_CY_YOUNG)].m_teamUID);//MVP투수
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_AL_RELIEF_MAN)].m_teamUID);//3관왕투수
 
         }
         else
         {
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_MVP_B_NL)].m_teamUID);//MVP타자
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_TRIPLECROWN_B_NL)].m_teamUID);//3관왕타자
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_MVP_P_NL)].m_teamUID);//MVP투수
-            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)AWARD_CATEGORY.eAC_TRIPLECROWN_P_NL)].m_teamUID);//3관왕투수
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_NL_MVP)].m_teamUID);//MVP타자
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_NL_HANK_AARON)].m_teamUID);//3관왕타자
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_NL_CY_YOUNG)].m_teamUID);//MVP투수
+            NETMANAGER.Write.Serialize(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].m_AwardPlayer[((byte)SEASON_AWARDS.eSA_NL_RELIEF_MAN)].m_teamUID);//3관왕투수
 
         }
         ushort btGET_SILVERSLUGGER = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[nSeasonIndex].GetSilverSluggerCount(team, btTEAM);
@@ -1281,7 +1281,7 @@ public class LeagueMatchResultSceneManager  : MonoBehaviourExtend, INetwork
 
         byte btSEASON = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason;   // 정규시즌 차수
         byte btTEAM_UID = LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID;       // 팀 UID 
-        byte btCHAMPION_UID = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[btSEASON - 1].m_AwardPlayer[(byte)AWARD_CATEGORY.eAC_CHAMPION].m_teamUID;
+        byte btCHAMPION_UID = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_hof.m_seasonPlayer[btSEASON - 1].m_AwardPlayer[(byte)SEASON_AWARDS.eSA_WS_MVP].m_teamUID;
 
         byte btIS_CHAMPION = (byte)(btTEAM_UID == btCHAMPION_UID ? 1 : 0);               // 0 : 실패, 1 : 성공
         byte btLEAGUE_TYPE = (byte)LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueType;       // 리그 EAlign

@@ -374,7 +374,7 @@ public class MissionManager
 	/// Overwrites the system record rather than adding to it. The BASIC check runs only when
 	/// bCheckComplete is set.
 	/// </summary>
-	public void AddSystemMissionRecord( MISSION_SYSTEM_RECORD_TYPE type, int value, bool bCheckComplete )
+	public void AddSystemMissionRecord( MISSION_SYSTEM_RECORD_TYPE type, int value = 1, bool bCheckComplete = true )
 	{
 		//튜토리얼 중일때 실행 안함
 		if( !m_bIsMissionDataLoad )

@@ -924,7 +924,7 @@ public class MyTeamPlayerCardManager {
 			&&	Select1 >= (int)BLINEUP_PTNUM_POSITION.eBLP_STARTING_MIN && Select1 < (int)BLINEUP_PTNUM_POSITION.eBLP_SUB_MIN)
 		{
 			// 미션에 선발 교체 기록을 보낸다.
-			GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHANGED_SP, 1, true);
+			GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHANGED_SP);
 		}
 		 
 		PlayerCard TempCard = m_EquipPitcherCardList[Select1];
@@ -1068,7 +1068,7 @@ public class MyTeamPlayerCardManager {
 					m_EquipBatterCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_EquipBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
+					m_EquipBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
 				}
 				// 선수 경험치 초기화
 				m_EquipBatterCardList[targetIndex].SetCurrentExp(0);
@@ -1083,7 +1083,7 @@ public class MyTeamPlayerCardManager {
 					m_EquipPitcherCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_EquipPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
+					m_EquipPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
 				}
 				// 선수 경험치 초기화
 				m_EquipPitcherCardList[targetIndex].SetCurrentExp(0);
@@ -1098,7 +1098,7 @@ public class MyTeamPlayerCardManager {
 					m_InventoryBatterCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_InventoryBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
+					m_InventoryBatterCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
 				}
 				// 선수 경험치 초기화
 				m_InventoryBatterCardList[targetIndex].SetCurrentExp(0);
@@ -1113,7 +1113,7 @@ public class MyTeamPlayerCardManager {
 					m_InventoryPitcherCardList[targetIndex].AddCurrentEnchant();
 
 					// 강화된 스탯 적용
-					m_InventoryPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat, 1);
+					m_InventoryPitcherCardList[targetIndex].AddStatus((PLAYERCARD_ADD_STAT)selectedStat);
 				}
 				// 선수 경험치 초기화
 				m_InventoryPitcherCardList[targetIndex].SetCurrentExp(0);
@@ -1673,12 +1673,12 @@ public class MyTeamPlayerCardManager {
 						// btAfterRecoveryCnt is the value after recovery, not an amount to add. It
 						// is stored as it is.
 						UpdateCondition((PLAYERCARD_SLOT_TYPE)btCardType, slotIndex, btAfterRecoveryCnt);
-						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_CONDITION, 1, true);
+						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_CONDITION);
 						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_CONDITION, string.Empty);
 						break;
 					case ItemInfo.E_EFFECT_CATEGORY.E_FILL_HEALTH	:
 						UpdateStamina((PLAYERCARD_SLOT_TYPE)btCardType, slotIndex, btAfterRecoveryCnt);
-						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_STAMINA, 1, true);
+						GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_USED_STAMINA);
 						FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_STAMINA, string.Empty);
 						break;
 					}

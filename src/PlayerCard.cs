@@ -420,7 +420,7 @@ public class PlayerCard{
     #endregion
     
     #region 추가 스테이터스
-    public void AddStatus(PLAYERCARD_ADD_STAT type, int value)
+    public void AddStatus(PLAYERCARD_ADD_STAT type, int value = 1)
     {
         m_AddStatus[(int)type] += value;
     }

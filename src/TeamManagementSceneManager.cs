@@ -536,7 +536,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 
 		ReadPointAndCash();
 		ReadDeletedCards();
-		PlayerCard card = ReadCard();
+		PlayerCard card = ReadCard(NETMANAGER, LEVEL_MANAGER.m_MyTeamPlayerCardManager, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 
 		LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.COMBINATION_PLAYERCARD, 1, true);
 		FlurryAgent.FlurryEvent(E_FLURRY_MAIN_CATEGORY.eFMC_TEAM_MANAGEMENT, E_FLURRY_KEY.eFK_MIX, string.Empty);
@@ -631,7 +631,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 			return;
 		}
 
-		PlayerCard card = ReadCard();
+		PlayerCard card = ReadCard(NETMANAGER, LEVEL_MANAGER.m_MyTeamPlayerCardManager, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 		LEVEL_MANAGER.m_GameDataStorage.m_TradeInfo.Init();
 
 		m_SceneUI.MixResult(card);
@@ -688,7 +688,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 		uint uiNewCardUID = m_UpgradeCard.GetUniqueID();
 		if (bSuccess)
 		{
-			PlayerCard card = ReadCard();
+			PlayerCard card = ReadCard(NETMANAGER, LEVEL_MANAGER.m_MyTeamPlayerCardManager, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 			if (card != null)
 			{
 				btNewCardType = (byte)card.GetCardType();
@@ -1048,32 +1048,34 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 	/// One card as N_GAME_PLAYINFO sends it: u8 slot type, i32 unique ID, i32 card ID, u8 slot,
 	/// u8 defence position, u8 condition, u8 accrued enchant, u8 enchant, f32 experience,
 	/// u8 stamina, u8 batting order without the DH, u8 count of added stats and per stat u8 index,
-	/// u8 value. The card is created in the team's lists; a card ID not in the table is skipped.
+	/// u8 value. The card is created in cardManager's lists as a card of team btTeamUID; a card ID
+	/// not in the table is logged and skipped. BattleModeLobbySceneManager reads an opponent's cards
+	/// with it too.
 	/// </summary>
-	PlayerCard ReadCard()
+	public static PlayerCard ReadCard(s_NetManager netManager, MyTeamPlayerCardManager cardManager, byte btTeamUID)
 	{
-		byte btCardType = NETMANAGER.Read.ReadByte();
-		int nCardUID = NETMANAGER.Read.ReadInt32();
-		int nCardID = NETMANAGER.Read.ReadInt32();
-		byte btSlotIndex = NETMANAGER.Read.ReadByte();
-		byte btPosition = NETMANAGER.Read.ReadByte();
-		byte btCondition = NETMANAGER.Read.ReadByte();
-		byte btAccrueEnchant = NETMANAGER.Read.ReadByte();
-		byte btEnchant = NETMANAGER.Read.ReadByte();
-		float fExp = NETMANAGER.Read.ReadFloat();
-		byte btStamina = NETMANAGER.Read.ReadByte();
-		byte btSlotIndex2 = NETMANAGER.Read.ReadByte();
+		byte btCardType = netManager.Read.ReadByte();
+		int nCardUID = netManager.Read.ReadInt32();
+		int nCardID = netManager.Read.ReadInt32();
+		byte btSlotIndex = netManager.Read.ReadByte();
+		byte btPosition = netManager.Read.ReadByte();
+		byte btCondition = netManager.Read.ReadByte();
+		byte btAccrueEnchant = netManager.Read.ReadByte();
+		byte btEnchant = netManager.Read.ReadByte();
+		float fExp = netManager.Read.ReadFloat();
+		byte btStamina = netManager.Read.ReadByte();
+		byte btSlotIndex2 = netManager.Read.ReadByte();
 
 		int[] addStatus = new int[(int)PLAYERCARD_ADD_STAT.MAX];
-		byte btAddCount = NETMANAGER.Read.ReadByte();
+		byte btAddCount = netManager.Read.ReadByte();
 		for (int i = 0; i < btAddCount; ++i)
 		{
-			byte btStat = NETMANAGER.Read.ReadByte();
-			byte btValue = NETMANAGER.Read.ReadByte();
+			byte btStat = netManager.Read.ReadByte();
+			byte btValue = netManager.Read.ReadByte();
 			addStatus[btStat] = btValue;
 		}
 
-		BPlayerCardTBL playerCardTBL = LEVEL_MANAGER.m_TBLManager.GetTable(TBL_NAME.eTN_PLAYERCARD_TBL) as BPlayerCardTBL;
+		BPlayerCardTBL playerCardTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_PLAYERCARD_TBL) as BPlayerCardTBL;
 		BPlayerCard bPlayerCard = null;
 		if (!playerCardTBL.FindFromTBL((uint)nCardID, out bPlayerCard))
 		{
@@ -1081,9 +1083,8 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 			return null;
 		}
 
-		return LEVEL_MANAGER.m_MyTeamPlayerCardManager.CreateCard(btCardType, nCardUID, nCardID, btSlotIndex, btPosition,
-			btCondition, btAccrueEnchant, btEnchant, fExp, btStamina, bPlayerCard.m_PlayerUID,
-			LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID, addStatus, btSlotIndex2);
+		return cardManager.CreateCard(btCardType, nCardUID, nCardID, btSlotIndex, btPosition, btCondition, btAccrueEnchant, btEnchant,
+			fExp, btStamina, bPlayerCard.m_PlayerUID, btTeamUID, addStatus, btSlotIndex2);
 	}
 
 	PlayerCard CopyCard(PlayerCard card)

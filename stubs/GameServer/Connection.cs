@@ -174,11 +174,7 @@ namespace GameServer
 		/// <summary>Sends a reply (or a push that follows it) with the encryption of the request being handled.</summary>
 		public void Send(PROTOCAL_TYPE type, Packet packet)
 		{
-			Send(type, packet, m_ReplyEncrypt);
-		}
-
-		public void Send(PROTOCAL_TYPE type, Packet packet, byte encrypt)
-		{
+			byte encrypt = m_ReplyEncrypt;
 			byte[] payload = packet.ToArray();
 			lock (m_SendLock)
 			{

@@ -14,6 +14,7 @@ namespace GameServer
 		public const int COL_STACKED = 13;
 
 		// ItemInfo.E_ITEM_CATEGORY
+		public const int CATEGORY_UNIFORM = 1;
 		public const int CATEGORY_EMBLEM = 4;
 		public const int CATEGORY_POINT = 5;
 		public const int CATEGORY_CASH = 6;
@@ -21,6 +22,12 @@ namespace GameServer
 		public static int Category(Connection c, int itemId)
 		{
 			return Tables.Int(c.Tables.Row("BItemTBL", itemId), COL_CATEGORY);
+		}
+
+		/// <summary>The item's effect category (ItemInfo.E_EFFECT_CATEGORY).</summary>
+		public static int Effect(Connection c, int itemId)
+		{
+			return Tables.Int(c.Tables.Row("BItemTBL", itemId), COL_EFFECT_CATEGORY);
 		}
 
 		/// <summary>The item given or added to (null for points and cash).</summary>

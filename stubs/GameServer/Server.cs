@@ -18,7 +18,6 @@ namespace GameServer
 		readonly object m_Lock = new object();
 		readonly List<Connection> m_Connections = new List<Connection>();
 		TcpListener m_Listener;
-		Thread m_AcceptThread;
 		int m_RequestedPort;
 
 		internal readonly Handlers Handlers = new Handlers();
@@ -70,8 +69,7 @@ namespace GameServer
 			m_Listener = new TcpListener(IPAddress.Loopback, m_RequestedPort);
 			m_Listener.Start();
 			Port = ((IPEndPoint)m_Listener.LocalEndpoint).Port;
-			m_AcceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer accept" };
-			m_AcceptThread.Start();
+			new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer accept" }.Start();
 		}
 
 		public void Stop()

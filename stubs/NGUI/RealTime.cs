@@ -1,32 +1,14 @@
-// Stands in for NGUI's RealTime: frame time that ignores Time.timeScale. It follows the engine's unscaled
-// clock (Time.realtimeSinceStartup), which advances one frame step per frame.
+// Stands in for NGUI's RealTime: frame time that ignores Time.timeScale. The engine's frames are fixed
+// steps of its unscaled clock, so that is one frame step.
 using UnityEngine;
 
-public class RealTime : MonoBehaviour
+public static class RealTime
 {
-	static int mFrame = -1;
-	static float mLast;
-	static float mDelta;
-
 	/// <summary>
-	/// The unscaled length of the current frame.
+	/// The unscaled length of the current frame (none before the first frame).
 	/// </summary>
 	public static float deltaTime
 	{
-		get
-		{
-			int frame = Time.frameCount;
-			if (frame != mFrame)
-			{
-				float now = Time.realtimeSinceStartup;
-				if (mFrame < 0)
-					mDelta = (frame > 0) ? now / frame : 0f;
-				else
-					mDelta = (now - mLast) / (frame - mFrame);
-				mLast = now;
-				mFrame = frame;
-			}
-			return mDelta;
-		}
+		get { return Time.frameCount > 0 ? Engine.kFrameTime : 0f; }
 	}
 }

@@ -2,7 +2,7 @@
 // target (its widget's colour) on hover and press with a TweenColor.
 using UnityEngine;
 
-public class UIButtonColor : UIWidgetContainer
+public class UIButtonColor : MonoBehaviour
 {
 	public GameObject tweenTarget;
 	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
@@ -24,7 +24,6 @@ public class UIButtonColor : UIWidgetContainer
 				Init();
 			return mColor;
 		}
-		set { mColor = value; }
 	}
 
 	void Start()

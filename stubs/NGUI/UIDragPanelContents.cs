@@ -1,5 +1,5 @@
 // Stands in for NGUI's UIDragPanelContents (with the fork's m_Index and public Start): an item of a
-// draggable list that hands the pointer's press, drag and scroll on to the UIDraggablePanel above it.
+// draggable list that hands the pointer's press on to the UIDraggablePanel above it.
 using UnityEngine;
 
 public class UIDragPanelContents : MonoBehaviour
@@ -21,17 +21,5 @@ public class UIDragPanelContents : MonoBehaviour
 	{
 		if (enabled && NGUITools.GetActive(gameObject) && draggablePanel != null)
 			draggablePanel.Press(pressed);
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (enabled && NGUITools.GetActive(gameObject) && draggablePanel != null)
-			draggablePanel.Drag();
-	}
-
-	void OnScroll(float delta)
-	{
-		if (enabled && NGUITools.GetActive(gameObject) && draggablePanel != null)
-			draggablePanel.Scroll(delta);
 	}
 }

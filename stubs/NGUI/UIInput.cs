@@ -1,10 +1,9 @@
 // Stands in for NGUI's UIInput (with the fork's validatorBackspace): it keeps its text and shows it on
-// its label; typed text arrives as the OnInput message, as NGUI's camera sends it: each character goes
-// through validator ('\b' through validatorBackspace and deletes one), Enter submits (onSubmit).
+// its label. The host types by setting value, then runs onSubmit; the validators set on it are kept.
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIInput : UIWidgetContainer
+public class UIInput : MonoBehaviour
 {
 	public delegate char Validator(string currentText, char nextChar);
 
@@ -12,7 +11,7 @@ public class UIInput : UIWidgetContainer
 	public Validator validator;
 
 	/// <summary>
-	/// Fork: asked before a backspace deletes; returning 0 keeps the text.
+	/// Fork: the validator of a backspace.
 	/// </summary>
 	public Validator validatorBackspace;
 
@@ -34,39 +33,6 @@ public class UIInput : UIWidgetContainer
 	{
 		if (label == null)
 			label = GetComponentInChildren<UILabel>();
-	}
-
-	void OnInput(string input)
-	{
-		if (!enabled || input == null)
-			return;
-		foreach (char ch in input)
-		{
-			char c = ch;
-			if (c == '\b')
-			{
-				if (mValue.Length > 0 && (validatorBackspace == null || validatorBackspace(mValue, c) != 0))
-					mValue = mValue.Substring(0, mValue.Length - 1);
-			}
-			else if (c == '\r' || c == '\n')
-			{
-				UpdateLabel();
-				Submit();
-			}
-			else if (c >= ' ')
-			{
-				if (validator != null)
-					c = validator(mValue, c);
-				if (c != 0)
-					mValue += c;
-			}
-		}
-		UpdateLabel();
-	}
-
-	void Submit()
-	{
-		EventDelegate.Execute(onSubmit);
 	}
 
 	void UpdateLabel()

@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIPopupList : UIWidgetContainer
+public class UIPopupList : MonoBehaviour
 {
 	public static UIPopupList current;
 

@@ -1,7 +1,7 @@
 // Stands in for NGUI's UISlider: it keeps its value (0 to 1).
 using UnityEngine;
 
-public class UISlider : UIWidgetContainer
+public class UISlider : MonoBehaviour
 {
 	float mValue = 1f;
 

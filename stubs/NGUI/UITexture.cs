@@ -1,5 +1,5 @@
 // Stands in for NGUI's UITexture (with the fork's mainTexture_noUpdate and drawCall): it keeps its
-// texture and material; its draw call (made when first asked for) holds a copy of the material, as
+// texture and has a material; its draw call (made when first asked for) holds a copy of the material, as
 // NGUI's panel gives it, and the textures' LateUpdate runs the draw calls' LateUpdateList. Nothing is
 // rendered.
 using UnityEngine;
@@ -25,7 +25,7 @@ public class UITexture : UIWidget
 	}
 
 	/// <summary>
-	/// The widget's material; without one set, a material of NGUI's texture shader is made for it.
+	/// The widget's material: one of NGUI's texture shader, made when first asked for.
 	/// </summary>
 	public Material material
 	{
@@ -35,7 +35,6 @@ public class UITexture : UIWidget
 				mMat = new Material(Shader.Find("Unlit/Transparent Colored"));
 			return mMat;
 		}
-		set { mMat = value; }
 	}
 
 	/// <summary>

@@ -6,18 +6,8 @@ namespace UnityEngine.SocialPlatforms
 {
 	public class GPGSocial : ISocialPlatform
 	{
-		class NotSignedIn : ILocalUser
-		{
-			public bool authenticated { get { return false; } }
-
-			public void Authenticate(Action<bool> callback)
-			{
-				if (callback != null)
-					callback(false);
-			}
-		}
-
-		ILocalUser m_LocalUser = new NotSignedIn();
+		// The engine's local user (stubs/UnityEngine/Social.cs): not signed in, and sign-in answers false.
+		ILocalUser m_LocalUser = new LocalUser();
 
 		public ILocalUser localUser { get { return m_LocalUser; } }
 

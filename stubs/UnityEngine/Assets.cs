@@ -16,7 +16,6 @@ namespace UnityEngine
 		static Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
 		// What a missing prefab held, by its path (PlayerHost.RegisterPrefab).
 		internal static Dictionary<string, Action<GameObject>> s_Prefabs = new Dictionary<string, Action<GameObject>>();
-		static readonly string[] kTextExtensions = { ".txt", ".bytes", ".csv" };
 
 		internal static string Folder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
 
@@ -34,15 +33,11 @@ namespace UnityEngine
 			Object result = null;
 			if (type.IsAssignableFrom(typeof(TextAsset)))
 			{
-				foreach (string ext in kTextExtensions)
+				string file = FindFile(path + ".txt");
+				if (file != null)
 				{
-					string file = FindFile(path + ext);
-					if (file != null)
-					{
-						result = new TextAsset(File.ReadAllBytes(file));
-						result.name = Path.GetFileName(path);
-						break;
-					}
+					result = new TextAsset(File.ReadAllBytes(file));
+					result.name = Path.GetFileName(path);
 				}
 			}
 			if (result == null && type != typeof(TextAsset)) result = Placeholder(path, type);

@@ -338,11 +338,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIElement : Behaviour
-	{
-	}
-
-	public sealed class GUITexture : GUIElement
+	public sealed class GUITexture : Behaviour
 	{
 		public Rect pixelInset { get; set; }
 		public Texture texture { get; set; }
@@ -372,23 +368,12 @@ namespace UnityEngine
 
 	public sealed class GeometryUtility
 	{
-		// The six planes (left, right, bottom, top, near, far) of the camera's view, facing inwards.
+		// The six planes of the camera's view; the game only keeps them (see Plane). No camera throws, as
+		// in Unity.
 		public static Plane[] CalculateFrustumPlanes(Camera camera)
 		{
-			Transform t = camera.transform;
-			Vector3 pos = t.position, fwd = t.forward;
-			Vector3 bl = camera.ViewportToWorldPoint(new Vector3(0f, 0f, 1f)) - pos;
-			Vector3 br = camera.ViewportToWorldPoint(new Vector3(1f, 0f, 1f)) - pos;
-			Vector3 tl = camera.ViewportToWorldPoint(new Vector3(0f, 1f, 1f)) - pos;
-			Vector3 tr = camera.ViewportToWorldPoint(new Vector3(1f, 1f, 1f)) - pos;
-			Plane[] planes = new Plane[6];
-			planes[0] = new Plane(Vector3.Cross(bl, tl), pos);
-			planes[1] = new Plane(Vector3.Cross(tr, br), pos);
-			planes[2] = new Plane(Vector3.Cross(br, bl), pos);
-			planes[3] = new Plane(Vector3.Cross(tl, tr), pos);
-			planes[4] = new Plane(fwd, pos + fwd * camera.nearClipPlane);
-			planes[5] = new Plane(-fwd, pos + fwd * camera.farClipPlane);
-			return planes;
+			if (camera == null) throw new NullReferenceException("CalculateFrustumPlanes: the camera is null");
+			return new Plane[6];
 		}
 	}
 }

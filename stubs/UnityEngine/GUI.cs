@@ -26,7 +26,7 @@ namespace UnityEngine
 	{
 		GUIStyleState m_Normal = new GUIStyleState();
 
-		public GUIStyleState normal { get { return m_Normal; } set { m_Normal = value; } }
+		public GUIStyleState normal { get { return m_Normal; } }
 	}
 
 	public sealed class Gizmos

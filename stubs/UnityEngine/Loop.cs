@@ -9,11 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour m_Owner;
 		internal IEnumerator m_Routine;
@@ -27,14 +23,14 @@ namespace UnityEngine
 		internal Coroutine() { }
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float m_Seconds;
 
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal bool m_IsDone;
 		internal float m_Progress;

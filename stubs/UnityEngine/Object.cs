@@ -488,13 +488,11 @@ namespace UnityEngine
 
 	public class UnityException : Exception
 	{
-		public UnityException() { }
 		public UnityException(string message) : base(message) { }
 	}
 
 	public class MissingReferenceException : Exception
 	{
-		public MissingReferenceException() { }
 		public MissingReferenceException(string message) : base(message) { }
 	}
 

@@ -155,8 +155,8 @@ namespace UnityEngine
 		public static string deviceName { get { return Environment.MachineName; } }
 		public static string graphicsDeviceName { get { return "Null Device"; } }
 		public static string graphicsDeviceVendor { get { return "Unknown"; } }
-		public static int graphicsMemorySize { get { return 1024; } }
-		public static int systemMemorySize { get { return 4096; } }
+		public static int graphicsMemorySize { get { return 0; } }
+		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 	}
 

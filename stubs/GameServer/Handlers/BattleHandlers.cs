@@ -11,8 +11,7 @@ namespace GameServer
 	/// finds one. Teams rank by a score that moves by the Elo rule with each result; a season runs
 	/// a week (Monday to Monday, as A_GAMEMODE_INFO tells), after which each team that played gets
 	/// BBattleModeRewardTBL's rewards of its rank and class and starts again. A game costs a
-	/// ticket; the tickets (BBattleModeCommonTBL: how many) come back one each 20 minutes. Also the
-	/// home-run derby's best results.
+	/// ticket; the tickets (BBattleModeCommonTBL: how many) come back one each 20 minutes.
 	/// </summary>
 	internal static class BattleHandlers
 	{
@@ -47,9 +46,6 @@ namespace GameServer
 		// BTeamTBL: the team's name
 		const int COL_TEAM_NAME = 3;
 
-		// ItemInfo.E_ITEM_CATEGORY.E_UNIFORM
-		const int CATEGORY_UNIFORM = 1;
-
 		const byte OK = 0;
 		const byte INVALID = 1;
 		const byte NO_TICKET = 2;
@@ -68,7 +64,6 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_BATTLE_TICKET_REFILL, TicketRefill);
 			h.On(PROTOCAL_TYPE.R_BATTLE_ENTER_GAME, EnterGame);
 			h.On(PROTOCAL_TYPE.R_BATTLE_END, End);
-			h.On(PROTOCAL_TYPE.N_HOMERUNDERBY_RESULT, HomerunDerby);
 		}
 
 		//--------------------------------------------------------------------------------------
@@ -241,7 +236,7 @@ namespace GameServer
 
 		static int Uniform(Connection c, Account t)
 		{
-			Item worn = t.Items.Find(x => x.Equip != 0 && ItemGrant.Category(c, x.ItemId) == CATEGORY_UNIFORM);
+			Item worn = t.Items.Find(x => x.Equip != 0 && ItemGrant.Category(c, x.ItemId) == ItemGrant.CATEGORY_UNIFORM);
 			return worn == null ? 0 : worn.ItemId;
 		}
 
@@ -275,7 +270,7 @@ namespace GameServer
 		/// opponent's score moves the other way. Both records and histories take the game. Returns
 		/// the score change, the streak bonus, the revenge bonus.
 		/// </summary>
-		static int[] Settle(Connection c, Account a, Account e, int mine, int theirs, bool disconnected, DateTime now)
+		static int[] Settle(Account a, Account e, int mine, int theirs, bool disconnected, DateTime now)
 		{
 			Battle b = a.Battle;
 			int outcome = disconnected ? -1 : Math.Sign(mine - theirs);
@@ -352,7 +347,7 @@ namespace GameServer
 		static void Forfeit(Connection c, Account a, DateTime now)
 		{
 			if (a.Battle.MatchUID != 0)
-				Settle(c, a, c.Accounts.ByGameIndex(a.Battle.EnemyGameIndex), 0, 0, true, now);
+				Settle(a, c.Accounts.ByGameIndex(a.Battle.EnemyGameIndex), 0, 0, true, now);
 		}
 
 		//--------------------------------------------------------------------------------------
@@ -573,23 +568,12 @@ namespace GameServer
 				c.Send(PROTOCAL_TYPE.A_BATTLE_END, new Packet().Byte(END_NO_MATCH));
 				return;
 			}
-			int[] points = Settle(c, a, c.Accounts.ByGameIndex(b.EnemyGameIndex), mine, theirs, false, now);
+			int[] points = Settle(a, c.Accounts.ByGameIndex(b.EnemyGameIndex), mine, theirs, false, now);
 			int playGold = PLAY_GOLD;
 			int resultGold = mine > theirs ? WIN_GOLD : mine == theirs ? WIN_GOLD / 2 : 0;
 			a.Point += playGold + resultGold;
 			c.Send(PROTOCAL_TYPE.A_BATTLE_END, new Packet().Byte(OK).Byte(0).Int32(playGold).Int32(resultGold)
 				.Int16(points[0]).Int16(points[1]).Int16(points[2]));
-		}
-
-		static void HomerunDerby(Connection c, Request r)
-		{
-			Battle b = c.Account.Battle;
-			r.Int32();	// card id
-			int combo = r.UInt16();
-			int score = r.Int32();
-			if (score > b.HomerunScore)
-				b.HomerunScore = score;
-			b.HomerunCombo = Math.Max(b.HomerunCombo, combo);
 		}
 	}
 }

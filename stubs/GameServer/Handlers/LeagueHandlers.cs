@@ -35,7 +35,6 @@ namespace GameServer
 		const int COL_COUNT = 5;
 
 		const int REST_STAMINA = 20;
-		const int MAX_STAMINA = 100;
 
 		public static void Register(Handlers h)
 		{
@@ -52,7 +51,6 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_LEAGUE_END, LeagueEnd);
 			h.On(PROTOCAL_TYPE.R_LEAGUE_POSTSEASON_END, PostSeasonEnd);
 			h.On(PROTOCAL_TYPE.R_LEAGUE_POSTSEASON_ADVANCE, PostSeasonAdvance);
-			h.On(PROTOCAL_TYPE.N_LEAGUE_MONTH_MVP, (c, r) => c.Account.League.MonthMvps.Add(new int[] { r.Byte(), r.Int32(), r.Int32() }));
 			h.On(PROTOCAL_TYPE.N_LEAGUE_CANCEL, Cancel);
 		}
 
@@ -64,9 +62,8 @@ namespace GameServer
 			l.Season = r.Byte();
 			r.Byte();	// match count
 			r.UInt32();	// goal
-			l.LeagueID = c.Accounts.NewUID();
 			l.ClearResult();
-			c.Send(PROTOCAL_TYPE.A_LEAGUE_START, new Packet().Byte(0).Int32(l.LeagueID));
+			c.Send(PROTOCAL_TYPE.A_LEAGUE_START, new Packet().Byte(0).Int32(c.Accounts.NewUID()));
 		}
 
 		// Changing the season goal uses up one goal-change item.
@@ -76,7 +73,7 @@ namespace GameServer
 			byte goal = r.Byte();
 			Account a = c.Account;
 			Item item = a.FindItem(serial);
-			if (item == null || Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_CATEGORY) != EFFECT_LEAGUE_SET_GOAL)
+			if (item == null || ItemGrant.Effect(c, item.ItemId) != EFFECT_LEAGUE_SET_GOAL)
 			{
 				c.Send(PROTOCAL_TYPE.A_LEAGUE_GOAL_UPDATAE, new Packet().Byte(1).Byte(goal).Int32(serial));
 				return;
@@ -188,7 +185,7 @@ namespace GameServer
 			if (insurance == 0)
 			{
 				Item item = a.FindItem(itemUID);
-				int effect = item == null ? 0 : Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_CATEGORY);
+				int effect = item == null ? 0 : ItemGrant.Effect(c, item.ItemId);
 				if (effect != EFFECT_LEAGUE_INSURANCE && effect != EFFECT_LEAGUE_REPLAY)
 				{
 					c.Send(PROTOCAL_TYPE.A_GAME_REMATCH, new Packet().Byte(1).Byte(insurance).Int32(itemUID).Int32(0).Int32(0));
@@ -226,7 +223,7 @@ namespace GameServer
 		{
 			Account a = c.Account;
 			foreach (Card card in a.Cards)
-				card.Stamina = (byte)Math.Min(MAX_STAMINA, card.Stamina + REST_STAMINA);
+				card.Stamina = (byte)Math.Min(Card.FULL_STAMINA, card.Stamina + REST_STAMINA);
 			Packet p = new Packet();
 			WriteCards(p, a, Card.EQUIP_BATTER, false);
 			WriteCards(p, a, Card.EQUIP_PITCHER, false);
@@ -282,7 +279,7 @@ namespace GameServer
 			foreach (Card card in a.Cards)
 			{
 				if (!card.IsEquipped)
-					card.Stamina = (byte)Math.Min(MAX_STAMINA, card.Stamina + REST_STAMINA);
+					card.Stamina = (byte)Math.Min(Card.FULL_STAMINA, card.Stamina + REST_STAMINA);
 			}
 			l.ClearResult();
 
@@ -360,7 +357,7 @@ namespace GameServer
 			a.MatchUID[MODE_LEAGUE] = 0;
 			a.MatchFast[MODE_LEAGUE] = 0;
 			foreach (Card card in a.Cards)
-				card.Stamina = MAX_STAMINA;
+				card.Stamina = Card.FULL_STAMINA;
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace GameServer
 				p.Int32(t);
 			p.Byte(a.ReTrade).Int32(a.TradeValue);
 			if (a.HasTeam)
-				p.Int32(a.MonthlyPurchase).Byte(a.FirstPurchase);
+				p.Int32(0).Byte(a.FirstPurchase);	// no monthly first-charge offer
 			c.Send(PROTOCAL_TYPE.A_GAMEACCOUNT_LOGIN, p);
 		}
 

@@ -74,7 +74,7 @@ namespace GameServer
 			Packet p = new Packet().Byte(page).Int32(mails.Count).Byte(shown.Count);
 			foreach (Mail m in shown)
 			{
-				p.Int32(m.UID).Byte(0).Byte(m.Type).String(m.Message).Int32(m.ItemId).Int32(m.Count)
+				p.Int32(m.UID).Byte(0).Byte(m.Type).String(string.Empty).Int32(m.ItemId).Int32(m.Count)
 					.UInt16((int)Math.Max(0, Math.Min(ushort.MaxValue, (m.Expire - DateTime.Now).TotalHours)));
 			}
 			c.Send(PROTOCAL_TYPE.A_MAIL_LIST, p);
@@ -85,10 +85,10 @@ namespace GameServer
 		/// type (1: a count, else days), slot flag (1: added to the stack slotIndex by "remain
 		/// hours"), remaining hours, new-item flag, amount, slot index, new item uid.
 		/// </summary>
-		static void Claim(Connection c, Account a, Mail m, Packet p, bool withMailUID, out int money)
+		static void Claim(Connection c, Account a, Mail m, Packet p, bool withMailUID)
 		{
 			int category = ItemGrant.Category(c, m.ItemId);
-			money = 0;
+			int money = 0;
 			byte itemType = 1, slotFlag = 0, isNew = 0;
 			int remain = 0, slotIndex = 0, newUID = 0, amount = m.Count;
 			if (category == ItemGrant.CATEGORY_POINT || category == ItemGrant.CATEGORY_CASH)
@@ -141,9 +141,8 @@ namespace GameServer
 				c.Send(PROTOCAL_TYPE.A_MAIL_RECV, p.Byte(1).Int32(mailUID).Int32(0).Byte(0).Byte(0).Byte(0).UInt16(0).Byte(0).Int32(0).Int32(0).Int32(0));
 				return;
 			}
-			int money;
 			p.Byte(0);
-			Claim(c, a, m, p, true, out money);
+			Claim(c, a, m, p, true);
 			c.Send(PROTOCAL_TYPE.A_MAIL_RECV, p);
 		}
 
@@ -172,11 +171,10 @@ namespace GameServer
 			Packet items = new Packet().Byte(claim.Count);
 			foreach (Mail m in claim)
 			{
-				int money;
 				uids.Int32(m.UID);
-				Claim(c, a, m, items, false, out money);
+				Claim(c, a, m, items, false);
 			}
-			c.Send(PROTOCAL_TYPE.A_MAIL_RECV_ALL, MenuHandlers.Concat(uids, items));
+			c.Send(PROTOCAL_TYPE.A_MAIL_RECV_ALL, uids.Bytes(items.ToArray()));
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace GameServer
 		{
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_MYINFO, MyInfo);
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_RANKINGLIST, RankingList);
-			h.On(PROTOCAL_TYPE.R_MATCHDAY_ENEMY_LINEUP, (c, r) => SendLineup(c, PROTOCAL_TYPE.A_MATCHDAY_ENEMY_LINEUP, r.Int32()));
+			h.On(PROTOCAL_TYPE.R_MATCHDAY_ENEMY_LINEUP, EnemyLineup);
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_GAME_START, GameStart);
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_GAME_END, GameEnd);
 			h.On(PROTOCAL_TYPE.R_MATCHDAY_ENTRANCE, Entrance);
@@ -113,9 +113,9 @@ namespace GameServer
 		/// The equipped cards of another team (type, card id, slot, position, accrued enchant,
 		/// enchant, batting order without DH, abilities), then its team rating.
 		/// </summary>
-		public static void SendLineup(Connection c, PROTOCAL_TYPE answer, int gameIndex)
+		static void EnemyLineup(Connection c, Request r)
 		{
-			Account t = c.Accounts.ByGameIndex(gameIndex);
+			Account t = c.Accounts.ByGameIndex(r.Int32());
 			List<Card> cards = t == null ? new List<Card>() : t.Cards.FindAll(x => x.IsEquipped);
 			Packet p = new Packet().Byte(cards.Count);
 			foreach (Card card in cards)
@@ -126,7 +126,7 @@ namespace GameServer
 					p.Byte(ab[0]).Byte(ab[1]);
 			}
 			p.Int32(t == null ? 0 : t.TeamRating);
-			c.Send(answer, p);
+			c.Send(PROTOCAL_TYPE.A_MATCHDAY_ENEMY_LINEUP, p);
 		}
 
 		// The day's game (option: the rematch's team buffs): its cost in points and cash.

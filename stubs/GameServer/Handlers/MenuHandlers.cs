@@ -153,11 +153,11 @@ namespace GameServer
 				item.ItemId = itemId;
 				item.Count = (ushort)amount;
 				a.Items.Add(item);
-				items.Int32(item.UID).Int32(item.ItemId).Double(item.Expire == DateTime.MinValue ? 0 : item.Expire.ToOADate()).UInt16(item.Count);
+				items.Int32(item.UID).Int32(item.ItemId).Double(item.DaysLeft).UInt16(item.Count);
 				++count;
 			}
 			Packet p = new Packet().Byte(0).Int32(a.Cash).Int32(a.Mileage).Byte(count);
-			c.Send(PROTOCAL_TYPE.A_ONETIME_SALES_BUY, Concat(p, items));
+			c.Send(PROTOCAL_TYPE.A_ONETIME_SALES_BUY, p.Bytes(items.ToArray()));
 		}
 
 		// Emblems the client counted locally become server items.
@@ -176,12 +176,7 @@ namespace GameServer
 				items.Int32(item.UID).Int32(item.ItemId).Byte(item.EquipSlot).Double(0).Byte(item.Equip).UInt16(item.Count);
 				++count;
 			}
-			c.Send(PROTOCAL_TYPE.A_ACHIEVEMENT_DATACONVERT, Concat(new Packet().Byte(0).Byte(count), items));
-		}
-
-		public static Packet Concat(Packet head, Packet tail)
-		{
-			return head.Bytes(tail.ToArray());
+			c.Send(PROTOCAL_TYPE.A_ACHIEVEMENT_DATACONVERT, new Packet().Byte(0).Byte(count).Bytes(items.ToArray()));
 		}
 	}
 }

@@ -8,6 +8,8 @@ namespace GameServer
 	/// at once (E_CHARGE_RESULT). A charge of type 0 is a store purchase: the start hands out a
 	/// transaction id, and the end answers unpaid (the store's purchase is not verified here)
 	/// unless Server.PurchasesPaid is set, in which case the cash is credited (E_PAY_RESULT).
+	/// An offerwall reward the client reports (N_CPI_REWARD) is, like a store purchase, not
+	/// verified here: no cash follows (no E_CPI_REWARD).
 	/// </summary>
 	internal static class PayHandlers
 	{
@@ -34,10 +36,6 @@ namespace GameServer
 			h.On(PROTOCAL_TYPE.R_PAY_END, PayEnd);
 			h.On(PROTOCAL_TYPE.R_GOOGLE_END, GoogleEnd);
 			h.On(PROTOCAL_TYPE.R_APPSTORE_END, AppStoreEnd);
-			h.On(PROTOCAL_TYPE.N_GOOGLE_CONSUME, (c, r) => r.String());
-			// An offerwall reward the client reports: like a store purchase it is not verified here,
-			// so no cash follows (no E_CPI_REWARD).
-			h.On(PROTOCAL_TYPE.N_CPI_REWARD, (c, r) => r.String());
 		}
 
 		static void PayStart(Connection c, Request r)
@@ -90,7 +88,6 @@ namespace GameServer
 			int stars = Tables.Int(charge, COL_STAR) + Tables.Int(charge, COL_STAR_BONUS);
 			a.Cash += stars;
 			a.FirstPurchase = 1;
-			a.MonthlyPurchase = 0;
 			return true;
 		}
 

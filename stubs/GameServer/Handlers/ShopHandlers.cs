@@ -178,15 +178,9 @@ namespace GameServer
 			return drawn;
 		}
 
-		// A pitcher's card: its player's position (BPlayerTBL) is the pitcher's.
-		static bool IsPitcher(Connection c, string[] card)
-		{
-			return TeamHandlers.IsPitcherCard(c, Tables.Int(card, 0));
-		}
-
 		static bool HasRoom(Connection c, Account a, List<string[]> drawn)
 		{
-			int pitchers = drawn.FindAll(x => IsPitcher(c, x)).Count;
+			int pitchers = drawn.FindAll(x => TeamHandlers.IsPitcherCard(c, Tables.Int(x, 0))).Count;
 			int batters = drawn.Count - pitchers;
 			return a.Cards.FindAll(x => x.Type == Card.INVEN_PITCHER).Count + pitchers <= a.PitcherInven
 				&& a.Cards.FindAll(x => x.Type == Card.INVEN_BATTER).Count + batters <= a.BatterInven;
@@ -198,14 +192,7 @@ namespace GameServer
 			Packet p = new Packet().Byte(drawn.Count);
 			foreach (string[] row in drawn)
 			{
-				Card card = new Card();
-				card.UID = c.Accounts.NewUID();
-				card.CardId = Tables.Int(row, 0);
-				card.Type = IsPitcher(c, row) ? Card.INVEN_PITCHER : Card.INVEN_BATTER;
-				card.Position = (byte)TeamHandlers.MainPosition(c, card.CardId);
-				card.Slot = (byte)a.Cards.FindAll(x => x.Type == card.Type).Count;
-				card.Slot2 = card.Slot;
-				a.Cards.Add(card);
+				Card card = TeamHandlers.AddInventoryCard(c, a, Tables.Int(row, 0));	// HasRoom made room for all
 				p.Byte(card.Type).Int32(card.UID).Int32(card.CardId).Byte(card.Condition).Byte(card.AccrueEnchant).Byte(card.Stamina);
 			}
 			c.Send(PROTOCAL_TYPE.E_SHOP_BUY_CARD, p);

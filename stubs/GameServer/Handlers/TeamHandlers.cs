@@ -137,7 +137,6 @@ namespace GameServer
 		const int COL_MIXUP_FILL_CASH = 5;
 
 		// ItemInfo.E_EFFECT_CATEGORY
-		const int EFFECT_UNIFORM_CATEGORY = 1;		// ItemInfo.E_ITEM_CATEGORY.E_UNIFORM
 		const int EFFECT_CONDITION_UP = 2;
 		const int EFFECT_FILL_HEALTH = 3;
 		const int EFFECT_ENCHANT_UP = 10;
@@ -157,7 +156,6 @@ namespace GameServer
 		{
 			h.On(PROTOCAL_TYPE.R_TEAM_CREATE, Create);
 			h.On(PROTOCAL_TYPE.R_TEAM_DELETE, Delete);
-			h.On(PROTOCAL_TYPE.N_GAME_SCENE, (c, r) => { });
 			h.On(PROTOCAL_TYPE.N_TEAMINFO_RATING, Rating);
 			h.On(PROTOCAL_TYPE.R_TEAMCARD_UPDATE_SLOTINDEX, UpdateSlotIndex);
 			h.On(PROTOCAL_TYPE.R_TEAMCARD_EQUIPUPDATE, EquipUpdate);
@@ -250,7 +248,7 @@ namespace GameServer
 			int itemUID = r.Int32();
 			Account a = c.Account;
 			Item item = a.FindItem(itemUID);
-			if (item == null || Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_CATEGORY) != EFFECT_DELETE_TEAM)
+			if (item == null || ItemGrant.Effect(c, item.ItemId) != EFFECT_DELETE_TEAM)
 			{
 				c.Send(PROTOCAL_TYPE.A_TEAM_DELETE, new Packet().Byte(1).Int32(itemUID));
 				return;
@@ -816,7 +814,7 @@ namespace GameServer
 			int max = card == null ? 0 : MaxEnchant(c, card.CardId);
 			if (card == null || card.Enchant >= max || card.Exp < MaxExp(c, card.CardId)
 				|| Array.IndexOf(card.IsBatter ? BATTER_ENCHANT : PITCHER_ENCHANT, (int)stat) < 0
-				|| (itemUID != 0 && (booster == null || Effect(c, booster) != EFFECT_ENCHANT_UP)))
+				|| (itemUID != 0 && (booster == null || ItemGrant.Effect(c, booster.ItemId) != EFFECT_ENCHANT_UP)))
 			{
 				c.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, new Packet().Byte(INVALID));
 				return;
@@ -1220,11 +1218,6 @@ namespace GameServer
 		//--------------------------------------------------------------------------------------
 		// Items
 
-		static int Effect(Connection c, Item item)
-		{
-			return Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_CATEGORY);
-		}
-
 		/// <summary>
 		/// A condition item raises the card's condition by its value (at least one step, at most
 		/// the best); a stamina item fills its stamina (by its value, else to the full: the card's
@@ -1238,7 +1231,7 @@ namespace GameServer
 			Account a = c.Account;
 			Card card = Find(a, type, cardUID);
 			Item item = a.FindItem(itemUID);
-			int effect = item == null ? 0 : Effect(c, item);
+			int effect = item == null ? 0 : ItemGrant.Effect(c, item.ItemId);
 			int value = item == null ? 0 : Tables.Int(c.Tables.Row("BItemTBL", item.ItemId), ItemGrant.COL_EFFECT_VALUE);
 			int full = card == null ? 0 : Tables.Int(CardRow(c, card.CardId), COL_CARD_STRENGTH);
 			Packet p = new Packet().Byte(type).Int32(cardUID).Int32(itemUID);
@@ -1268,7 +1261,7 @@ namespace GameServer
 			byte slot = r.Byte();
 			Account a = c.Account;
 			Item item = a.FindItem(uid);
-			bool uniform = item != null && ItemGrant.Category(c, item.ItemId) == EFFECT_UNIFORM_CATEGORY;
+			bool uniform = item != null && ItemGrant.Category(c, item.ItemId) == ItemGrant.CATEGORY_UNIFORM;
 			bool expired = item != null && item.Expire != DateTime.MinValue && item.Expire < DateTime.Now;
 			if (!uniform || equip != takeOn || equip > 1 || (equip == 1 ? expired : item.Equip == 0))
 			{
@@ -1279,7 +1272,7 @@ namespace GameServer
 			{
 				foreach (Item worn in a.Items)
 				{
-					if (worn != item && worn.Equip != 0 && worn.EquipSlot == slot && ItemGrant.Category(c, worn.ItemId) == EFFECT_UNIFORM_CATEGORY)
+					if (worn != item && worn.Equip != 0 && worn.EquipSlot == slot && ItemGrant.Category(c, worn.ItemId) == ItemGrant.CATEGORY_UNIFORM)
 					{
 						worn.Equip = 0;
 						worn.EquipSlot = 0;

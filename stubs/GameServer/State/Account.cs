@@ -40,7 +40,6 @@ namespace GameServer
 
 		public int PendingCharge;			// BCommonChargeTBL uid of the purchase begun
 		public string PendingTID;
-		public int MonthlyPurchase;
 		public byte FirstPurchase;
 		public readonly int[] TradePlayer = new int[4];
 		public byte ReTrade;
@@ -57,7 +56,7 @@ namespace GameServer
 		public readonly List<DailyMission> DailyMissions = new List<DailyMission>();
 		public DateTime DailyMissionDate;
 
-		// Match in progress per mode (0 league, 1 match day): its id and fast-mode flag.
+		// Match in progress per slot of the client's m_MatchInfo (1: the league's): its id and fast-mode flag.
 		public readonly int[] MatchUID = new int[2];
 		public readonly byte[] MatchFast = new byte[2];
 

@@ -6,8 +6,7 @@ namespace GameServer
 {
 	/// <summary>
 	/// The battle mode (played against other teams' line-ups): the season's record and ranking
-	/// score, the tickets, the match in hand, the match history and a season reward not yet shown;
-	/// and the home-run derby bests.
+	/// score, the tickets, the match in hand, the match history and a season reward not yet shown.
 	/// </summary>
 	internal class Battle
 	{
@@ -38,9 +37,6 @@ namespace GameServer
 
 		public readonly List<BattleRecord> History = new List<BattleRecord>();	// newest first
 		public int[] SeasonReward;			// E_BATTLE_REWARDSEASON not yet sent
-
-		public int HomerunScore;
-		public int HomerunCombo;
 	}
 
 	/// <summary>One match of the history, seen from the account that keeps it.</summary>

@@ -6,7 +6,6 @@ namespace GameServer
 	/// <summary>The league season in play and the last result the client reported for its match.</summary>
 	internal class League
 	{
-		public int LeagueID;
 		public byte Type;
 		public byte Level;
 		public byte Season;
@@ -19,11 +18,8 @@ namespace GameServer
 		public int OtherScore = -1;
 		public int PlayCount;		// hand-played parts of the match
 
-		public readonly List<int[]> MonthMvps = new List<int[]>();	// (month, card id, gp)
-
 		public void Reset()
 		{
-			LeagueID = 0;
 			Season = 0;
 			ClearResult();
 		}

@@ -8,7 +8,6 @@ namespace GameServer
 	{
 		public int UID;
 		public byte Type;
-		public string Message = string.Empty;
 		public int ItemId;
 		public int Count;
 		public DateTime Expire;
