@@ -185,7 +185,10 @@ public class MatchTests
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueMainSceneManager, 10f), GameHost.Screen());
 		GameHost.Run(1);
 		GameHost.Click("VSButton");
-		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is HDLSceneManager, 20f), GameHost.Screen());
+		// frame by frame: the match plays on from the frame its scene opens
+		for (int i = 0; i < 1200 && !(GlobalData.GetGameManager() is HDLSceneManager); i++)
+			PlayerHost.Step();
+		Assert.True(GlobalData.GetGameManager() is HDLSceneManager, GameHost.Screen());
 		sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
 		Assert.Equal(before, state());
 		Assert.True(GameHost.RunUntil(() => sim.m_Inning >= 5, 600f));
