@@ -13,6 +13,12 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		GameServer.Server server = StartServer();
+		// the game's Application.Quit ends this run: frames stop, the server stops, the process exits 0
+		PlayerHost.RegisterQuit(() =>
+		{
+			server.Stop();
+			Environment.Exit(0);
+		});
 		Scenes.Register();
 		Application.LoadLevel("LogoScene");
 		PlayerHost.Step();
@@ -103,6 +109,11 @@ public static class Program
 			Console.WriteLine("no active object " + name);
 			return false;
 		}
+		if (!Hit(go))
+		{
+			Console.WriteLine(name + ": its collider is disabled, the touch hits nothing");
+			return false;
+		}
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -138,9 +149,15 @@ public static class Program
 			UILabel label = all.OfType<UILabel>().FirstOrDefault();
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 				sb.AppendLine(path + ": " + label.text.Replace("\n", "\\n"));
-			if (all.Any(c => c is UIButtonColor || c is UIButtonMessage || c is UIImageButton || c is UIToggle))
+			if (Hit(go) && all.Any(c => c is UIButtonColor || c is UIButtonMessage || c is UIImageButton || c is UIToggle))
 				sb.AppendLine("[button] " + path);
 		}
 		return sb.ToString();
+	}
+
+	// NGUI's camera hits only enabled colliders: an object whose collider is disabled takes no touch.
+	static bool Hit(GameObject go)
+	{
+		return go.GetComponents<Collider>().All(c => c.enabled);
 	}
 }

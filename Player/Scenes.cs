@@ -36,8 +36,7 @@ public static class Scenes
 		PlayerHost.RegisterScene("LeagueHiddenSelectScene", LeagueHiddenSelectScene);
 		PlayerHost.RegisterScene("MailBoxScene", () => Manager<MailBoxSceneManager>("onRefreshMailList"));
 		PlayerHost.RegisterScene("BattleModeLobbyScene", () => Manager<BattleModeLobbySceneManager>());
-		PlayerHost.RegisterScene("BattleModeResultScene", () => Manager<BattleModeResultSceneManager>("OnClickTodayPitcherRecord",
-			"OnClickTodayBatterRecord"));
+		PlayerHost.RegisterScene("BattleModeResultScene", BattleModeResultScene);
 		PlayerHost.RegisterScene("BattleModeCountrySelectScene", () => Manager<BattleModeCountrySelectSceneManager>());
 		PlayerHost.RegisterScene("MatchDayLobby", MatchDayLobby);
 		PlayerHost.RegisterScene("PostSeasonTreeScene", () => Manager<PostSeasonTreeSceneManager>());
@@ -58,12 +57,26 @@ public static class Scenes
 			foreach (string handler in new string[] { "OnMissionButton", "OnAchievementButton", "OnHallOfFameButton", "OnCloseBtn" })
 				Sends(prefab, handler.Substring(2), handler);
 		});
-		// The options' credits: their CreditTable scrolls inside a clipped, draggable panel (UITableAutoScroll).
+		// The options' credits and game introduction: their table scrolls inside a clipped, draggable panel
+		// (UITableAutoScroll); their Exit sent OnExit. The support popup's buttons sent theirs to GameInfoPopUp.
 		PlayerHost.RegisterPrefab("UI/Option/Credit", prefab =>
 		{
 			GameObject panel = prefab.transform.FindChild("CreditPanel/CreditTable").parent.gameObject;
 			panel.GetComponent<UIPanel>();
 			panel.GetComponent<UIDraggablePanel>();
+			Sends(prefab, "Exit", "OnExit");
+		});
+		PlayerHost.RegisterPrefab("UI/Option/Introduce", prefab =>
+		{
+			GameObject panel = prefab.transform.FindChild("IntroducePanel/IntroduceTable").parent.gameObject;
+			panel.GetComponent<UIPanel>();
+			panel.GetComponent<UIDraggablePanel>();
+			Sends(prefab, "Exit", "OnExit");
+		});
+		PlayerHost.RegisterPrefab("UI/Option/GameInfoPopUp", prefab =>
+		{
+			foreach (string handler in new string[] { "OnClose", "OnCsCodeCopy", "OnPrivacyPolicy", "OnGameQuestion" })
+				Sends(prefab, handler.Substring(2), handler);
 		});
 		// The main menu's attendance popup closes on a touch (src names no button of it).
 		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/DayCheckPopup", prefab =>
@@ -337,7 +350,12 @@ public static class Scenes
 		// the cloud save's buttons, whose labels the UI sets
 		Button("DataUploadBtn", gm, "OnClicked_UploadData");
 		Button("DataDownloadBtn", gm, "OnClicked_DownloadData");
+		// The language popup LocalGroup holds the languages and its cancel; LocalBtn's toggle shows it while
+		// checked. The UI finds its parts as it starts and unchecks the toggle, whose start then hides it.
+		GameObject local = GameObject.Find("LocalGroup");
+		Children(local, "EngBtn", "KorBtn", "chiBtn", "JPBtn", "EspBtn", "LocalCancelBtn");
 		gm.AddComponent<GameOptionSceneManager>();
+		GameObject.Find("LocalBtn").AddComponent<UIToggledObjects>().activate.Add(local);
 	}
 
 	// The tabs Menu1..Menu4 (today, basic, challenge, season goal) sent their handlers to the manager.
@@ -385,16 +403,18 @@ public static class Scenes
 		Manager<MatchDaySceneManager>();
 	}
 
-	// The top bar (GlobalUI, its script GlobalUIManager on StaticUI Root): the charge buttons of the bar and the
-	// payment popup's close sent their handlers to it. The random box's three boxes and its close sent theirs
-	// to RandomBoxPopUp; the one-time offer's buy and close theirs to OneTimePopUP.
+	// The top bar (GlobalUI, its script GlobalUIManager on StaticUI Root): the charge buttons of the bar, its back
+	// and progress buttons (named after their handlers) and the payment popup's close sent their handlers to it.
+	// The random box's three boxes and its close sent theirs to RandomBoxPopUp; the one-time offer's buy and
+	// close theirs to OneTimePopUP.
 	static void ShopPrefabs()
 	{
 		PlayerHost.RegisterPrefab("UI/MLB/GlobalUI/GlobalUI", prefab =>
 		{
 			GameObject root = prefab.transform.Find("StaticUI Root").gameObject;
 			foreach (string[] button in new string[][] { new string[] { "TopBarGroup/ChargeStarBtn", "OnChargeCash" },
-				new string[] { "TopBarGroup/ChargeGoldBtn", "OnChargeGold" }, new string[] { "PaymentGroup/CloseButton2", "OnCloseButton" } })
+				new string[] { "TopBarGroup/ChargeGoldBtn", "OnChargeGold" }, new string[] { "TopBarGroup/BackButton", "onBackButton" },
+				new string[] { "TopBarGroup/ProgressButton", "onProgressButton" }, new string[] { "PaymentGroup/CloseButton2", "OnCloseButton" } })
 			{
 				UIButtonMessage message = root.transform.Find(button[0]).GetComponent<UIButtonMessage>();
 				message.target = root;
@@ -441,10 +461,61 @@ public static class Scenes
 		PlayerHost.RegisterPrefab("UI/Matchday/MatchDayRewardPopup", prefab => Sends(prefab, "RP_Frame/Close", "OnClose"));
 	}
 
+	// The result's pages: the summary GameResultMainGroup (the score; the points InningRecordGroup and the line
+	// score InningScoreGroup, swapped by its tabs GameRecord and GameScore; PlayerStatus) and, in its place, the
+	// players' records PlayerRecordGroup (the pitchers' and the batters' lists, swapped by its toggles; its Exit
+	// back to the summary). The tabs and Ok sent their handlers to ResultPanel's script, the records' buttons
+	// theirs to PlayerRecordUI.
 	static void MatchDayResult()
 	{
-		Held<MatchDayresultSceneUI>("ResultPanel", "OnOk", "OnGameRecord", "OnGameScore", "OnPlayerStatus");
+		GameObject main = GameObject.Find("GameResultMainGroup");
+		Children(main, "HomeTeamScore", "AwayTeamScore", "HomeTeamLogo", "AwayTeamLogo", "GameResult",
+			"InningRecordGroup/InningRecordGroup_Name", "InningRecordGroup/resultpoint", "InningRecordGroup/Completepoint");
+		for (int i = 0; i < 10; i++)
+			Children(main, "InningRecordGroup/Info" + i);
+		InningScore(main);
+		GameObject record = PlayerRecord();
+		Button("PlayerRecordGroup/TogglePitcher", record, "OnTogglePither");
+		Button("PlayerRecordGroup/ToggleBatter", record, "OnToggleBatter");
+		Button("PlayerRecordGroup/Exit", record, "OnExit");
+		GameObject panel = new GameObject("ResultPanel");
+		Buttons(panel, "OnOk");
+		foreach (string handler in new string[] { "OnGameRecord", "OnGameScore", "OnPlayerStatus" })
+			Button("GameResultMainGroup/" + handler.Substring(2), panel, handler);
+		panel.AddComponent<MatchDayresultSceneUI>();
 		Manager<MatchDayResultSceneManager>();
+	}
+
+	// The battle's result: the summary GameResultMainGroup (the score, the line score) and the players' records
+	// PlayerRecordGroup, whose toggles TogglePitcher and ToggleBatter sent OnClickTodayPitcherRecord and
+	// OnClickTodayBatterRecord to the manager, which shows the list of the checked one.
+	static void BattleModeResultScene()
+	{
+		GameObject main = GameObject.Find("GameResultMainGroup");
+		Children(main, "HomeTeamScore", "AwayTeamScore");
+		InningScore(main);
+		PlayerRecord();
+		GameObject gm = new GameObject("GameManager");
+		Toggle("PlayerRecordGroup/TogglePitcher", gm, "OnClickTodayPitcherRecord");
+		Toggle("PlayerRecordGroup/ToggleBatter", gm, "OnClickTodayBatterRecord");
+		gm.AddComponent<BattleModeResultSceneManager>();
+	}
+
+	// The line score's parts (InningScoreUI) in the summary.
+	static void InningScore(GameObject main)
+	{
+		foreach (string part in new string[] { "InningScorePanel/Grid", "Name", "Run", "Hit", "Ball", "WinningPitcherName",
+			"LosingPitcherName", "SavePitcherName" })
+			Children(main, "InningScoreGroup/" + part);
+	}
+
+	// The players' records: the pitchers' and the batters' lists, and the toggles that choose one (a radio group).
+	static GameObject PlayerRecord()
+	{
+		GameObject record = GameObject.Find("PlayerRecordGroup");
+		Children(record, "PitcherListGroup/PitcherListPanel/Grid", "BatterListGroup/BatterListPanel/Grid");
+		Group(record, 1, "TogglePitcher", "ToggleBatter");
+		return record;
 	}
 
 	// The match: the manager asks its own object for DayLightManager and StadiumBGManager.

@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// The network component of the NetManager object. It wraps GameNetworkManager, which sends the
 /// hello itself, writes requests through Write, reads the reply in hand through Read, and hands each
-/// reply to the current scene and to the managers that read replies of their own.
+/// reply to the current scene and to the managers that read replies of their own (the daily missions
+/// and the one-time offers' list end with their managers).
 /// </summary>
 public class s_NetManager : MonoBehaviour, INetworkExtend
 {
@@ -200,9 +201,12 @@ public class s_NetManager : MonoBehaviour, INetworkExtend
 		case PROTOCAL_TYPE.A_MISSION_OKCANCEL:
 		case PROTOCAL_TYPE.A_MISSION_COMPLETE:
 		case PROTOCAL_TYPE.A_MISSION_OBTAIN:
-		case PROTOCAL_TYPE.A_MISSION_DAILY:
 			LEVEL_MANAGER.m_MissionManager.OnReceivePacket(pType);
 			break;
+
+		case PROTOCAL_TYPE.A_MISSION_DAILY:
+			LEVEL_MANAGER.m_MissionManager.OnReceivePacket(pType);
+			return;
 
 		case PROTOCAL_TYPE.A_TEAMITEM_USECARD:
 			LEVEL_MANAGER.m_MyTeamPlayerCardManager._OnRecvPacket(pType);
@@ -219,6 +223,9 @@ public class s_NetManager : MonoBehaviour, INetworkExtend
 			break;
 
 		case PROTOCAL_TYPE.A_ONETIME_SALES_LIST:
+			Singlton<OneTimePopUpManager>.I.OnReceiveServerMessage(pType);
+			return;
+
 		case PROTOCAL_TYPE.A_ONETIME_SALES_BUY:
 			Singlton<OneTimePopUpManager>.I.OnReceiveServerMessage(pType);
 			break;

@@ -1,6 +1,7 @@
 // Stands in for NGUI's UIToggle (with the fork's onChecked, Text, isEnabled, DefaultClickSound and
-// Refresh): a click flips it (in a group: checks it and unchecks the others), and a change to checked
-// calls onChecked. The value set before Start is applied (and reported) at Start, as in NGUI.
+// Refresh): a click flips it (in a group: checks it and unchecks the others), a change runs onChange
+// (with current set to it), and a change to checked calls onChecked. The value set before Start is
+// applied (and reported) at Start, as in NGUI.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -13,6 +14,11 @@ public class UIToggle : MonoBehaviour
 	public static List<UIToggle> list = new List<UIToggle>();
 
 	/// <summary>
+	/// The toggle whose onChange is running.
+	/// </summary>
+	public static UIToggle current;
+
+	/// <summary>
 	/// Toggles of the same non-zero group work as radio buttons.
 	/// </summary>
 	public int group = 0;
@@ -22,6 +28,8 @@ public class UIToggle : MonoBehaviour
 	/// Fork: called with the group when the toggle becomes checked.
 	/// </summary>
 	public IntDelegate onChecked;
+
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	bool mIsActive = true;
 	bool mStarted = false;
@@ -148,6 +156,10 @@ public class UIToggle : MonoBehaviour
 		}
 
 		mIsActive = state;
+		UIToggle previous = current;
+		current = this;
+		EventDelegate.Execute(onChange);
+		current = previous;
 		if (state && onChecked != null)
 			onChecked(group);
 	}

@@ -30,6 +30,13 @@ namespace UnityEngine
 			return go;
 		}
 
+		// What Application.Quit does after the behaviours' OnApplicationQuit (the start ends its run; unset,
+		// as in the tests, the player plays on as Unity's editor does). Kept across Reset.
+		public static void RegisterQuit(Action quit)
+		{
+			Application.s_HostQuit = quit;
+		}
+
 		// One frame: time; pending Start; Update; coroutines; Invoke timers; LateUpdate; FixedUpdate;
 		// animations; end-of-frame Destroy; level loads.
 		public static void Step()

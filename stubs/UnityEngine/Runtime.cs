@@ -1,6 +1,6 @@
 // Stands in for Unity's runtime services: Application (editor play mode, levels through the scene builders,
-// persistentDataPath from GAME_DATA_DIR), Time (game time: fixed 1/60 s frames), Debug (to standard error),
-// Screen, Input (no touches, no keys), SystemInfo, QualitySettings and their enums.
+// persistentDataPath from GAME_DATA_DIR, Quit as the host decides), Time (game time: fixed 1/60 s frames),
+// Debug (to standard error), Screen, Input (no touches, no keys), SystemInfo, QualitySettings and their enums.
 using System;
 using System.IO;
 
@@ -25,6 +25,7 @@ namespace UnityEngine
 	public sealed class Application
 	{
 		internal static bool s_Quit;
+		internal static Action s_HostQuit;
 		internal static string s_PersistentDataPath;
 
 		// The stand-in plays the project's own assets from Resources/ as the Editor's play mode does.
@@ -60,6 +61,9 @@ namespace UnityEngine
 			if (s_Quit) return;
 			s_Quit = true;
 			Engine.Quit();
+			// then the player ends as its host decides (unset, it plays on, as Unity's editor does)
+			if (s_HostQuit != null)
+				s_HostQuit();
 		}
 	}
 

@@ -29,7 +29,10 @@ public class BattleTests
 		GameHost.Click("EventPopUpGroup/InFrame/OkCancel_Cancel");
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeCountrySelectSceneManager, 10f), GameHost.Screen());
 		GameHost.Run(1f);
-		foreach (string button in new string[] { "RightBtn", "Btn_NA", "RightBtn", "NA_DragablePanel/grid/Item1/Btn_1", "RightBtn" })
+		GameHost.Click("RightBtn");
+		// the continents' page disables RightBtn until one is chosen: a touch then hits nothing
+		Assert.False(Program.Click("RightBtn"));
+		foreach (string button in new string[] { "Btn_NA", "RightBtn", "NA_DragablePanel/grid/Item1/Btn_1", "RightBtn" })
 			GameHost.Click(button);
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeLobbySceneManager && !GameUI.s_IsActive_LoadingUI
 			&& !string.IsNullOrEmpty(Label("5SCORE_Value")) && Count("RankingList_Grid/BattleModeRank_Elem(Clone)") > 0, 30f), GameHost.Screen());
@@ -91,6 +94,15 @@ public class BattleTests
 		int change = 16 * Math.Sign(mine - theirs);
 		Assert.Equal(change + "", Label("Line1/Value1"));
 		Assert.Equal(change + "", Label("Line5/Value1"));
+		// the players' records: the toggles show the pitchers' or the batters' list
+		GameHost.Click("PlayerRecordButton");
+		GameHost.Click("TogglePitcher");
+		Assert.Equal("IP", Label("PitcherListGroup/PlayerRecordTitle_Record1"));
+		Assert.Null(Program.FindActive("BatterListGroup"));
+		GameHost.Click("ToggleBatter");
+		Assert.Equal("AB", Label("BatterListGroup/PlayerRecordTitle_Record1"));
+		Assert.Null(Program.FindActive("PitcherListGroup"));
+		GameHost.Click("GoMainBtn");
 
 		// the lobby shows the new score and record; the opponent moved the other way
 		BackToLobby((1000 + change).ToString());
@@ -99,6 +111,12 @@ public class BattleTests
 		Assert.True(GameHost.RunUntil(() => PlayerHost.AllObjects.Any(go => go != null && go.activeInHierarchy && go.name == "BattleModeRank_Elem(Clone)"
 			&& go.transform.FindChild("Name").GetComponent<UILabel>().text == opponent
 			&& go.transform.FindChild("Score").GetComponent<UILabel>().text == (1000 - change).ToString()), 10f), GameHost.Screen());
+		// the top bar's back closes the lobby's popup, then leaves for the menu
+		GameHost.Click("ItemDetailBtn");
+		GameHost.Click("BackButton");
+		Assert.Null(Program.FindActive("RewardInfoPopup"));
+		GameHost.Click("BackButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
 		GameHost.Stop();
 	}
 

@@ -8,11 +8,23 @@ using Xunit;
 public class LoginTests
 {
 	// A new user through the login chain (device search, team creation, base info, play info) to the
-	// main menu; then a second start that logs in with the saved certificate.
+	// main menu, each reply read by the code it is for; then a second start that logs in with the saved
+	// certificate.
 	[Fact]
 	public void NewUserCreatesTeamThenLogsInWithCertificate()
 	{
-		GameHost.ToMainMenu("Tigers");
+		StringWriter log = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(log);
+		try
+		{
+			GameHost.ToMainMenu("Tigers");
+		}
+		finally
+		{
+			Console.SetError(stderr);
+		}
+		Assert.DoesNotContain("Unknown", log.ToString());
 		Assert.Equal(3, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);	// River City, mid-carousel
 		string screen = GameHost.Screen();
 		Assert.Contains("TopBarGroup(TL)/TeamName: Tigers", screen);
@@ -53,7 +65,8 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
-	// A server that takes the connection and never answers: after 20 s the logo says so.
+	// A server that takes the connection and never answers: after 20 s the logo says so, and its OK quits
+	// the game, as the host decides (the start ends its run; here the world plays on).
 	[Fact]
 	public void SilentServerTimesOut()
 	{
@@ -67,6 +80,11 @@ public class LoginTests
 		GameHost.Run(10f);
 		Assert.Contains(timeout, GameHost.Screen());
 		Assert.Equal("LogoScene", PlayerHost.LoadedLevel);
+		int quits = 0;
+		PlayerHost.RegisterQuit(() => quits++);
+		GameHost.Click("Ok_OK2");
+		PlayerHost.RegisterQuit(null);
+		Assert.Equal(1, quits);
 		silent.Stop();
 		GameHost.Stop();
 	}

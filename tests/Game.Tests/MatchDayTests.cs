@@ -89,6 +89,9 @@ public class MatchDayTests
 		GameHost.Click("Ok");
 		Assert.True(GameHost.RunUntil(() => Label("MatchDayMyRankListItem/Point") == points.ToString(), 120f), GameHost.Screen());
 		Assert.Equal("Rematch", Label("Anchor/PlayBallBtn/Label"));
+		// the top bar's back leaves for the menu
+		GameHost.Click("BackButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
 		GameHost.Stop();
 	}
 
@@ -122,6 +125,19 @@ public class MatchDayTests
 		GlobalData.GetLevelManager().PushScene(GameScene.MatchDay_ResultScene, true);
 		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "MatchDayResult" && !string.IsNullOrEmpty(Label("Completepoint/Point"))
 			&& !GameUI.s_IsActive_LoadingUI, 60f), GameHost.Screen());
+		Assert.Equal(points + " POINT", Label("Completepoint/Point"));
+		// the tabs show one page at a time: the line score, the players' records (pitchers, then batters)
+		GameHost.Click("GameScore");
+		Assert.Null(Program.FindActive("Completepoint/Point"));
+		Assert.Equal("4", Label(MD.bAway ? "Run/Away" : "Run/Home"));
+		GameHost.Click("PlayerStatus");
+		Assert.Null(Program.FindActive("HomeTeamScore"));
+		Assert.Equal("IP", Label("PitcherListGroup/PlayerRecordTitle_Record1"));
+		Assert.Null(Program.FindActive("BatterListGroup"));
+		GameHost.Click("ToggleBatter");
+		Assert.Null(Program.FindActive("PitcherListGroup"));
+		Assert.Equal("AB", Label("BatterListGroup/PlayerRecordTitle_Record1"));
+		GameHost.Click("PlayerRecordGroup/Exit");
 		Assert.Equal(points + " POINT", Label("Completepoint/Point"));
 		GameHost.Click("Ok");
 		Assert.True(GameHost.RunUntil(() => Label("MatchDayMyRankListItem/Point") == points.ToString(), 120f), GameHost.Screen());

@@ -33,6 +33,13 @@ public class OptionTests
 		float top = credits.localPosition.y;
 		GameHost.Run(2f);
 		Assert.True(credits.localPosition.y > top, "the credits do not roll");
+		// the credits, the introduction and the support popup close
+		GameHost.Click("Credit(Clone)/Exit");
+		GameHost.Click("GameInfoBtn");
+		GameHost.Click("Introduce(Clone)/Exit");
+		GameHost.Click("GameQuestionBtn");
+		GameHost.Click("GameInfoPopUp(Clone)/Close");
+		Assert.Null(Program.FindActive("CreditPanel") ?? Program.FindActive("IntroducePanel") ?? Program.FindActive("GameInfoPopUp(Clone)"));
 		GameHost.Click("LeftBtn");	// closes the language list
 		GameHost.Click("LeftBtn");	// leaves, saving GameConfigData.bin
 		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
@@ -82,6 +89,9 @@ public class OptionTests
 		Assert.Contains("FtpManager::UploadContent() Failed : ftp://127.0.0.1:8228/Report/", log.ToString());
 		Assert.False(File.Exists(report));
 		Assert.Equal("The report was sent.", PopupText());
+		GameHost.Click("Ok_OK2");
+		GameHost.Click("LeftBtn");	// the language list starts closed: one press leaves
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
 		GameHost.Stop();
 	}
 
