@@ -13,6 +13,8 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		GameServer.Server server = StartServer();
+		GameServer.S3Server store = new GameServer.S3Server(new Uri(amazon.AWS_S3_URL).Port);
+		store.Start();
 		Scenes.Register();
 		Application.LoadLevel("LogoScene");
 		PlayerHost.Step();
@@ -28,6 +30,7 @@ public static class Program
 		}
 		if (server != null)
 			server.Stop();
+		store.Stop();
 		return 0;
 	}
 

@@ -150,7 +150,8 @@ class AmazonManager : Singlton<AmazonManager>
 public class amazon
 {
     private static readonly string BUCKET = "savedata-bucket";
-    private static readonly string AWS_S3_URL = "https://" + BUCKET + ".s3.example:443/";
+    // The save store: the S3 stand-in on this machine (see README), addressed by path (host/bucket/key).
+    public static string AWS_S3_URL = "http://127.0.0.1:45301/" + BUCKET + "/";
     public static readonly string AWS_ACCESS_KEY_ID = "YOUR_AWS_ACCESS_KEY_ID";
     public static readonly string AWS_SECRET_ACCESS_KEY = "YOUR_AWS_SECRET_ACCESS_KEY";
 

@@ -55,6 +55,14 @@ namespace GameServer
 		public bool PurchasesPaid { get; set; }
 
 		/// <summary>
+		/// How far the server's clock runs ahead of this machine's (the match day's days go by it): only
+		/// a test's own call moves it, e.g. to the next day.
+		/// </summary>
+		public TimeSpan ClockAhead { get; set; }
+
+		internal DateTime Now { get { return DateTime.Now + ClockAhead; } }
+
+		/// <summary>
 		/// The file that keeps the accounts from one start to the next (null: in memory only). By default
 		/// GameServer.json in the game's save folder (GAME_DATA_DIR, else ./GameData), so that a new save
 		/// folder is a new world.

@@ -1,8 +1,8 @@
 // Stands in for UnityToApp, the game's native Android/iOS bridge: device facts, the install's UUID,
 // the publisher's live sign-in, ad banners, local push, billing and the analytics events that
 // FlurryAgent, FacebookAgent and MobileAppTrackerAgent hand to it. On this machine: the Android (AOS)
-// build flavour, no phone, no signed-in live account, no banner, offerwall, local push, vibrator or clipboard,
-// trackers that do nothing, and a store where every purchase answers unpaid.
+// build flavour, no phone, a live sign-in that the user completes at once, no banner, offerwall, local push,
+// vibrator or clipboard, trackers that do nothing, and a store where every purchase answers unpaid.
 using System;
 using System.Globalization;
 using System.IO;
@@ -26,8 +26,10 @@ public static class UnityToApp
 
 	const string VersionName = "1.0.0";
 	const string UUIDFile = "UnityToApp_UUID.txt";
+	const string LiveIDFile = "UnityToApp_LiveID.txt";
+	const string AcceptC2dmFile = "UnityToApp_Push.txt";
 
-	static bool s_AcceptC2dm = true;
+	static GameObject s_Listener;
 
 	public static int getVersion() { return (int)AppVersion.AV_AOS; }
 	public static string getVersionName() { return VersionName; }
@@ -68,21 +70,57 @@ public static class UnityToApp
 	public static bool IsCheetVersion() { return false; }
 	public static bool getOfferwallEnabled() { return false; }
 
-	// The live sign-in service: no account is signed in, and a login request gets no answer.
-	public static string getRalratiaLiveID() { return string.Empty; }
-	public static int isRalratiaLiveLogined() { return 0; }
-	public static void requestRalratiaLiveLogin() { }
+	/// <summary>
+	/// The live account signed in on this install (empty before the first sign-in): kept in the data folder,
+	/// as the install's id is, so that it stays signed in across runs.
+	/// </summary>
+	public static string getRalratiaLiveID()
+	{
+		string path = Path.Combine(Application.persistentDataPath, LiveIDFile);
+		return File.Exists(path) ? File.ReadAllText(path).Trim() : string.Empty;
+	}
+
+	public static int isRalratiaLiveLogined() { return getRalratiaLiveID().Length > 0 ? 1 : 0; }
+
+	/// <summary>
+	/// The native sign-in dialog, which the user completes: signs in with this install's live account
+	/// (made on the first sign-in) and answers the listener with the event that ends a login.
+	/// </summary>
+	public static void requestRalratiaLiveLogin()
+	{
+		if (isRalratiaLiveLogined() == 0)
+		{
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, LiveIDFile), "live" + Guid.NewGuid().ToString("N").Substring(0, 12));
+		}
+		if (s_Listener != null)
+			s_Listener.SendMessage("RalratiaLiveOnEvent", "LIVE_PHONEBOOK_PROCESS_END", SendMessageOptions.DontRequireReceiver);
+	}
+
+	// The live account's own screen, its gift wall and its floating button: nothing is shown.
 	public static void requestRalratiaLiveOpen(GameObject listener) { }
 	public static void requestRalratiaGift() { }
 	public static void showRalratiaLiveButton(bool show) { }
 
 	/// <summary>
-	/// The object that native answers are sent to: none come here but the purchase's, which names its own.
+	/// The object that native answers are sent to (the live sign-in's; the purchase names its own).
 	/// </summary>
-	public static void setUnityListerner(GameObject listener) { }
+	public static void setUnityListerner(GameObject listener) { s_Listener = listener; }
 
-	public static bool isUserAcceptC2dm() { return s_AcceptC2dm; }
-	public static void setUserAcceptC2dm(bool accept) { s_AcceptC2dm = accept; }
+	/// <summary>
+	/// The user's push setting, which the native side keeps: in the data folder here, true until set.
+	/// </summary>
+	public static bool isUserAcceptC2dm()
+	{
+		string path = Path.Combine(Application.persistentDataPath, AcceptC2dmFile);
+		return !File.Exists(path) || bool.Parse(File.ReadAllText(path).Trim());
+	}
+
+	public static void setUserAcceptC2dm(bool accept)
+	{
+		Directory.CreateDirectory(Application.persistentDataPath);
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, AcceptC2dmFile), accept.ToString());
+	}
 
 	public static void setLocalPushNotification(int id, string title, string tag, string message, string sound, int seconds) { }
 	public static void cancelLocalPushNotification(int id) { }

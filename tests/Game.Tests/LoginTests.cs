@@ -30,6 +30,29 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
+	// The menu's sign-in signs in to a live account and links the account to it on the server; the next
+	// start logs in through the live account, to the same team.
+	[Fact]
+	public void MenuSignInLinksTheAccountAndTheNextStartLogsInThroughIt()
+	{
+		GameHost.ToMainMenu("Livers");
+		GameDataStorage storage = GlobalData.GetLevelManager().m_GameDataStorage;
+		GameHost.Click("RalratiaLiverButton");
+		string liveId = UnityToApp.getRalratiaLiveID();
+		Assert.True(GameHost.AwaitServer(() => storage.m_RalratiaID == liveId && !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		Assert.Equal(liveId, storage.m_Ceritification.m_LoginName);
+
+		GameHost.Restart();
+		Assert.True(GameHost.AwaitServer(() => PlayerHost.LoadedLevel == "PreLoadingScene"), GameHost.Screen());
+		GameHost.Run(1.5f);
+		GameHost.Click("GameStart");
+		Assert.True(GameHost.AwaitServer(() => GlobalData.GetGameManager() is SinglePlayMenuSceneManager), GameHost.Screen());
+		storage = GlobalData.GetLevelManager().m_GameDataStorage;
+		Assert.Equal(liveId, storage.m_Ceritification.m_LoginName);
+		Assert.Equal("Livers", storage.m_MyTeamData.m_teamName);
+		GameHost.Stop();
+	}
+
 	// An empty name and a name another team has are refused with the game's message, and Next stays hidden.
 	[Fact]
 	public void RefusedNamesStayOnTeamCreation()

@@ -92,13 +92,10 @@ public class MatchDayTests
 		GameHost.Stop();
 	}
 
-	// A given record in place of the match: the result screen's points are those of the record and
-	// result tables, and the server keeps them. The next game is a rematch that asks first: Exit takes
-	// nothing, Ok with a team buff takes its stars and starts the game.
-	[Fact]
-	public void ResultPointsComeFromTheTablesAndARematchCosts()
+	// A given record in place of the lobby's game, to its result screen and back to the lobby, which
+	// shows its points; those of the record and result tables.
+	static void PlayAGivenRecord()
 	{
-		ToLobby();
 		GameHost.Click("PlayBallBtn");
 		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "LoadingScene", 60f), GameHost.Screen());
 		AISimulationManager sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager;
@@ -125,6 +122,16 @@ public class MatchDayTests
 		Assert.Equal(points + " POINT", Label("Completepoint/Point"));
 		GameHost.Click("Ok");
 		Assert.True(GameHost.RunUntil(() => Label("MatchDayMyRankListItem/Point") == points.ToString(), 120f), GameHost.Screen());
+	}
+
+	// A given record in place of the match: the result screen's points are those of the record and
+	// result tables, and the server keeps them. The next game is a rematch that asks first: Exit takes
+	// nothing, Ok with a team buff takes its stars and starts the game.
+	[Fact]
+	public void ResultPointsComeFromTheTablesAndARematchCosts()
+	{
+		ToLobby();
+		PlayAGivenRecord();
 
 		int stars = Money.m_nCash, gold = Money.m_nPoint;
 		GameHost.Click("PlayBallBtn");
@@ -142,6 +149,50 @@ public class MatchDayTests
 		GameHost.Click("Frame/Ok");
 		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "LoadingScene", 60f), GameHost.Screen());
 		Assert.Equal(new[] { stars - cost, gold }, new[] { Money.m_nCash, Money.m_nPoint });
+		GameHost.Stop();
+	}
+
+	// The device's back key (the lobby has no back button), to the menu.
+	static void BackToMenu()
+	{
+		GlobalUIManager.Instance.BackButton_Public(true);
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+		GameHost.Run(1.5f);
+	}
+
+	// The lobby again, from the menu, until the server's info is on screen.
+	static void BackToLobby()
+	{
+		BackToMenu();
+		GameHost.Click("MatchDayButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<MatchDaySceneManager>() != null && Label("GameEndTime") != null
+			&& !GameUI.s_IsActive_LoadingUI, 120f), GameHost.Screen());
+	}
+
+	// The day's top team, on its next visit the day after (the server's clock moved on): the lobby shows
+	// the reward of rank 1 (BMatchDay_RewardTBL) once, and its mailbox holds it.
+	[Fact]
+	public void TheDaysTopTeamGetsItsRankRewardTheDayAfter()
+	{
+		ToLobby();
+		PlayAGivenRecord();
+		GameHost.Server.ClockAhead = TimeSpan.FromDays(1);
+		BackToLobby();
+		MatchDay_RewardInfo first = MatchDay_RewardTBL.GetRewardInfo(1);
+		Assert.Equal(1, first.minrank);
+		Assert.Equal(BCommonStringTBL.GetStringG(BItemTBL.GetItem((uint)first.itemindex[0]).ItemNameIndex) + " x" + first.Itemnum[0],
+			Label("RP_Frame/RewardName"));
+		Assert.Equal("0", Label("MatchDayMyRankListItem/Point"));
+		GameHost.Click("RP_Frame/Close");
+		BackToLobby();
+		Assert.Null(Label("RP_Frame/RewardName"));
+
+		BackToMenu();
+		GameHost.Click("MailButton");
+		Assert.True(GameHost.RunUntil(() => GameHost.Screen().Contains("CurNum: 7"), 60f), GameHost.Screen());	// the new user's 5, then these
+		string mails = GameHost.Screen();
+		Assert.Contains("AttachItemName: " + first.Itemnum[0] + " Stars", mails);
+		Assert.Contains("AttachItemName: " + first.Itemnum[1] + " Gold", mails);
 		GameHost.Stop();
 	}
 }

@@ -15,9 +15,11 @@ public class OptionTests
 
 	static string PopupText()
 	{
-		GameObject desc = Program.FindActive("OkCancel_Desc") ?? Program.FindActive("Ok_Desc2");
+		GameObject desc = Program.FindActive("OkCancel_Desc") ?? Program.FindActive("Ok_Desc2") ?? Program.FindActive("Ok_Desc");
 		return desc != null ? desc.GetComponent<UILabel>().text : GameHost.Screen();
 	}
+
+	static bool PushToggle { get { return Program.FindActive("PushAlarmToggleBtn").GetComponent<UIToggle>().value; } }
 
 	[Fact]
 	public void SoundAndLanguageChosenInOptionsAreReadBackAtTheNextStart()
@@ -25,6 +27,8 @@ public class OptionTests
 		GameHost.ToMainMenu("Settings");
 		ToOptions();
 		GameHost.Click("BGMToggleBtn");
+		Assert.True(PushToggle);
+		GameHost.Click("PushAlarmToggleBtn");
 		GameHost.Click("LocalBtn");
 		GameHost.Click("EspBtn");
 		GameHost.Click("GameCreditBtn");
@@ -45,6 +49,12 @@ public class OptionTests
 		Assert.Equal((int)LANGUAGE.ESP, config.m_Lang);
 		Assert.True(config.m_bTutorialRecord[0]);	// the basic tutorial, seen on the first visit to the menu
 		Assert.True(BGMManager.GetBgmSource(BGMManager.GetCurrentTrack()).mute);
+		// the push setting, which the options read back from the device's
+		GameHost.Run(1.5f);
+		GameHost.Click("GameStart");
+		Assert.True(GameHost.AwaitServer(() => GlobalData.GetGameManager() is SinglePlayMenuSceneManager), GameHost.Screen());
+		ToOptions();
+		Assert.False(PushToggle);
 		GameHost.Stop();
 	}
 
@@ -82,6 +92,55 @@ public class OptionTests
 		Assert.Contains("FtpManager::UploadContent() Failed : ftp://127.0.0.1:8228/Report/", log.ToString());
 		Assert.False(File.Exists(report));
 		Assert.Equal("The report was sent.", PopupText());
+		GameHost.Stop();
+	}
+
+	// Signed in: the upload puts the save on the S3 stand-in (and the game starts again from the logo); a
+	// season reset made after it is undone by the download; a download with nothing stored says so.
+	[Fact]
+	public void TheCloudSaveUndoesALaterChangeAndSaysWhenNothingIsStored()
+	{
+		GameServer.S3Server store = new GameServer.S3Server(0) { Folder = Path.Combine(Path.GetTempPath(), "gametest-s3-" + System.Guid.NewGuid().ToString("N")) };
+		store.Start();
+		GameHost.ToLeagueMain("Clouds");
+		amazon.AWS_S3_URL = "http://127.0.0.1:" + store.Port + "/savedata-bucket/";
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+		GameHost.Click("RalratiaLiverButton");
+		Assert.True(GameHost.AwaitServer(() => !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		ToOptions();
+		GameHost.Click("DataUploadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("The save was uploaded. The game will close.", PopupText());
+		string stored = Path.Combine(store.Folder, "savedata-bucket", "$4836" + Game.m_GameDataStorage.m_PersonalInfo.m_nGameIndex + "123");
+		Assert.True(File.Exists(stored));
+		GameHost.Click("Ok_OK");
+		Assert.True(GameHost.AwaitServer(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null && !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		GameHost.Run(1.5f);
+
+		ToOptions();
+		GameHost.Click("SeasonResetBtn");
+		GameHost.Click("OkCancel_OK");
+		Assert.True(GameHost.RunUntil(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null, 10f), GameHost.Screen());
+		Assert.False(Game.m_GameDataStorage.m_LeagueData.m_OnLeague);
+		ToOptions();
+		GameHost.Click("DataDownloadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("The save was downloaded. The game will restart.", PopupText());
+		Assert.False(File.Exists(stored));
+		GameHost.Click("Ok_OK");
+		Assert.True(GameHost.AwaitServer(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null && !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		GameHost.Run(1.5f);
+		Assert.True(Game.m_GameDataStorage.m_LeagueData.m_OnLeague);
+
+		ToOptions();
+		GameHost.Click("DataDownloadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("No cloud save was found.", PopupText());
+		store.Stop();
 		GameHost.Stop();
 	}
 

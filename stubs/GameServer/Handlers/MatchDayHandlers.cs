@@ -7,7 +7,9 @@ namespace GameServer
 	/// <summary>
 	/// Match day (MatchDaySceneManager, MatchDayResultSceneManager, HDLSceneManager): today's
 	/// opponent, the player's record of the day, the ranking of all teams by today's match-day
-	/// points, another team's line-up, and the paid start and entrance.
+	/// points, another team's line-up, and the paid start and entrance. When a day is over, each team
+	/// that played it gets the reward of its rank that day (BMatchDay_RewardTBL) by mail, and its
+	/// lobby shows it once.
 	/// </summary>
 	internal static class MatchDayHandlers
 	{
@@ -17,6 +19,14 @@ namespace GameServer
 		const int COL_USER_TEAM = 2;
 		const int COL_AI_TEAM = 3;
 		const int COL_AWAY = 4;
+
+		// BMatchDay_RewardTBL: id, first rank, last rank, then three (item, count) pairs
+		const int COL_REWARD_MIN = 1;
+		const int COL_REWARD_MAX = 2;
+		const int COL_REWARD_ITEM = 3;
+		const int REWARD_ITEMS = 3;
+
+		const byte MAIL_MATCHDAY_REWARD = 23;	// E_MAIL_TYPE.eMT_MATCHDAY_REWARD
 
 		const int RANKING_PAGE = 10;
 
@@ -34,7 +44,7 @@ namespace GameServer
 		// BMatchDay_ScheduleTBL when it lists one, else the day turns through BMatchDay_TeamTBL.
 		static int[] TodaysGame(Connection c, Account a)
 		{
-			DateTime today = DateTime.Today;
+			DateTime today = c.Server.Now.Date;
 			foreach (string[] row in c.Tables.Rows("BMatchDay_ScheduleTBL"))
 			{
 				if (Tables.Int(row, COL_MONTH) == today.Month - 1 && Tables.Int(row, COL_DAY) == today.Day
@@ -58,29 +68,91 @@ namespace GameServer
 			return (byte)TodaysGame(c, a)[0];
 		}
 
+		static int ByPoints(Account x, Account y)
+		{
+			return y.MatchDay.Point != x.MatchDay.Point ? y.MatchDay.Point.CompareTo(x.MatchDay.Point) : x.GameIndex.CompareTo(y.GameIndex);
+		}
+
+		// The reward row whose ranks hold rank, else null.
+		static string[] RewardRow(Connection c, int rank)
+		{
+			foreach (string[] row in c.Tables.Rows("BMatchDay_RewardTBL"))
+			{
+				if (rank >= Tables.Int(row, COL_REWARD_MIN) && rank <= Tables.Int(row, COL_REWARD_MAX))
+					return row;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Ends the days past: the teams of each such day are ranked by that day's points, each that
+		/// played gets the reward of its rank by mail (kept to show until its lobby next asks), and all
+		/// start today.
+		/// </summary>
+		static void EndDays(Connection c, DateTime today)
+		{
+			List<Account> ended = new List<Account>();
+			foreach (Account t in c.Accounts.All)
+			{
+				if (t.HasTeam && t.MatchDay.Date != today)
+					ended.Add(t);
+			}
+			while (ended.Count > 0)
+			{
+				DateTime day = ended[0].MatchDay.Date;
+				List<Account> teams = ended.FindAll(t => t.MatchDay.Date == day);
+				teams.Sort(ByPoints);
+				for (int i = 0; i < teams.Count; ++i)
+				{
+					MatchDay m = teams[i].MatchDay;
+					string[] row = RewardRow(c, i + 1);
+					if (m.Played > 0 && row != null)
+					{
+						m.Reward = new int[REWARD_ITEMS * 2];
+						for (int k = 0; k < m.Reward.Length; ++k)
+							m.Reward[k] = Tables.Int(row, COL_REWARD_ITEM + k);
+						for (int k = 0; k < m.Reward.Length; k += 2)
+						{
+							if (m.Reward[k] > 0 && m.Reward[k + 1] > 0)
+								MailHandlers.Send(c, teams[i], MAIL_MATCHDAY_REWARD, m.Reward[k], m.Reward[k + 1]);
+						}
+					}
+					m.Today(today);
+				}
+				ended.RemoveAll(t => t.MatchDay.Date == today);
+			}
+		}
+
+		// Every match-day request first: the days past end.
+		static MatchDay Today(Connection c, Account a)
+		{
+			EndDays(c, c.Server.Now.Date);
+			return a.MatchDay;
+		}
+
 		static List<Account> Ranking(Connection c)
 		{
+			EndDays(c, c.Server.Now.Date);
 			List<Account> teams = new List<Account>();
 			foreach (Account a in c.Accounts.All)
 			{
-				if (!a.HasTeam)
-					continue;
-				a.MatchDay.Today();
-				teams.Add(a);
+				if (a.HasTeam)
+					teams.Add(a);
 			}
-			teams.Sort((x, y) => y.MatchDay.Point != x.MatchDay.Point ? y.MatchDay.Point.CompareTo(x.MatchDay.Point) : x.GameIndex.CompareTo(y.GameIndex));
+			teams.Sort(ByPoints);
 			return teams;
 		}
 
 		// As MatchDayManager.SetMatchDayTeam takes it: year, month, day, type, opponent, home (1: the
 		// player is at home), updated, games played today, seconds left today, rank, today's points,
-		// the AI team's rating in the recorded game, both teams' record, then rewards waiting (none).
+		// the AI team's rating in the recorded game, both teams' record, then the rank reward of a day
+		// past (two items and counts, sent once; MatchDayRewardPopUp shows the first) and two reserved.
 		static void MyInfo(Connection c, Request r)
 		{
 			Account a = c.Account;
-			MatchDay m = a.MatchDay.Today();
+			MatchDay m = Today(c, a);
 			int[] game = TodaysGame(c, a);
-			DateTime now = DateTime.Now;
+			DateTime now = c.Server.Now;
 			Packet p = new Packet()
 				.Int16(now.Year).Byte(now.Month).Byte(now.Day).Byte(0).Byte(game[0]).Byte(game[1] == 1 ? 0 : 1).Byte(0)
 				.Int16(m.Played).Int32((int)(now.Date.AddDays(1) - now).TotalSeconds)
@@ -89,7 +161,9 @@ namespace GameServer
 				p.Int16(s);
 			foreach (short s in m.EnemyRecord)
 				p.Int16(s);
-			p.Int32(0).Int32(0).Int32(0).Int32(0).Int32(0).Int32(0);
+			int[] reward = m.Reward ?? new int[4];
+			m.Reward = null;
+			p.Int32(reward[0]).Int32(reward[1]).Int32(reward[2]).Int32(reward[3]).Int32(0).Int32(0);
 			c.Send(PROTOCAL_TYPE.A_MATCHDAY_MYINFO, p);
 		}
 
@@ -149,7 +223,7 @@ namespace GameServer
 			}
 			a.Point -= costPoint;
 			a.Cash -= costCash;
-			++a.MatchDay.Today().Played;
+			++Today(c, a).Played;
 			c.Send(PROTOCAL_TYPE.A_MATCHDAY_GAME_START, new Packet().Byte(0).Int32(a.Point).Int32(a.Cash));
 		}
 
@@ -157,7 +231,7 @@ namespace GameServer
 		// keeps the best of the day), and the AI team's rating.
 		static void GameEnd(Connection c, Request r)
 		{
-			MatchDay m = c.Account.MatchDay.Today();
+			MatchDay m = Today(c, c.Account);
 			m.Point = r.Int32();
 			m.EnemyRate = r.Byte();
 			for (int i = 0; i < m.MyRecord.Length; ++i)

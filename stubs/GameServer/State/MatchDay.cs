@@ -5,7 +5,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// The match-day mode of one day: the games started, the best points and the per-team record of
-	/// that game (as the client reports them), and the AI team's rating in it.
+	/// that game (as the client reports them), and the AI team's rating in it; and the rank reward of
+	/// a day past not yet shown.
 	/// </summary>
 	internal class MatchDay
 	{
@@ -15,13 +16,14 @@ namespace GameServer
 		public byte EnemyRate;
 		public readonly short[] MyRecord = new short[10];
 		public readonly short[] EnemyRecord = new short[10];
+		public int[] Reward;		// item, count, item, count: the day's rank reward, for A_MATCHDAY_MYINFO
 
 		/// <summary>A new day starts a new record.</summary>
-		public MatchDay Today()
+		public MatchDay Today(DateTime today)
 		{
-			if (Date != DateTime.Today)
+			if (Date != today)
 			{
-				Date = DateTime.Today;
+				Date = today;
 				Point = 0;
 				Played = 0;
 				EnemyRate = 0;
