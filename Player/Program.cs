@@ -13,10 +13,13 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		GameServer.Server server = StartServer();
-		// the game's Application.Quit ends this run: frames stop, the server stops, the process exits 0
+		GameServer.S3Server store = new GameServer.S3Server(new Uri(amazon.AWS_S3_URL).Port);
+		store.Start();
+		// the game's Application.Quit ends this run: frames stop, the servers stop, the process exits 0
 		PlayerHost.RegisterQuit(() =>
 		{
 			server.Stop();
+			store.Stop();
 			Environment.Exit(0);
 		});
 		Scenes.Register();
@@ -34,6 +37,7 @@ public static class Program
 		}
 		if (server != null)
 			server.Stop();
+		store.Stop();
 		return 0;
 	}
 
