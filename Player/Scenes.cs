@@ -23,13 +23,17 @@ public static class Scenes
 		PlayerHost.RegisterScene("MissionScene", MissionScene);
 		PlayerHost.RegisterScene("AchievementScene", () => Manager<AchievementSceneManager>());
 		PlayerHost.RegisterScene("LeagueIntroScene", () => Manager<LeagueIntroSceneManager>());
-		PlayerHost.RegisterScene("LeagueMainScene", () => Manager<LeagueMainSceneManager>("OnGameSimulButton", "OnMonthSimulButton",
-			"OnSeasonSimulButton"));
+		PlayerHost.RegisterScene("LeagueMainScene", LeagueMainScene);
 		PlayerHost.RegisterScene("LeagueSettingScene", LeagueSettingScene);
 		PlayerHost.RegisterScene("LeagueRankScene", () => Manager<LeagueRankSceneManager>());
 		PlayerHost.RegisterScene("LeagueScheduleScene", () => Manager<LeagueScheduleSceneManager>());
-		PlayerHost.RegisterScene("LeagueMatchResultScene", () => Manager<LeagueMatchResultSceneManager>("OnMyMatchButton",
-			"OnOtherMatchButton", "OnClickTodayPitcherRecord", "OnClickTodayBatterRecord"));
+		// The schedule's week row: each day cell sent OnSelectMatch to the manager (the UI sets the target).
+		PlayerHost.RegisterPrefab("UI/MLB/WidthGrid", prefab =>
+		{
+			for (int day = 1; day <= 7; day++)
+				prefab.transform.Find("Day" + day).GetComponent<UIButtonMessage>().functionName = "OnSelectMatch";
+		});
+		PlayerHost.RegisterScene("LeagueMatchResultScene", LeagueMatchResultScene);
 		PlayerHost.RegisterScene("LeagueMatchRewardScene", () => Manager<LeagueMatchRewardSceneManager>());
 		PlayerHost.RegisterScene("LeagueHistoryScene", () => Manager<LeagueHistorySceneManager>(s_AwardHandlers));
 		PlayerHost.RegisterScene("LeagueResultScene", () => Manager<LeagueResultSceneManager>(s_AwardHandlers));
@@ -350,17 +354,55 @@ public static class Scenes
 		gm.AddComponent<MissionSceneManager>();
 	}
 
-	// OnChangeToggleBtnN_X reads toggle N-1 of LeagueSettingSceneUI's mode, level and goal arrays.
+	// The mode, level and goal toggles, a radio group each; OnChangeToggleBtnN_X reads toggle N-1 of
+	// LeagueSettingSceneUI's mode, level and goal arrays, on a click and on a value the code sets (the goal
+	// change shows the season's mode and level so).
 	static void LeagueSettingScene()
 	{
-		GameObject gm = new GameObject("GameManager");
 		string[] kinds = { "Mode", "Level", "Goal" };
 		string[,] toggles = { { "1/3TimeToggle", "2/3TimeToggle", "FullTimeToggle" }, { "EasyToggle", "NormalToggle", "HardToggle" },
 			{ "Goal1Toggle", "Goal2Toggle", "Goal3Toggle" } };
+		LeagueSettingSceneManager manager = Manager<LeagueSettingSceneManager>().GetComponent<LeagueSettingSceneManager>();
 		for (int k = 0; k < 3; k++)
 			for (int i = 0; i < 3; i++)
-				Toggle(toggles[k, i], gm, "OnChangeToggleBtn" + (i + 1) + "_" + kinds[k]);
-		gm.AddComponent<LeagueSettingSceneManager>();
+				Changes(toggles[k, i], k + 1, manager, "OnChangeToggleBtn" + (i + 1) + "_" + kinds[k]);
+	}
+
+	// The test build's simulation buttons sit in TestButton, which the UI hides in the release build.
+	static void LeagueMainScene()
+	{
+		GameObject gm = new GameObject("GameManager");
+		foreach (string handler in new string[] { "OnGameSimulButton", "OnMonthSimulButton", "OnSeasonSimulButton" })
+			Button("Anchor/TestButton/" + handler.Substring(2), gm, handler);
+		gm.AddComponent<LeagueMainSceneManager>();
+	}
+
+	// The result's pages, each holding what it shows: the game's (its score board, the other games' ticker, its
+	// buttons), the rest day's (the standings) and the players' records (the pitchers' and the batters' lists,
+	// which the two toggles switch, the team's name and the way back). The bottom tabs MyMatch and OtherMatch
+	// switch to the game's and the rest day's page; the other games' popup opens over the rest day.
+	static void LeagueMatchResultScene()
+	{
+		foreach (string name in new string[] { "Name", "Run", "Hit", "Ball", "WinningPitcherName", "LosingPitcherName", "SavePitcherName",
+			"InningScorePanel/Grid" })
+			GameObject.Find("GameResultMainGroup/InningScoreGroup/" + name);
+		foreach (string name in new string[] { "HomeTeamScore", "AwayTeamScore", "OtherMatchPanel/Grid", "PostSeasonRecord", "ReMatchButton",
+			"GRM_NextBtn", "PlayerRecordButton" })
+			GameObject.Find("GameResultMainGroup/" + name);
+		foreach (string name in new string[] { "RankListPanel/Grid", "BDG_NextBtn" })
+			GameObject.Find("BreakDayGroup/" + name);
+		foreach (string name in new string[] { "PitcherListGroup/PitcherListPanel/Grid", "BatterListGroup/BatterListPanel/Grid" })
+			GameObject.Find("PlayerRecordGroup/" + name);
+		GameObject.Find("PlayerRecordGroup(TL)/TeamName");
+		GameObject.Find("PlayerRecordGroup(BL)/GoMainBtn");
+		foreach (string name in new string[] { "Title", "OtherTeamMatchInfoListPanel/Grid", "OtherTeamMatchInfoPopupCloseButton" })
+			GameObject.Find("OtherTeamMatchResultPopup/" + name);
+		GameObject gm = new GameObject("GameManager");
+		Button("BottomMenuGroup/MyMatchButton", gm, "OnMyMatchButton");
+		Button("BottomMenuGroup/OtherMatchButton", gm, "OnOtherMatchButton");
+		LeagueMatchResultSceneManager manager = gm.AddComponent<LeagueMatchResultSceneManager>();
+		Changes("PlayerRecordGroup/TogglePitcher", 1, manager, "OnClickTodayPitcherRecord");
+		Changes("PlayerRecordGroup/ToggleBatter", 1, manager, "OnClickTodayBatterRecord");
 	}
 
 	// MatchDaySceneUI is a script on MainPanel, which the manager's Awake finds. Its Awake finds the line-up
@@ -592,5 +634,14 @@ public static class Scenes
 	{
 		GameObject.Find(name).GetComponent<UIToggle>();
 		Button(name, target, handler);
+	}
+
+	// A toggle of a radio group whose every change of state (a click, or a value the code sets) calls the
+	// handler, as NGUI's onChange does.
+	static void Changes(string name, int group, MonoBehaviour target, string handler)
+	{
+		UIToggle toggle = GameObject.Find(name).GetComponent<UIToggle>();
+		toggle.group = group;
+		toggle.onChange.Add(new EventDelegate(target, handler));
 	}
 }

@@ -181,11 +181,13 @@ public class TextBroadCastSceneManager
         {
             m_GameEndAutoTime += Time.smoothDeltaTime;
             
-            // Once the game has ended, the result screen opens about six seconds later, and m_On
-            // is cleared first so GoGameEnd runs only once.
+            // Once the game has ended, the result screen opens about six seconds later. m_Play is
+            // cleared too so GoGameEnd runs only once: while the result scene loads, the tween
+            // manager would turn m_On back on.
             if (m_GameEndAutoTime > 6f)
             {
                 m_On = false;
+                m_Play = false;
                 GoGameEnd();          
             }
         }

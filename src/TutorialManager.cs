@@ -170,6 +170,8 @@ public class TutorialManager : MonoBehaviour
         // back button, collect page dots, hook up the centering grid, and bind close to
         // DeactiveTutorial.
         CommonSoundManager.PlaySound(E_COMMON_SOUND_EFFECT.e_CSE_TUTORIAL, true);
+        // A tutorial that a scene change destroyed was never closed: its page dots go too.
+        PageObj.Clear();
 
         switch ((TutorialList)idx)
         {

@@ -1,6 +1,7 @@
 // Stands in for NGUI's UIToggle (with the fork's onChecked, Text, isEnabled, DefaultClickSound and
-// Refresh): a click flips it (in a group: checks it and unchecks the others), and a change to checked
-// calls onChecked. The value set before Start is applied (and reported) at Start, as in NGUI.
+// Refresh): a click flips it (in a group: checks it and unchecks the others); every change of state, by a
+// click or by code, calls onChange, and a change to checked calls onChecked. The value set before Start is
+// applied (and reported) at Start, as in NGUI.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -22,6 +23,11 @@ public class UIToggle : MonoBehaviour
 	/// Fork: called with the group when the toggle becomes checked.
 	/// </summary>
 	public IntDelegate onChecked;
+
+	/// <summary>
+	/// Called on every change of state once the toggle has started.
+	/// </summary>
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	bool mIsActive = true;
 	bool mStarted = false;
@@ -148,6 +154,7 @@ public class UIToggle : MonoBehaviour
 		}
 
 		mIsActive = state;
+		EventDelegate.Execute(onChange);
 		if (state && onChecked != null)
 			onChecked(group);
 	}

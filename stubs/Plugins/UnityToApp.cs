@@ -65,7 +65,11 @@ public static class UnityToApp
 	/// </summary>
 	public static string getLanguage() { return CultureInfo.CurrentCulture.Name.Replace('-', '_'); }
 
-	public static bool IsCheetVersion() { return false; }
+	/// <summary>
+	/// The build flavour: the release build; a test's own call may set the test build.
+	/// </summary>
+	public static bool CheetVersion;
+	public static bool IsCheetVersion() { return CheetVersion; }
 	public static bool getOfferwallEnabled() { return false; }
 
 	// The live sign-in service: no account is signed in, and a login request gets no answer.

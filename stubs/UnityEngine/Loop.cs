@@ -66,8 +66,6 @@ namespace UnityEngine
 		static List<AsyncLoad> s_AsyncLoads = new List<AsyncLoad>();
 		internal static Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
 		static string s_PendingLevel;
-		internal static bool s_InFrame;
-		static bool s_Loading;
 		internal static string s_LoadedLevel = "";
 
 		internal static float s_Time;
@@ -383,40 +381,32 @@ namespace UnityEngine
 
 		internal static void Step()
 		{
-			s_InFrame = true;
-			try
+			s_FrameCount++;
+			s_DeltaTime = kFrameTime * s_TimeScale;
+			s_Time += s_DeltaTime;
+			s_RealTime += kFrameTime;
+			RunPhase(null, false);
+			RunPhase("Update", true);
+			RunCoroutines();
+			RunInvokes();
+			RunPhase("LateUpdate", true);
+			RunPhase("FixedUpdate", true);
+			foreach (Animation a in s_Animations.ToArray()) a.Tick();
+			DestroyPending();
+			if (s_PendingLevel != null)
 			{
-				s_FrameCount++;
-				s_DeltaTime = kFrameTime * s_TimeScale;
-				s_Time += s_DeltaTime;
-				s_RealTime += kFrameTime;
-				RunPhase(null, false);
-				RunPhase("Update", true);
-				RunCoroutines();
-				RunInvokes();
-				RunPhase("LateUpdate", true);
-				RunPhase("FixedUpdate", true);
-				foreach (Animation a in s_Animations.ToArray()) a.Tick();
-				DestroyPending();
-				if (s_PendingLevel != null)
-				{
-					string level = s_PendingLevel;
-					s_PendingLevel = null;
-					LoadLevelNow(level);
-				}
-				foreach (AsyncLoad l in s_AsyncLoads.ToArray())
-				{
-					l.m_Stage++;
-					if (l.m_Stage == 1) { l.m_Op.m_Progress = 0.9f; continue; }
-					s_AsyncLoads.Remove(l);
-					LoadLevelNow(l.m_Level);
-					l.m_Op.m_Progress = 1f;
-					l.m_Op.m_IsDone = true;
-				}
+				string level = s_PendingLevel;
+				s_PendingLevel = null;
+				LoadLevelNow(level);
 			}
-			finally
+			foreach (AsyncLoad l in s_AsyncLoads.ToArray())
 			{
-				s_InFrame = false;
+				l.m_Stage++;
+				if (l.m_Stage == 1) { l.m_Op.m_Progress = 0.9f; continue; }
+				s_AsyncLoads.Remove(l);
+				LoadLevelNow(l.m_Level);
+				l.m_Op.m_Progress = 1f;
+				l.m_Op.m_IsDone = true;
 			}
 			Pace();
 		}
@@ -434,12 +424,12 @@ namespace UnityEngine
 
 		// ---- levels ----
 
-		// From the host outside a frame the level loads at once; from the game's code it loads at the end of
-		// the frame (after the frame's Destroy).
+		// The level loads at the end of the frame (after the frame's Destroy), as in Unity, so the handler that
+		// asked for it runs to its end in the old scene; asked for between frames (the host's first load, a
+		// touch), it loads at the end of the next frame.
 		internal static void LoadLevel(string name)
 		{
-			if (!s_InFrame && !s_Loading) LoadLevelNow(name);
-			else if (HasLevel(name)) s_PendingLevel = name;
+			if (HasLevel(name)) s_PendingLevel = name;
 		}
 
 		internal static AsyncOperation LoadLevelAsync(string name)
@@ -465,7 +455,6 @@ namespace UnityEngine
 			foreach (GameObject go in s_Objects.ToArray())
 				if (!go.m_Destroyed && go.m_Transform.m_Parent == null && !go.m_DontDestroy) DestroyNow(go);
 			s_LoadedLevel = name;
-			s_Loading = true;
 			try
 			{
 				s_Scenes[name]();
@@ -473,10 +462,6 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				Debug.LogException(e);
-			}
-			finally
-			{
-				s_Loading = false;
 			}
 			// what the new scene's Awake destroyed (a second copy of a kept object) is gone before the next frame
 			DestroyPending();

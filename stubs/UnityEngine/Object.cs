@@ -581,14 +581,15 @@ namespace UnityEngine
 	// Messages by name (private too, on base classes as well), as Unity finds them.
 	internal static class Messages
 	{
-		static Dictionary<(Type, string, int), MethodInfo> s_Cache = new Dictionary<(Type, string, int), MethodInfo>();
+		static Dictionary<(Type, string, int, Type), MethodInfo> s_Cache = new Dictionary<(Type, string, int, Type), MethodInfo>();
 		static Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
 		const BindingFlags kFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		// A method of that name taking wantParams arguments (0 or 1).
-		internal static MethodInfo Find(Type type, string name, int wantParams)
+		// A method of that name taking wantParams arguments (0 or 1); given an argument's type, the overload
+		// that takes it.
+		internal static MethodInfo Find(Type type, string name, int wantParams, Type argType = null)
 		{
-			(Type, string, int) key = (type, name, wantParams);
+			(Type, string, int, Type) key = (type, name, wantParams, argType);
 			MethodInfo found;
 			if (s_Cache.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
@@ -597,7 +598,7 @@ namespace UnityEngine
 				{
 					if (m.Name != name || m.IsGenericMethodDefinition) continue;
 					int n = m.GetParameters().Length;
-					if (n == wantParams) { found = m; break; }
+					if (n == wantParams && (argType == null || m.GetParameters()[0].ParameterType.IsAssignableFrom(argType))) { found = m; break; }
 				}
 				if (found != null) break;
 			}
@@ -651,8 +652,8 @@ namespace UnityEngine
 				object[] args = null;
 				if (value != null)
 				{
-					MethodInfo m1 = Find(mb.GetType(), name, 1);
-					if (m1 != null && m1.GetParameters()[0].ParameterType.IsInstanceOfType(value))
+					MethodInfo m1 = Find(mb.GetType(), name, 1, value.GetType());
+					if (m1 != null)
 					{
 						m = m1;
 						args = new object[] { value };

@@ -29,6 +29,7 @@ public static class GameHost
 			Scenes.Register();
 		s_Registered = true;
 		Application.LoadLevel("LogoScene");
+		PlayerHost.Step();	// the level loads at the end of the frame
 		// the game reads its server address in NetManager's Awake: point it at this test's server
 		GameObject.Find("NetManager").GetComponent<s_NetManager>().m_NetworkManager.LoadConfig("0,127.0.0.1," + Server.Port);
 	}
@@ -132,6 +133,7 @@ public static class GameHost
 	{
 		EndProcess();
 		Application.LoadLevel("LogoScene");
+		PlayerHost.Step();
 		GameObject.Find("NetManager").GetComponent<s_NetManager>().m_NetworkManager.LoadConfig("0,127.0.0.1," + Server.Port);
 	}
 
@@ -144,7 +146,7 @@ public static class GameHost
 
 	// The last world's process ends: its connection closes (a GameNetworkManager left connected throws in
 	// its finalizer once its TcpClient is finalized, which ends a .NET process), and the game's flags and
-	// counters start over as in a new process.
+	// counters start over as in a new process, of the release build as the start runs.
 	static void EndProcess()
 	{
 		foreach (s_NetManager net in UnityEngine.Object.FindObjectsOfType(typeof(s_NetManager)))
@@ -152,16 +154,18 @@ public static class GameHost
 		PlayerHost.Reset();
 		foreach ((FieldInfo field, object value) in s_StartStatics)
 			field.SetValue(null, value);
+		UnityToApp.CheetVersion = false;
 	}
 
 	/// <summary>
 	/// A new user's first season (62 games, easy, the first goal) started from the main menu: League, the
 	/// intro's next, the settings and the two presses that confirm them; the league main screen, its
-	/// tutorial closed.
+	/// tutorial closed, in the test build (its day simulation buttons show).
 	/// </summary>
 	public static void ToLeagueMain(string teamName)
 	{
 		ToMainMenu(teamName);
+		UnityToApp.CheetVersion = true;
 		Click("Page7/Contents/CloseBtn");	// the first visit's basic tutorial
 		Click("LeagueButton");
 		Run(1f);

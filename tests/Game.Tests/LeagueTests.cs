@@ -22,10 +22,12 @@ public class LeagueTests
 	}
 
 	// From the main menu: League, the intro's next, the season's mode, level and goal, and the two
-	// presses that confirm it; the league main screen of the new season.
+	// presses that confirm it; the league main screen of the new season, in the test build (its day,
+	// month and season simulation buttons show).
 	static void StartSeason(string mode, string level, string goal)
 	{
 		GameHost.ToMainMenu("Leaguers");
+		UnityToApp.CheetVersion = true;
 		CloseTutorial();
 		GameHost.Click("LeagueButton");
 		GameHost.Run(1);
@@ -60,8 +62,10 @@ public class LeagueTests
 
 	// A new season of 162 games at normal level with the second goal; one day simulated: every game of
 	// the day is played by AISimulationManager (the player's by the league's own manager), the standings
-	// change by exactly the day's results and the result screen shows them; the reward screen pays
-	// what it shows, the league goes on to the next day, and the schedule shows the day's result.
+	// change by exactly the day's results and the result screen shows them, a page at a time (the game,
+	// the players' records by the pitchers' and batters' toggles, the standings); the reward screen pays
+	// what it shows, the league goes on to the next day, and the schedule shows the day's result and,
+	// tapped, the day's games; its League tab, a scene change from a touch, goes back to the league.
 	[Fact]
 	public void DaySimulatedThroughLeagueManagerMovesTheStandings()
 	{
@@ -104,11 +108,27 @@ public class LeagueTests
 		Assert.Contains("Run/Home: " + mine.m_homeTeamScore + "\n", screen);
 		Assert.Contains("Run/Away: " + mine.m_awayTeamScore + "\n", screen);
 		Assert.Contains("SeasonRecord/Record: Record " + after[me][0] + "-" + after[me][1] + "\n", screen);
+		Assert.DoesNotContain("PlayerRecordListItem(Clone)", screen);
+		Assert.DoesNotContain("TeamRankListItem2(Clone)", screen);
+		GameHost.Click("PlayerRecordButton");
+		screen = GameHost.Screen();
+		Assert.Contains("BatterListPanel/Grid/PlayerRecordListItem(Clone)/Rank: 1\n", screen);
+		Assert.DoesNotContain("PitcherListPanel", screen);
+		Assert.DoesNotContain("Run/Home", screen);
+		GameHost.Click("TogglePitcher");
+		screen = GameHost.Screen();
+		Assert.Contains("PitcherListPanel/Grid/PlayerRecordListItem(Clone)/Rank: 1\n", screen);
+		Assert.DoesNotContain("BatterListPanel", screen);
+		GameHost.Click("OtherMatchButton");
+		screen = GameHost.Screen();
+		Assert.DoesNotContain("PlayerRecordListItem(Clone)", screen);
 		foreach (TeamResult team in GlobalData.GetLevelManager().m_GameRankManager.GetDivisionRank(league.m_Division))
 		{
 			Assert.Contains("TeamRankListItem2(Clone)/Name: " + NickName(team.m_teamUID) + "\n", screen);
 			Assert.Contains("TeamRankListItem2(Clone)/Record2: " + team._WIN + "\n", screen);
 		}
+		GameHost.Click("MyMatchButton");
+		Assert.Contains("Run/Home: " + mine.m_homeTeamScore + "\n", GameHost.Screen());
 
 		GameHost.Click("GRM_NextBtn");
 		Assert.True(GameHost.AwaitServer(() => Showing<LeagueMatchRewardSceneManager>()), GameHost.Screen());
@@ -122,7 +142,8 @@ public class LeagueTests
 		Assert.Equal(1, league.m_LeagueMyRound);
 		Assert.Equal(after[me], new int[] { Storage.m_TeamResult[me].OriWin(), Storage.m_TeamResult[me].OriLose() });
 
-		// the schedule's March: the day's game, the player's score first
+		// the schedule's March: the day's game, the player's score first; the day (March 31st) tapped
+		// lists the day's games of the player's division with their scores
 		GameHost.Click("MainBtnList_Grid/MainBtn(Clone)#2");
 		Assert.True(GameHost.RunUntil(() => Showing<LeagueScheduleSceneManager>(), 10f), GameHost.Screen());
 		GameHost.Run(1);
@@ -130,8 +151,74 @@ public class LeagueTests
 		bool home = mine.m_homeTeam == me;
 		int myScore = home ? mine.m_homeTeamScore : mine.m_awayTeamScore, theirs = home ? mine.m_awayTeamScore : mine.m_homeTeamScore;
 		screen = GameHost.Screen();
-		Assert.Contains("/Day2/Result: " + (myScore > theirs ? "WIN" : "LOSE") + "\n", screen);
-		Assert.Contains("/Day2/Score: " + myScore + "-" + theirs + "\n", screen);
+		Assert.Contains("WidthGrid(Clone)5/Day2/Result: " + (myScore > theirs ? "WIN" : "LOSE") + "\n", screen);
+		Assert.Contains("WidthGrid(Clone)5/Day2/Score: " + myScore + "-" + theirs + "\n", screen);
+		GameHost.Click("WidthGrid(Clone)5/Day2");
+		screen = GameHost.Screen();
+		Assert.Contains("MatchInfoItem(Clone)/HomeScore: " + mine.m_homeTeamScore + "\n", screen);
+		Assert.Contains("MatchInfoItem(Clone)/AwayScore: " + mine.m_awayTeamScore + "\n", screen);
+		System.IO.TextWriter stderr = System.Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetError(log);
+		try
+		{
+			GameHost.Click("MainBtnList_Grid/MainBtn(Clone)#1");
+		}
+		finally
+		{
+			System.Console.SetError(stderr);
+		}
+		Assert.DoesNotContain("Exception", log.ToString());
+		Assert.True(GameHost.RunUntil(() => Showing<LeagueMainSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Stop();
+	}
+
+	static string Label(string name)
+	{
+		return Program.FindActive(name).GetComponent<UILabel>().text;
+	}
+
+	// The season's goal changed in the options with a goal change ticket (none held: bought in the shop
+	// with gold): the setting screen shows the season's mode and level (their handlers run on the values
+	// the code sets) and the mode's three goals, the current one locked; another goal, confirmed, becomes
+	// the league's target and uses the ticket up.
+	[Fact]
+	public void GoalChangeShowsTheSeasonsGoalsAndSetsAnother()
+	{
+		StartSeason("1/3TimeToggle", "EasyToggle", "Goal1Toggle");
+		Assert.Equal(1u, Storage.m_LeagueData.m_TeamTarget);
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => Showing<SinglePlayMenuSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("OptionButton");
+		Assert.True(GameHost.RunUntil(() => Showing<GameOptionSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("SeasonGoalReset");
+		GameHost.Click("OkCancel_OK");		// no ticket: to the shop's items
+		Assert.True(GameHost.RunUntil(() => Program.FindActive("ShopList_Grid/ShopListItem(Clone)#8") != null, 10f), GameHost.Screen());
+		Assert.Equal("Goal Change Ticket", Program.FindActive("ShopList_Grid/ShopListItem(Clone)#8").transform.Find("Title").GetComponent<UILabel>().text);
+		GameHost.Click("ShopList_Grid/ShopListItem(Clone)#8");
+		GameHost.Click("PopUp/GoldBtn");
+		Assert.True(GameHost.AwaitServer(() => Program.FindActive("Ok_OK2") != null), GameHost.Screen());
+		GameHost.Click("Ok_OK2");
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => Showing<GameOptionSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("SeasonGoalReset");
+		GameHost.Click("CommonDlg_ItemUse_Btn_Confirm");
+		Assert.True(GameHost.RunUntil(() => Showing<LeagueSettingSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		Assert.Equal(new string[] { "Win the division", "Reach the postseason", "Win the World Series" },
+			new string[] { Label("Goal1Toggle/Label"), Label("Goal2Toggle/Label"), Label("Goal3Toggle/Label") });
+		Assert.False(Program.FindActive("Goal1Toggle").GetComponent<UIToggle>().isEnabled);
+		GameHost.Click("Goal2Toggle");
+		GameHost.Click("ProgressBtn");
+		Assert.Equal("Reach the postseason", Label("GoalResult/Label"));
+		GameHost.Click("ProgressBtn");
+		Assert.True(GameHost.AwaitServer(() => Showing<GameOptionSceneManager>()), GameHost.Screen());
+		Assert.Equal(2u, Storage.m_LeagueData.m_TeamTarget);		// season 0 * 9 + mode 0 * 3 + goal 1 + 1
+		uint ticket;
+		Assert.Equal(0, GlobalData.GetLevelManager().m_MyItemManager.GetItemCountEffectCategory(ItemInfo.E_EFFECT_CATEGORY.E_LEAGUE_SET_GOAL, out ticket));
 		GameHost.Stop();
 	}
 

@@ -17,8 +17,10 @@ public class MatchTests
 			GameHost.Click(Program.PathOf(close));
 	}
 
-	// From the main menu: a new season (62 games, easy, first goal), today's match in that play mode.
-	static void ToLeagueMatch(string playButton)
+	// From the main menu: a new season (62 games, easy, first goal), today's match in that play mode; the
+	// release build's league screen has no simulation buttons. Its tutorial is closed, or left open over
+	// the scene change to the match.
+	static void ToLeagueMatch(string playButton, bool leaveTutorial = false)
 	{
 		GameHost.ToMainMenu("Matchers");
 		CloseTutorial();
@@ -37,7 +39,9 @@ public class MatchTests
 		}
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is LeagueMainSceneManager, 10f), GameHost.Screen());
 		GameHost.Run(2);
-		CloseTutorial();
+		Assert.Null(Program.FindActive("GameSimulButton"));
+		if (!leaveTutorial)
+			CloseTutorial();
 		GameHost.Click("VSButton");
 		GameHost.Run(1);
 		GameHost.Click(playButton);
@@ -69,7 +73,8 @@ public class MatchTests
 		GameHost.Click("RightButton");
 	}
 
-	// Auto play: the text broadcast plays the whole match, and the result scene shows its score.
+	// Auto play: the text broadcast plays the whole match, and the result scene shows its score and the
+	// winning and losing pitchers' records, this one game counted once.
 	[Fact]
 	public void LeagueMatchOnAutoPlaysNineInningsToTheResult()
 	{
@@ -95,14 +100,20 @@ public class MatchTests
 		string screen = GameHost.Screen();
 		Assert.Contains("Run/Home: " + sim.m_Team[1].m_Score + "\n", screen);
 		Assert.Contains("Run/Away: " + sim.m_Team[0].m_Score + "\n", screen);
+		if (sim.m_Team[0].m_Score != sim.m_Team[1].m_Score)
+		{
+			Assert.EndsWith(" [1-0]", Label("WinningPitcherName"));
+			Assert.EndsWith(" [0-1]", Label("LosingPitcherName"));
+		}
 		GameHost.Stop();
 	}
 
-	// Batting by hand (the bat control: release to pitch, press to swing).
+	// Batting by hand (the bat control: release to pitch, press to swing), the league screen's tutorial
+	// left open over the scene change: the match's own tutorials open and close as on a first visit.
 	[Fact]
 	public void HandPlayedSwingGoesByItsTiming()
 	{
-		ToLeagueMatch("AttackPlayBtn");
+		ToLeagueMatch("AttackPlayBtn", true);
 		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
 		Assert.True(GameHost.RunUntil(() => { CloseTutorial(); return State(hdl) == STEAL_BASE && !hdl.m_pause; }, 600f), GameHost.Screen());
 		GameHost.Run(0.5f);
