@@ -97,6 +97,7 @@ public static class Program
 	/// <summary>Touches an object as NGUI's camera does: OnPress down and up, then OnClick.</summary>
 	public static bool Click(string name)
 	{
+		PlayerHost.BeginInput();
 		GameObject go = FindActive(name);
 		if (go == null)
 		{
@@ -112,6 +113,7 @@ public static class Program
 
 	public static bool Type(string name, string text)
 	{
+		PlayerHost.BeginInput();
 		GameObject go = FindActive(name);
 		UIInput input = go != null ? go.GetComponent<UIInput>() : null;
 		if (input == null)

@@ -379,6 +379,11 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void StartPending()
+		{
+			RunPhase(null, false);
+		}
+
 		internal static void Step()
 		{
 			s_FrameCount++;

@@ -37,6 +37,13 @@ namespace UnityEngine
 			Engine.Step();
 		}
 
+		// Before the host's touch or key, between frames: the Start of the scripts that a level load added at the
+		// end of the last frame, as Unity runs them before the next frame's Update, where the input is taken.
+		public static void BeginInput()
+		{
+			Engine.StartPending();
+		}
+
 		// Frames until that much game time has passed (counted unscaled, so a paused game still runs frames).
 		public static void Run(float seconds)
 		{
