@@ -1,6 +1,6 @@
 // Stands in for NGUI's UIToggle (with the fork's onChecked, Text, isEnabled, DefaultClickSound and
-// Refresh): a click flips it (in a group: checks it and unchecks the others), a change runs onChange
-// (with current set to it), and a change to checked calls onChecked. The value set before Start is
+// Refresh): a click flips it (in a group: checks it and unchecks the others); every change of state, by a
+// click or by code, calls onChange (with current set to it), and a change to checked calls onChecked. The value set before Start is
 // applied (and reported) at Start, as in NGUI.
 using System;
 using System.Collections.Generic;
@@ -29,6 +29,9 @@ public class UIToggle : MonoBehaviour
 	/// </summary>
 	public IntDelegate onChecked;
 
+	/// <summary>
+	/// Called on every change of state once the toggle has started.
+	/// </summary>
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	bool mIsActive = true;
