@@ -82,7 +82,7 @@ public static class GameHost
 
 	/// <summary>
 	/// A fresh world logged in as a new user: Start(), the logo, "touch to start", team creation (region NL,
-	/// the carousel's middle team: River City, UID 3; named teamName) and the main menu, with its manager
+	/// the carousel's middle team: Northgate, UID 13; named teamName) and the main menu, with its manager
 	/// current and the first entry's replies (attendance, game-mode info) in. The attendance popup, the
 	/// tutorial and the one-time offer are still open over the menu (the menu's buttons work under them).
 	/// </summary>

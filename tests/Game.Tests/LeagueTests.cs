@@ -166,7 +166,7 @@ public class LeagueTests
 					Rotation(rotations, game.m_awayTeam).Add(game.m_awayTeamPitcherRot);
 				}
 			}
-			Assert.Equal(10, rotations.Count);
+			Assert.Equal(30, rotations.Count);
 			foreach (List<int> games in rotations.Values)
 			{
 				Assert.Equal(Storage.m_LeagueData.m_LeagueMyMatchCount, games.Count);
@@ -191,32 +191,34 @@ public class LeagueTests
 	public void StandingsOrderAndPostSeasonSeeds()
 	{
 		Tables();
+		// teams 11-30 below .400: 39-61, 38-62 ... 20-80
 		int[,] records = { { 60, 40 }, { 61, 41 }, { 50, 52 }, { 52, 48 }, { 55, 45 }, { 40, 60 }, { 70, 30 }, { 51, 51 }, { 50, 50 }, { 45, 55 } };
 		foreach (TeamID id in (GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_ID_TBL) as TeamIDTBL).GetTBL().Values)
 		{
 			TeamResult result = new TeamResult();
 			result.m_teamUID = id.m_UID;
 			result.m_Division = (LEAGUE_DIVISION)id.m_Division;
-			result._WIN = records[id.m_UID - 1, 0];
-			result._LOSE = records[id.m_UID - 1, 1];
+			result._WIN = id.m_UID <= 10 ? records[id.m_UID - 1, 0] : 50 - id.m_UID;
+			result._LOSE = id.m_UID <= 10 ? records[id.m_UID - 1, 1] : 50 + id.m_UID;
 			Storage.m_TeamResult[id.m_UID] = result;
 		}
 		GameRankData ranks = GlobalData.GetLevelManager().m_GameRankManager;
 		ranks.TeamRankSort();
 
 		// NL West: 60-40 (.600) over 61-41 (.598), level on wins minus losses: 0 games behind, second
-		Assert.Equal(new byte[] { 1, 2 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_NL_WEST).Select(t => t.m_teamUID));
-		Assert.Equal(new byte[] { 1, 2 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_NL_WEST).Select(t => t.m_CurrDivisionRank));
+		Assert.Equal(new byte[] { 1, 2, 11, 12, 13 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_NL_WEST).Select(t => t.m_teamUID));
+		Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_NL_WEST).Select(t => t.m_CurrDivisionRank));
 		// AL Central: .500 both, more wins first, the same rank
-		Assert.Equal(new byte[] { 8, 9 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_CENTRAL).Select(t => t.m_teamUID));
-		Assert.Equal(new byte[] { 1, 1 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_CENTRAL).Select(t => t.m_CurrDivisionRank));
+		Assert.Equal(new byte[] { 8, 9, 24, 25, 26 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_CENTRAL).Select(t => t.m_teamUID));
+		Assert.Equal(new byte[] { 1, 1, 3, 4, 5 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_CENTRAL).Select(t => t.m_CurrDivisionRank));
 		// AL West: 70-30 leads 40-60 by 30 games
-		Assert.Equal(new byte[] { 7, 6 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_WEST).Select(t => t.m_teamUID));
-		Assert.Equal(new float[] { 0f, 30f }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_WEST).Select(t => t.m_DivisionGameBehind));
-		Assert.Equal(new byte[] { 2, 3 }, ranks.m_NLWC.Select(t => t.m_teamUID));
-		Assert.Equal(new byte[] { 9, 6 }, ranks.m_ALWC.Select(t => t.m_teamUID));
+		Assert.Equal(new byte[] { 7, 6, 21, 22, 23 }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_WEST).Select(t => t.m_teamUID));
+		Assert.Equal(new float[] { 0f, 30f }, ranks.GetDivisionRank(LEAGUE_DIVISION.eLD_AL_WEST).Take(2).Select(t => t.m_DivisionGameBehind));
+		Assert.Equal(new byte[] { 2, 3 }, ranks.m_NLWC.Take(2).Select(t => t.m_teamUID));
+		Assert.Equal(new byte[] { 9, 6 }, ranks.m_ALWC.Take(2).Select(t => t.m_teamUID));
 		Assert.Equal(11f, ranks.m_NLWC[1].m_WildCardGameBehind);
 		Assert.True(ranks.IsWildCardTeam(3));
+		Assert.False(ranks.IsWildCardTeam(11));		// the third best team that leads no division
 
 		Assert.Equal(SERIES_TYPE.eST_WILDCARD, GlobalData.GetLevelManager().m_LeagueManager.CalcPostSeasonSchedule());
 		PostSeasonInfo bracket = Storage.m_PostSeasonInfo;
@@ -292,8 +294,9 @@ public class LeagueTests
 	}
 
 	// A 62-game season, easy, first goal: a day, April by the month button, the rest by the season
-	// button, the last day and the post season day by day (the bracket between series) to the season's
-	// result; its MVPs, then the same in the hall of fame; the next season starts from the intro.
+	// button, the last day and the post season day by day (the bracket between series, when the team
+	// made it) to the season's result; its MVPs, then the same in the hall of fame; the next season
+	// starts from the intro.
 	[Fact]
 	public void SeasonSimulatedToItsEndReachesTheResultAndTheHallOfFame()
 	{
@@ -311,6 +314,7 @@ public class LeagueTests
 		Assert.True(league.IsLeagueEnd(), league.m_Month + "/" + league.m_Day);
 		AssertStandingsAddUp();
 		TeamResult mine = Storage.m_TeamResult[Storage.m_MyTeamData.m_teamUID];
+		bool qualified = mine.m_CurrDivisionRank == 1 || GlobalData.GetLevelManager().m_GameRankManager.IsWildCardTeam(mine.m_teamUID);
 
 		bool bracket = false;
 		while (!(GlobalData.GetGameManager() is LeagueResultSceneManager))
@@ -318,7 +322,7 @@ public class LeagueTests
 			bracket |= GlobalData.GetGameManager() is PostSeasonTreeSceneManager;
 			Step("GameSimulButton");
 		}
-		Assert.True(bracket);		// ten teams: all five of each league play the post season
+		Assert.Equal(qualified, bracket);		// only the division leaders and the two wild cards of each league play on
 		Assert.False(league.m_OnLeague);
 		string screen = GameHost.Screen();
 		Assert.Contains("RS/Record: " + mine._WIN + "-" + mine._LOSE + "\n", screen);
@@ -400,7 +404,7 @@ public class LeagueTests
 		GameHost.Run(1);
 		Assert.True(Storage.GetDailyMatchList(3, 31).All(g => g.m_result));
 		AssertStandingsAddUp();
-		Assert.Equal(5, Storage.m_TeamResult.Values.Sum(t => t._WIN));
+		Assert.Equal(15, Storage.m_TeamResult.Values.Sum(t => t._WIN));
 
 		GameHost.Click("GRM_NextBtn");
 		Assert.True(GameHost.AwaitServer(() => Showing<LeagueMatchRewardSceneManager>()), GameHost.Screen());

@@ -13,7 +13,7 @@ public class LoginTests
 	public void NewUserCreatesTeamThenLogsInWithCertificate()
 	{
 		GameHost.ToMainMenu("Tigers");
-		Assert.Equal(3, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);	// River City, mid-carousel
+		Assert.Equal(13, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);	// Northgate, mid-carousel
 		string screen = GameHost.Screen();
 		Assert.Contains("TopBarGroup(TL)/TeamName: Tigers", screen);
 		Assert.Contains("CurGold: 10,000", screen);
@@ -25,7 +25,7 @@ public class LoginTests
 		GameHost.Run(1.5f);
 		GameHost.Click("GameStart");
 		Assert.True(GameHost.AwaitServer(() => GlobalData.GetGameManager() is SinglePlayMenuSceneManager), GameHost.Screen());
-		Assert.Equal(3, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
+		Assert.Equal(13, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
 		Assert.Equal("Tigers", GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamName);
 		GameHost.Stop();
 	}
