@@ -30,7 +30,8 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
-	// An empty name and a name another team has are refused with the game's message, and Next stays hidden.
+	// The team page tells what to do; an empty name and a name another team has are refused with the
+	// game's message, and Next stays hidden.
 	[Fact]
 	public void RefusedNamesStayOnTeamCreation()
 	{
@@ -44,6 +45,7 @@ public class LoginTests
 		GameHost.Run(0.5f);
 		GameHost.Click("NextBtn");
 		GameHost.Run(0.5f);
+		Assert.Contains("BottomExplain: " + BCommonStringTBL.GetStringG(1000009) + "\n", GameHost.Screen());
 		GameHost.Click("DuplicationBtn");
 		Assert.Contains("Nick_Explain: " + BCommonStringTBL.GetStringG(1000006), GameHost.Screen());
 		GameHost.Type("Input", "Tigers");
