@@ -25,7 +25,7 @@ public class LoginTests
 			Console.SetError(stderr);
 		}
 		Assert.DoesNotContain("Unknown", log.ToString());
-		Assert.Equal(3, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);	// River City, mid-carousel
+		Assert.Equal(13, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);	// Northgate, mid-carousel
 		string screen = GameHost.Screen();
 		Assert.Contains("TopBarGroup(TL)/TeamName: Tigers", screen);
 		Assert.Contains("CurGold: 10,000", screen);
@@ -37,7 +37,7 @@ public class LoginTests
 		GameHost.Run(1.5f);
 		GameHost.Click("GameStart");
 		Assert.True(GameHost.AwaitServer(() => GlobalData.GetGameManager() is SinglePlayMenuSceneManager), GameHost.Screen());
-		Assert.Equal(3, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
+		Assert.Equal(13, GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
 		Assert.Equal("Tigers", GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamName);
 		GameHost.Stop();
 	}
@@ -65,7 +65,8 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
-	// An empty name and a name another team has are refused with the game's message, and Next stays hidden.
+	// The team page tells what to do; an empty name and a name another team has are refused with the
+	// game's message, and Next stays hidden.
 	[Fact]
 	public void RefusedNamesStayOnTeamCreation()
 	{
@@ -79,6 +80,7 @@ public class LoginTests
 		GameHost.Run(0.5f);
 		GameHost.Click("NextBtn");
 		GameHost.Run(0.5f);
+		Assert.Contains("BottomExplain: " + BCommonStringTBL.GetStringG(1000009) + "\n", GameHost.Screen());
 		GameHost.Click("DuplicationBtn");
 		Assert.Contains("Nick_Explain: " + BCommonStringTBL.GetStringG(1000006), GameHost.Screen());
 		GameHost.Type("Input", "Tigers");
