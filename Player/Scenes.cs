@@ -154,8 +154,8 @@ public static class Scenes
 		Manager<ShopSceneManager>();
 	}
 
-	// Team management: the scene's panels under Anchor (each view hides its panel, and the lineup its
-	// pitcher or batter group).
+	// Team management: the scene's panels under Anchor (each view hides its panel, the lineup its pitcher
+	// or batter group, and the upgrade its material group, which holds the fill button).
 	static void TeamManagement()
 	{
 		for (int i = 1; i <= 11; i++)
@@ -169,7 +169,7 @@ public static class Scenes
 			"EntryInven/InvenExtendBtn", "EntrySelectCard1", "EntrySelectCard1_Info", "EntrySelectCard2", "EntrySelectCard2_Info" })
 			GameObject.Find("Anchor/EntryPanel/EntryGroup/" + name);
 		foreach (string name in new string[] { "UpgradeExplain", "UpgradeExplain2", "UpgradeEnable_Group", "UpgradeSelectCard2",
-			"UpgradeMaterial_Group", "UpgradeSelectCard1", "Upgrade_Fill_Btn", "Upgrade_Gold_Btn", "upgrade_SelectInfo" })
+			"UpgradeMaterial_Group", "UpgradeSelectCard1", "UpgradeMaterial_Group/Upgrade_Fill_Btn", "Upgrade_Gold_Btn", "upgrade_SelectInfo" })
 			GameObject.Find("Anchor/UpgradePanel/" + name);
 		foreach (string name in new string[] { "InventoryItemGroup/InventoryItemList/InventoryItemList_Grid",
 			"InventoryUniformGroup/InventoryUniformList/InventoryUniformList_Grid", "InventoryUniformGroup/InventoryUniformName",
@@ -243,6 +243,17 @@ public static class Scenes
 		});
 		PlayerHost.RegisterPrefab(TM + "InvenAllUI", prefab => Children(prefab, "InvenAll_Grid", "InventoryTitle", "PlayerOut_Btn"));
 		PlayerHost.RegisterPrefab(TM + "CardDeletePopUp", prefab => Children(prefab, "DeleteCard_s"));
+		// The trade's options: the league and division toggles (two radio groups; LeagueNoneBtn sent OnLeagueNone,
+		// ALBtn OnAL...) and OK sent their handlers.
+		PlayerHost.RegisterPrefab(TM + "MixOptionPopUp", prefab =>
+		{
+			Group(prefab, 7, "LeagueGroup/LeagueNoneBtn", "LeagueGroup/ALBtn", "LeagueGroup/NLBtn");
+			Group(prefab, 8, "DivisionGroup/DivisionNoneBtn", "DivisionGroup/EastBtn", "DivisionGroup/CentralBtn", "DivisionGroup/WestBtn");
+			foreach (string toggle in new string[] { "LeagueGroup/LeagueNoneBtn", "LeagueGroup/ALBtn", "LeagueGroup/NLBtn",
+				"DivisionGroup/DivisionNoneBtn", "DivisionGroup/EastBtn", "DivisionGroup/CentralBtn", "DivisionGroup/WestBtn" })
+				Sends(prefab, toggle, "On" + toggle.Substring(toggle.IndexOf('/') + 1).Replace("Btn", ""));
+			Sends(prefab, "OkBtn", "OnOk");
+		});
 
 		// The card effects: the clip of the Effect child plays as the effect shows; its events show the card
 		// and, at the end, the buttons, whose OK closes the effect.

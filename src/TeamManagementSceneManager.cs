@@ -125,6 +125,9 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 		// entry opens on the lineup again.
 		m_SceneUI.ChangeScene(LEVEL_MANAGER.GetTeammanagementJumpType());
 		LEVEL_MANAGER.SetTeamManagementJump(TEAMMGR_SCENE.TEAMMGR_LINEUP);
+
+		// With this scene current, the missions of entering the team menu are met.
+		LEVEL_MANAGER.m_MissionManager.UpdateMission();
 	}
 
 	//--------------------------------------------------------------------------------------
@@ -149,6 +152,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 			case PROTOCAL_TYPE.A_TEAMITEM_EQUIP:				ReceiveItemEquip();				break;
 			case PROTOCAL_TYPE.A_TEAMITEM_DELETE:				ReceiveItemDelete();			break;
 			case PROTOCAL_TYPE.A_RANDOMBOX_ITEM:				ReceiveRandomBox_Item();		break;
+			case PROTOCAL_TYPE.A_RANDOMBOX_CARD:				ReceiveRandomBox_Card();		break;
 		}
 	}
 
@@ -915,7 +919,8 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 	}
 
 	/// <summary>
-	/// Opens a random box; same request and reply as the shop's.
+	/// Opens a random box; same request and reply as the shop's. A card pack answers
+	/// A_RANDOMBOX_CARD, and a pack that can't be opened A_RANDOMBOX_ITEM's failure.
 	/// </summary>
 	public void REQ_RANDOMBOX_OPEN(byte btCategory, int nInvenUID)
 	{
@@ -1001,6 +1006,49 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 		{
 			ShowErrorPopup(PROTOCAL_TYPE.A_RANDOMBOX_ITEM, btResultCode);
 		}
+	}
+
+	/// <summary>
+	/// A card pack opened: u8 category, i32 the box's unique ID, u8 count, then per card what the
+	/// shop's E_SHOP_BUY_CARD carries, read as ShopSceneManager reads a bought card. The box goes
+	/// down by one, the inventory view of its category is rebuilt and the cards show.
+	/// </summary>
+	void ReceiveRandomBox_Card()
+	{
+		GameUI.ActiveLoadingUI(false, string.Empty);
+
+		byte btCategory = NETMANAGER.Read.ReadByte();
+		uint nInvenRBUID = (uint)NETMANAGER.Read.ReadInt32();
+		byte btCount = NETMANAGER.Read.ReadByte();
+
+		BPlayerCardTBL playerCardTBL = LEVEL_MANAGER.m_TBLManager.GetTable(TBL_NAME.eTN_PLAYERCARD_TBL) as BPlayerCardTBL;
+		List<PlayerCard> recvCardList = new List<PlayerCard>();
+		for (int i = 0; i < btCount; ++i)
+		{
+			byte btCardType = NETMANAGER.Read.ReadByte();
+			int nCardUID = NETMANAGER.Read.ReadInt32();
+			int nCardID = NETMANAGER.Read.ReadInt32();
+			byte btCondition = NETMANAGER.Read.ReadByte();
+			byte btAccrueEnchant = NETMANAGER.Read.ReadByte();
+			byte btStamina = NETMANAGER.Read.ReadByte();
+
+			uint uiPlayerUID = 0;
+			BPlayerCard bPlayerCard;
+			if (playerCardTBL.FindFromTBL((uint)nCardID, out bPlayerCard))
+				uiPlayerUID = bPlayerCard.m_PlayerUID;
+
+			PlayerCard card = LEVEL_MANAGER.m_MyTeamPlayerCardManager.CreateCard(btCardType, nCardUID, nCardID, 0, 0, btCondition, btAccrueEnchant,
+				0, 0.0f, btStamina, uiPlayerUID, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID, new int[10], 0);
+			if (card != null)
+				recvCardList.Add(card);
+		}
+
+		bool bLocked = false;
+		LEVEL_MANAGER.m_MyItemManager.DecreaseItemData(nInvenRBUID, 1, out bLocked);
+		m_SceneUI.ItemUseResult((ItemInfo.E_ITEM_CATEGORY)btCategory, ITEMRESULT.REFRESH, nInvenRBUID);
+
+		if (recvCardList.Count != 0)
+			m_SceneUI.PlayCardOpenEffect(recvCardList);
 	}
 
 	//--------------------------------------------------------------------------------------
@@ -1096,10 +1144,23 @@ public class TeamManagementSceneManager : MonoBehaviourExtend, INetwork
 		return copy;
 	}
 
+	/// <summary>
+	/// A paid request's shortfall (2: gold, 3: stars) shows the game's own message and its way to
+	/// the charge, as PersonalInfo.CheckGold / CheckCash do; any other result is an error.
+	/// </summary>
 	void ShowErrorPopup(PROTOCAL_TYPE pType, byte btResult)
 	{
-		GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG(1090501), BCommonStringTBL.GetStringG(1090501) + btResult.ToString(), false));
-		Debug.LogError("Network : " + pType + " Error : " + btResult);
+		if (btResult == 2)
+			GamePopupUI.OpenPopup_OkCancel(new CPopupInfo_OkCancel(BCommonStringTBL.GetStringG(220567), BCommonStringTBL.GetStringG(220509), false,
+				go => GlobalUIManager.Instance.OnChargeGold()));
+		else if (btResult == 3)
+			GamePopupUI.OpenPopup_OkCancel(new CPopupInfo_OkCancel(BCommonStringTBL.GetStringG(220567), BCommonStringTBL.GetStringG(220510), false,
+				go => GlobalUIManager.Instance.OnChargeCash()));
+		else
+		{
+			GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG(1090501), BCommonStringTBL.GetStringG(1090501) + btResult.ToString(), false));
+			Debug.LogError("Network : " + pType + " Error : " + btResult);
+		}
 	}
 
 	//-------------------------------------------------------------------------------------------------------------------

@@ -1,14 +1,18 @@
 // Stands in for the game's TCP server (not part of the project): giving and using items.
+using System;
+
 namespace GameServer
 {
 	/// <summary>
 	/// Gives an item of BItemTBL to an account as the game counts it: points and cash go to the
-	/// purse, a stackable item joins the stack the player holds, anything else is a new item.
+	/// purse, a stackable item joins the stack the player holds, anything else is a new item; a
+	/// timed one (a uniform) counts days, which the client shows as its days left.
 	/// </summary>
 	internal static class ItemGrant
 	{
 		// BItemTBL columns
 		public const int COL_CATEGORY = 2;
+		public const int COL_PROPERTY = 3;
 		public const int COL_EFFECT_CATEGORY = 5;
 		public const int COL_EFFECT_VALUE = 6;
 		public const int COL_STACKED = 13;
@@ -18,6 +22,9 @@ namespace GameServer
 		public const int CATEGORY_EMBLEM = 4;
 		public const int CATEGORY_POINT = 5;
 		public const int CATEGORY_CASH = 6;
+
+		// ItemInfo.E_ITEM_PROPERTY
+		public const int PROPERTY_TIMELIMIT = 2;
 
 		public static int Category(Connection c, int itemId)
 		{
@@ -58,6 +65,11 @@ namespace GameServer
 			item.UID = c.Accounts.NewUID();
 			item.ItemId = itemId;
 			item.Count = (ushort)count;
+			if (Tables.Int(row, COL_PROPERTY) == PROPERTY_TIMELIMIT)
+			{
+				item.Expire = DateTime.Now.AddDays(count);
+				item.Count = 1;
+			}
 			a.Items.Add(item);
 			return item;
 		}

@@ -7,7 +7,8 @@ namespace GameServer
 	/// <summary>
 	/// The shop (ShopSceneManager) over BShopTBL: the product list of a category, buying with
 	/// points, cash or mileage (player-card packs draw cards of BPlayerCardTBL, anything else gives
-	/// its BItemTBL item), using inventory-extension items and opening item boxes (BRuleItemGetTBL).
+	/// its BItemTBL item), using inventory-extension items and opening boxes: item boxes by
+	/// BRuleItemGetTBL, card packs as the card buy draws.
 	/// </summary>
 	internal static class ShopHandlers
 	{
@@ -52,6 +53,9 @@ namespace GameServer
 		const byte BUY_NO_CASH = 2;
 		const byte BUY_UNKNOWN = 4;
 		const byte BUY_INVENTORY_FULL = 5;
+
+		// A_RANDOMBOX_ITEM results
+		const byte BOX_INVENTORY_FULL = 2;
 
 		// BPlayerCardTBL columns
 		const int COL_CARD_KIND = 1;
@@ -153,7 +157,7 @@ namespace GameServer
 
 			SendResult(c, a, 0);
 			if (cards)
-				SendCards(c, a, drawn);
+				SendCards(c, a, drawn, PROTOCAL_TYPE.E_SHOP_BUY_CARD, new Packet());
 			else
 				SendItems(c, a, Tables.Int(product, COL_ITEM), count);
 		}
@@ -186,16 +190,16 @@ namespace GameServer
 				&& a.Cards.FindAll(x => x.Type == Card.INVEN_BATTER).Count + batters <= a.BatterInven;
 		}
 
-		// E_SHOP_BUY_CARD: the new cards, into the batter or pitcher inventory.
-		static void SendCards(Connection c, Account a, List<string[]> drawn)
+		// E_SHOP_BUY_CARD (and A_RANDOMBOX_CARD after its box): the new cards, into the batter or pitcher inventory.
+		static void SendCards(Connection c, Account a, List<string[]> drawn, PROTOCAL_TYPE type, Packet p)
 		{
-			Packet p = new Packet().Byte(drawn.Count);
+			p.Byte(drawn.Count);
 			foreach (string[] row in drawn)
 			{
 				Card card = TeamHandlers.AddInventoryCard(c, a, Tables.Int(row, 0));	// HasRoom made room for all
 				p.Byte(card.Type).Int32(card.UID).Int32(card.CardId).Byte(card.Condition).Byte(card.AccrueEnchant).Byte(card.Stamina);
 			}
-			c.Send(PROTOCAL_TYPE.E_SHOP_BUY_CARD, p);
+			c.Send(type, p);
 		}
 
 		// E_SHOP_BUY_ITEM: stacks that grew, then new items (days left, count).
@@ -246,7 +250,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Opens an item box: one item drawn by the weights of its BRuleItemGetTBL row. For an item
-		/// that does not stack the count is days.
+		/// that does not stack the count is days. A card pack gives one card, drawn as the shop's
+		/// card buy draws, answered by A_RANDOMBOX_CARD; with no room for it, A_RANDOMBOX_ITEM's 2.
 		/// </summary>
 		static void OpenBox(Connection c, Request r)
 		{
@@ -255,7 +260,20 @@ namespace GameServer
 			Account a = c.Account;
 			Item box = a.FindItem(invenUID);
 			string[] row = box == null ? null : c.Tables.Row("BItemTBL", box.ItemId);
-			string[] rule = Tables.Int(row, ItemGrant.COL_EFFECT_CATEGORY) == EFFECT_ITEM_BOX
+			int effect = Tables.Int(row, ItemGrant.COL_EFFECT_CATEGORY);
+			if (effect == EFFECT_CARD_BOX || effect == EFFECT_CARDKIND_BOX)
+			{
+				List<string[]> drawn = DrawCards(c, effect, Tables.Int(row, ItemGrant.COL_EFFECT_VALUE), 1);
+				if (!HasRoom(c, a, drawn))
+				{
+					c.Send(PROTOCAL_TYPE.A_RANDOMBOX_ITEM, new Packet().Byte(category).Int32(invenUID).Byte(BOX_INVENTORY_FULL));
+					return;
+				}
+				ItemGrant.Use(a, box, 1);
+				SendCards(c, a, drawn, PROTOCAL_TYPE.A_RANDOMBOX_CARD, new Packet().Byte(category).Int32(invenUID));
+				return;
+			}
+			string[] rule = effect == EFFECT_ITEM_BOX
 				? c.Tables.Row("BRuleItemGetTBL", Tables.Int(row, ItemGrant.COL_EFFECT_VALUE)) : null;
 			if (rule == null)
 			{
