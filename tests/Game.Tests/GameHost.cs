@@ -142,9 +142,14 @@ public static class GameHost
 		.Where(f => !f.IsLiteral && !f.IsInitOnly && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
 		.Select(f => (f, f.GetValue(null))).ToArray();
 
+	// The game's shared instances (Singlton<T>), which a new process has yet to make.
+	static readonly PropertyInfo[] s_Singletons = typeof(GlobalData).Assembly.GetTypes()
+		.Where(t => t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Singlton<>))
+		.Select(t => t.BaseType.GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic)).ToArray();
+
 	// The last world's process ends: its connection closes (a GameNetworkManager left connected throws in
-	// its finalizer once its TcpClient is finalized, which ends a .NET process), and the game's flags and
-	// counters start over as in a new process.
+	// its finalizer once its TcpClient is finalized, which ends a .NET process), and the game's flags,
+	// counters and shared instances start over as in a new process.
 	static void EndProcess()
 	{
 		foreach (s_NetManager net in UnityEngine.Object.FindObjectsOfType(typeof(s_NetManager)))
@@ -152,6 +157,8 @@ public static class GameHost
 		PlayerHost.Reset();
 		foreach ((FieldInfo field, object value) in s_StartStatics)
 			field.SetValue(null, value);
+		foreach (PropertyInfo instance in s_Singletons)
+			instance.SetValue(null, null);
 	}
 
 	/// <summary>
