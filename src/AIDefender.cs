@@ -339,6 +339,14 @@ public class AIDefender : GameAI
 		SetThrowTarget(aiTarget);
 		m_AIPlayer.LookAt(v3BasePos, false);
 
+		// The broadcast camera follows the pickoff to the base: the scene's user-control wait ends
+		// the play only on that camera (HDLSceneManager.IsUserControlTimeReset).
+		AIPlayerManager aiManager = GetManager();
+		if(aiManager.m_HDLSceneManager != null)
+		{
+			aiManager.m_HDLSceneManager.OnRunnerHoldActiveCamera(v3BasePos);
+		}
+
 		switch(aiTarget.GetBaseRole())
 		{
 		case AIBASE_PLAYER_ROLE.eABPR_1STBASE:	m_AIPlayer.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_P_HOLD_1B);	break;

@@ -279,8 +279,8 @@ public class BallBounce
 			}
 			else
 			{
-				//	横は地点別減衰率、縦は地点別減衰率×回数別係数×地面の縦の割合
-				v3Velocity = new Vector3(v3Impact.x * fBound, -v3Impact.y * fAtten * cfGroundVerticalRate, v3Impact.z * fBound);
+				//	地面もフェンスと同じく法線方向（縦）だけ跳ね返す：地点別減衰率×回数別係数×地面の縦の割合。横の速さは転がりで落ちる
+				v3Velocity = new Vector3(v3Impact.x, -v3Impact.y * fAtten * cfGroundVerticalRate, v3Impact.z);
 			}
 
 			v3Pos = v3ImpactPos;

@@ -125,6 +125,55 @@ public class MatchTests
 		GameHost.Stop();
 	}
 
+	// Batting by hand, balls put in play come down as hits too: a batter reaches first and the
+	// board counts his hit. A pickoff throw to first settles and the pitch comes; then the user's
+	// steal sign sends the runner on the pitch (taken) and the catcher's throw to second judges him.
+	[Fact]
+	public void HandPlayedBallsInPlayPutARunnerOnWhoseStealIsJudged()
+	{
+		ToLeagueMatch("AttackPlayBtn");
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		AIBaseRunnerManager runners = hdl.GetAIPlayerManager().m_BaseRunnerManager;
+		Func<bool> toPitch = () =>
+		{
+			CloseTutorial();
+			if (State(hdl) == CALC_PITCHING)
+				Program.Click("RightButton");
+			return State(hdl) == STEAL_BASE && !hdl.m_pause;
+		};
+		// the match's chances (pitches, steering, the AI's choices) the same in every run from here
+		UnityEngine.Random.seed = 7;
+		float[] timings = { 2.7f, 2.4f, 2.1f };
+		for (int pitch = 0; ; pitch++)
+		{
+			Assert.True(GameHost.RunUntil(toPitch, 600f), GameHost.Screen());
+			if (runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER) != null && runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER) == null)
+				break;
+			Assert.True(pitch < 60, "no batter reached first in 60 pitches");
+			GameHost.Run(0.5f);
+			SwingAt(hdl, timings[pitch % timings.Length]);
+		}
+		Assert.True(hdl.GetAIPlayerManager().m_AttackTeam.GetHit() > 0);
+		AIPlayer runner = runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER);
+		int outs = hdl.GetOutCount();
+		GameHost.Run(0.5f);
+		// the pitcher's pickoff throw to first, as his AI may choose it instead of the pitch: the
+		// play settles and the next pitch comes with the runner still on first
+		hdl.ActiveHold(AIBASE_PLAYER_ROLE.eABPR_1STBASE);
+		Assert.True(GameHost.RunUntil(() => State(hdl) == USER_CONTROL_WAIT, 1f));
+		Assert.True(GameHost.RunUntil(toPitch, 20f), GameHost.Screen());
+		Assert.Same(runner, runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER));
+		GameHost.Run(0.5f);
+		CloseTutorial();
+		GameHost.Click("2BButton");
+		Assert.True(runner.m_bSelectSteal);
+		GameHost.Click("RightButton");
+		Assert.True(GameHost.RunUntil(() => runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER) != runner, 30f), GameHost.Screen());
+		Assert.True(runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER) == runner || hdl.GetOutCount() == outs + 1 || (outs == 2 && hdl.GetOutCount() == 0),
+			"runner " + runner.m_CurrRunningState + " outs " + outs + " -> " + hdl.GetOutCount());
+		GameHost.Stop();
+	}
+
 	// Worked by hand, no drag, g = 9.81, landing where the ball's centre is 0.02 m up. The throw:
 	// 4.47 = 0.149 kg x 30 m/s, flat from 1.8 m toward home: t = sqrt(2 x 1.78 / 9.81) = 0.6024 s,
 	// 18.07 m. The hit: 200 x 2.71 / 160 / 0.149 = 22.735 m/s at 30 degrees up from 1 m,
@@ -156,6 +205,17 @@ public class MatchTests
 				physics.GetImpactPosition(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT));
 			Assert.Equal(lr == -50f, GameRule.CheckFoulBall());
 		}
+
+		// The game's own double-play grounder (HDLHitScene's steering list: 3 degrees up, 5.28
+		// toward first, 240.662): its hops on the grass take nothing off its pace along the ground,
+		// so it is past second base's depth (38.8 m) within 2 s, where the middle infielders play it.
+		physics.Initialize();
+		physics.SetRotation(Quaternion.Euler(0f, 5.28f, 0f));
+		physics.SetMass(0.149f);
+		physics.SetLHDegree(3f);
+		physics.SetStartPos(new Vector3(0f, 0.8f, 0.3f));
+		Assert.True(physics.AddForce(240.662f, false));
+		Assert.InRange(physics.GetPosition(2f).z, 38.8f, 50f);
 	}
 
 	static void AssertNear(Vector3 expected, Vector3 actual)
