@@ -1,6 +1,7 @@
 // The start: the Unity host's part. It registers the scene builders, starts the stand-in game
 // server on the address of Resources/ServerData.txt, loads LogoScene, runs frames and reads the
-// typed commands: click NAME, type NAME TEXT, wait SECONDS, screen, quit.
+// typed commands: click NAME, hold NAME SECONDS, drag X1 Y1 X2 Y2 SECONDS, type NAME TEXT, wait SECONDS, screen,
+// quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,6 +62,13 @@ public static class Program
 		case "type":
 			Type(parts[1], parts.Length > 2 ? parts[2] : "");
 			break;
+		case "hold":
+			Hold(parts[1], Number(parts[2]));
+			break;
+		case "drag":
+			float[] at = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(Number).ToArray();
+			Drag(new Vector2(at[0], at[1]), new Vector2(at[2], at[3]), at[4]);
+			break;
 		default:
 			Console.WriteLine("unknown command: " + parts[0]);
 			break;
@@ -108,6 +116,47 @@ public static class Program
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		PlayerHost.Step();
 		return true;
+	}
+
+	static float Number(string text)
+	{
+		return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// Holds a touch on an object for that time, as NGUI's camera does: OnPress down, the frames, then, if the
+	/// object is still there to be hit, OnPress up and OnClick.
+	/// </summary>
+	public static bool Hold(string name, float seconds)
+	{
+		GameObject go = FindActive(name);
+		if (go == null)
+		{
+			Console.WriteLine("no active object " + name);
+			return false;
+		}
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		PlayerHost.Run(seconds);
+		if (go != null && go.activeInHierarchy)
+		{
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
+		PlayerHost.Step();
+		return true;
+	}
+
+	/// <summary>
+	/// Drags a finger across the screen (pixels from its bottom left, 1280 x 720) from one point to another
+	/// over that time: down on one frame, a step nearer each frame, up on the frame after it arrives.
+	/// </summary>
+	public static void Drag(Vector2 from, Vector2 to, float seconds)
+	{
+		int frames = Math.Max(1, (int)Math.Ceiling(seconds * 60f - 0.001f));
+		PlayerHost.Touch(from, TouchPhase.Began);
+		for (int i = 1; i <= frames; i++)
+			PlayerHost.Touch(from + (to - from) * ((float)i / frames), TouchPhase.Moved);
+		PlayerHost.Touch(to, TouchPhase.Ended);
 	}
 
 	public static bool Type(string name, string text)

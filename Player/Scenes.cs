@@ -83,6 +83,23 @@ public static class Scenes
 			"InterventionOkButton", "InterventionCancelButton"));
 		PlayerHost.RegisterPrefab("UI/PlayGame/UseItemPopUp", prefab => Parts(prefab, "UseItem_Title", "UseItem_Desc", "UseItem_OK",
 			"UseItem_Cancel"));
+		PlayerHost.RegisterPrefab("UI/PlayGame/OptionPopUp", prefab => Parts(prefab, "PushButton", "VibrationButton", "BGMButton",
+			"SoundEffectButton", "OptionCloseButton"));
+		// The substitution popup: the bench cards' grid, the big cards, OK and close for both views; the
+		// defence's view (pitcher or fielder toggles, the pitcher's card, the fielders' cards) and the attack's
+		// (the batter and the runners).
+		PlayerHost.RegisterPrefab("UI/PlayGame/ChangePlayerPopUp", prefab =>
+		{
+			Parts(prefab, "ChangePlayerTitle", "PlayerLCard1", "PlayerLCard2", "ChangePlayerButton/warning", "ChangePlayerCloseButton",
+				"ChangeCard_PitcherGroup/PitcherToggle", "ChangeCard_PitcherGroup/fielderToggle",
+				"ChangeCard_PitcherGroup/PitcherCurrentCardGroup/PitcherCurrentCard");
+			for (int i = 1; i <= 8; i++)
+				Parts(prefab, "ChangeCard_PitcherGroup/DefenceBatterCard/DefenceBatterCard" + i);
+			for (int i = 1; i <= 6; i++)
+				Parts(prefab, "ChangePlayer_Grid/ChangeSubCard" + i);
+			for (int i = 1; i <= 4; i++)
+				Parts(prefab, "ChangeCard_BatterGroup/BatterCard" + i);
+		});
 		// The music title's animation calls BgmTitle.CloseTitle as it ends, which removes the title.
 		PlayerHost.RegisterPrefab("UI/BgmTitle", prefab =>
 		{
@@ -450,6 +467,25 @@ public static class Scenes
 	// The match: the manager asks its own object for DayLightManager and StadiumBGManager.
 	static void HitDefenceLocalScene()
 	{
+		// NGUI's UI camera: orthographic, a world unit a pixel, the screen's bottom left at the origin, so that a
+		// touch's screen point is its place in the bottom-left play group. There the left stick's pad (pivot at its
+		// bottom left) spans 80 to 320 px on both axes, its knob inside it.
+		Camera ui = new GameObject("Camera").AddComponent<Camera>();
+		ui.orthographic = true;
+		ui.orthographicSize = Screen.height / 2;
+		ui.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0f);
+		UISprite pad = GameObject.Find("PlayGroup(BL)/LeftStickBg").GetComponent<UISprite>();
+		pad.pivot = UIWidget.Pivot.BottomLeft;
+		pad.width = pad.height = 240;
+		pad.transform.localPosition = new Vector3(80f, 80f, 0f);
+		Children(pad.gameObject, "LeftStickImg");
+		// The buttons inside the groups that the UI shows and hides: the runners' (HDLBaseButtonUI), the
+		// continue-or-end choice after an inning, the result's end.
+		Children(GameObject.Find("RunGroup"), "Return1BButton", "Return2BButton", "Return3BButton");
+		Children(GameObject.Find("BaseButton"), "1BButton", "2BButton", "3BButton", "HBButton");
+		Children(GameObject.Find("AllBtnGroup"), "AllRunButton", "AllBackButton");
+		Children(GameObject.Find("InningContinue_Group"), "inning_Explain_end", "Inningcontinue_Ok", "Inningcontinue_End");
+		Children(GameObject.Find("Result_Group"), "GameEnd");
 		// The field: home plate at the origin, centre field along +z, first base along +x; the batter's
 		// boxes beside the plate (a left-handed batter's on the first-base side); the dugouts.
 		Place("HomeBase", 0f, 0f);

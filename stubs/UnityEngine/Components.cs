@@ -1,4 +1,4 @@
-// Stands in for Unity's built-in components: Camera (plausible projection math), Light, renderers, colliders,
+// Stands in for Unity's built-in components: Camera (plausible perspective or orthographic projection math), Light, renderers, colliders,
 // Projector, AudioSource, legacy Animation (zero-length placeholder clips that end on the next frame and
 // then send the events the clip held), GUITexture, Physics and GeometryUtility. They keep the values set on them and draw nothing.
 using System;
@@ -12,11 +12,17 @@ namespace UnityEngine
 		float m_FieldOfView = 60f;
 		float m_NearClipPlane = 0.3f;
 		float m_FarClipPlane = 1000f;
+		bool m_Orthographic;
+		float m_OrthographicSize = 5f;
 		Rect? m_PixelRect;
 
 		public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
 		public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
 		public float farClipPlane { get { return m_FarClipPlane; } set { m_FarClipPlane = value; } }
+		// An orthographic camera (NGUI's UI camera) sees orthographicSize world units from its centre to the
+		// top of the screen, whatever the depth.
+		public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
+		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
 		public Rect pixelRect
 		{
 			get { return m_PixelRect ?? new Rect(0f, 0f, Screen.width, Screen.height); }
@@ -43,6 +49,8 @@ namespace UnityEngine
 		{
 			Transform t = transform;
 			Vector3 v = Quaternion.Inverse(t.rotation) * (position - t.position);
+			if (m_Orthographic)
+				return new Vector3(v.x / (m_OrthographicSize * aspect) * 0.5f + 0.5f, v.y / m_OrthographicSize * 0.5f + 0.5f, v.z);
 			float tan = Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
 			float z = Math.Abs(v.z) < 1E-06f ? 1E-06f : v.z;
 			return new Vector3(v.x / (z * tan * aspect) * 0.5f + 0.5f, v.y / (z * tan) * 0.5f + 0.5f, v.z);
@@ -50,8 +58,9 @@ namespace UnityEngine
 
 		public Vector3 ViewportToWorldPoint(Vector3 position)
 		{
-			float tan = Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
-			Vector3 local = new Vector3((position.x - 0.5f) * 2f * tan * aspect * position.z, (position.y - 0.5f) * 2f * tan * position.z, position.z);
+			// half the view's height at that depth
+			float half = m_Orthographic ? m_OrthographicSize : Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad) * position.z;
+			Vector3 local = new Vector3((position.x - 0.5f) * 2f * half * aspect, (position.y - 0.5f) * 2f * half, position.z);
 			Transform t = transform;
 			return t.position + t.rotation * local;
 		}

@@ -37,6 +37,15 @@ namespace UnityEngine
 			Engine.Step();
 		}
 
+		// One frame with one finger on the screen at that point (pixels from the bottom left), in that phase of
+		// its touch: the device's touch screen.
+		public static void Touch(Vector2 position, TouchPhase phase)
+		{
+			Input.s_Touches = new Touch[] { new Touch { m_Position = position, m_Phase = phase } };
+			try { Engine.Step(); }
+			finally { Input.s_Touches = new Touch[0]; }
+		}
+
 		// Frames until that much game time has passed (counted unscaled, so a paused game still runs frames).
 		public static void Run(float seconds)
 		{

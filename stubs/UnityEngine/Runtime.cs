@@ -1,6 +1,6 @@
 // Stands in for Unity's runtime services: Application (editor play mode, levels through the scene builders,
 // persistentDataPath from GAME_DATA_DIR), Time (game time: fixed 1/60 s frames), Debug (to standard error),
-// Screen, Input (no touches, no keys), SystemInfo, QualitySettings and their enums.
+// Screen, Input (the touches the host sets, no keys), SystemInfo, QualitySettings and their enums.
 using System;
 using System.IO;
 
@@ -137,12 +137,19 @@ namespace UnityEngine
 		public TouchPhase phase { get { return m_Phase; } }
 	}
 
-	// No touches, no keys, the mouse at zero: the start sends clicks as messages, not input.
+	// The device's touch screen is the host's: the touches of a frame are those it sets (PlayerHost.Touch).
+	// No keys, the mouse at zero: the start sends clicks as messages, not input.
 	public sealed class Input
 	{
+		internal static Touch[] s_Touches = new Touch[0];
+
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static int touchCount { get { return 0; } }
-		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+		public static int touchCount { get { return s_Touches.Length; } }
+		public static Touch GetTouch(int index)
+		{
+			if (index < 0 || index >= s_Touches.Length) throw new ArgumentException("Index out of bounds.");
+			return s_Touches[index];
+		}
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static bool GetMouseButton(int button) { return false; }

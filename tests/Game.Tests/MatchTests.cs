@@ -6,7 +6,7 @@ using Xunit;
 
 public class MatchTests
 {
-	const int STEAL_BASE = 5, THROW = 10, USER_CONTROL_WAIT = 14, FOUL_BALL = 15, CALC_PITCHING = 18;
+	const int PREPARE = 4, STEAL_BASE = 5, THROWTIMING = 7, THROW = 10, USER_CONTROL_WAIT = 14, FOUL_BALL = 15, CALC_PITCHING = 18;
 
 	// A new user closes each tutorial that opens (its close button).
 	static void CloseTutorial()
@@ -122,6 +122,87 @@ public class MatchTests
 		Assert.True(GameHost.RunUntil(() => { after = State(hdl); return after == USER_CONTROL_WAIT || after == FOUL_BALL || after == CALC_PITCHING; }, 10f));
 		Assert.False(Active("SwingFastBoard") || Active("SwingSlowBoard"));
 		Assert.True(after != CALC_PITCHING || hdl.GetStrikeCount() == 2);
+		GameHost.Stop();
+	}
+
+	// Full Play by hand. Batting: the substitution and option popups take their parts away as they close; the
+	// runners' buttons show before the pitch and go while it flies; the side strikes out swinging early.
+	// Fielding: a drag on the left stick picks the pitch of that direction, the pitch button throws it.
+	[Fact]
+	public void FullPlayIsPitchedByHand()
+	{
+		ToLeagueMatch("PlayBtn");
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		Assert.True(GameHost.RunUntil(() => { CloseTutorial(); return State(hdl) == STEAL_BASE && !hdl.m_pause; }, 600f), GameHost.Screen());
+		Assert.True(Active("RunGroup/Return1BButton") && Active("BaseButton/2BButton"));
+		Assert.False(Active("Inningcontinue_Ok") || Active("Inningcontinue_End") || Active("GameEnd"));
+		foreach (string[] popup in new string[][] { new[] { "PlayerChange_Btn", "ChangeSubCard1", "ChangePlayerCloseButton" },
+			new[] { "Option_Btn", "BGMButton", "OptionCloseButton" } })
+		{
+			GameHost.Click("UIMenuButton");
+			CloseTutorial();
+			GameHost.Click(popup[0]);
+			Assert.True(Active(popup[1]), GameHost.Screen());
+			GameHost.Click(popup[2]);
+			Assert.False(Active(popup[1]) || Active(popup[2]), GameHost.Screen());
+			GameHost.Click("MainMenuClose_Btn");
+		}
+		Assert.True(GameHost.RunUntil(() =>
+		{
+			CloseTutorial();
+			if (hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && State(hdl) == STEAL_BASE && !hdl.m_pause)
+			{
+				SwingAt(hdl, 17f);
+				Assert.False(Active("1BButton") || Active("Return1BButton"));
+			}
+			else if (hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && State(hdl) == CALC_PITCHING)
+				GameHost.Click("RightButton");
+			return hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER && State(hdl) == PREPARE && !GlobalData.GetTutorialManager().IsOnTutorial();
+		}, 600f), GameHost.Screen());
+		Assert.False(Active("1BButton"));
+		BPlayerCardBaseInfo pitcher = hdl.m_HDLHitScene.m_PlayerPitcher.GetCardBaseInfo();
+		int way = Enumerable.Range(0, 8).First(d => pitcher.GetPitcherPitchType((BPLAYER_PITCH)d) > 0);
+		// the stick's pad is centred at (200, 200) px; direction n is n x 45 degrees clockwise from up
+		float angle = way * 45f * Mathf.Deg2Rad;
+		Program.Drag(new Vector2(200f, 200f), new Vector2(200f + 80f * Mathf.Sin(angle), 200f + 80f * Mathf.Cos(angle)), 0.2f);
+		Assert.Equal(THROWTIMING, State(hdl));
+		Assert.Equal(pitcher.GetPitcherPitchType((BPLAYER_PITCH)way), hdl.m_PrecdictNo);
+		Assert.True(Active("1BButton"));
+		GameHost.Run(0.3f);
+		GameHost.Click("RightButton");
+		Assert.True(GameHost.RunUntil(() => State(hdl) == THROW && GlobalData.GetPitcherThrowBall() != null, 10f));
+		GameHost.Stop();
+	}
+
+	// The bunt is held (press, frames, release): the models' clips have no length, so it meets the ball on
+	// the third frame after the press; pressed when the ball will then be mid-zone (z 0.44 m: 16.2 to 17.8 m
+	// from the hand), it goes into play.
+	[Fact]
+	public void HeldBuntIsLaidDown()
+	{
+		ToLeagueMatch("AttackPlayBtn");
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		for (int pitch = 0; State(hdl) != USER_CONTROL_WAIT; pitch++)
+		{
+			Assert.True(pitch < 12 && GameHost.RunUntil(() =>
+			{
+				CloseTutorial();
+				if (State(hdl) == CALC_PITCHING)
+					GameHost.Click("RightButton");
+				return State(hdl) == STEAL_BASE && !hdl.m_pause;
+			}, 60f), GameHost.Screen());
+			GameHost.Run(0.5f);
+			GameHost.Click("RightButton");
+			Assert.True(GameHost.RunUntil(() => State(hdl) == THROW && GlobalData.GetPitcherThrowBall() != null, 10f));
+			GameObject ball = GlobalData.GetPitcherThrowBall();
+			for (float z = ball.transform.position.z, step = 0f; ball != null && z - 3f * step > 0.44f; z -= step)
+			{
+				PlayerHost.Step();
+				step = ball == null ? 0f : z - ball.transform.position.z;
+			}
+			Assert.True(Program.Hold("BuntButton", 1f));
+		}
+		Assert.Equal(PLAYER_MOTION_TYPE.ePMT_R_RUN_1, hdl.m_HDLHitScene.m_PlayerBatter.GetMotionEvent().GetLastMotionType());
 		GameHost.Stop();
 	}
 
