@@ -19,6 +19,12 @@ public class MatchDayTests
 	static void ToLobby()
 	{
 		GameHost.ToMainMenu("Tigers");
+		EnterLobby();
+	}
+
+	// The ranking is asked for after the player's info, so the info is in once the ranking shows.
+	static void EnterLobby()
+	{
 		GameHost.Click("MatchDayButton");
 		Assert.True(GameHost.RunUntil(() => Program.FindActive("RankingList_Grid/MatchDayRankListItem(Clone)") != null
 			&& Label("GameEndTime") != null && !GameUI.s_IsActive_LoadingUI, 120f), GameHost.Screen());
@@ -168,7 +174,7 @@ public class MatchDayTests
 		GameHost.Stop();
 	}
 
-	// The device's back key (the lobby has no back button), to the menu.
+	// The device's back key, to the menu.
 	static void BackToMenu()
 	{
 		GlobalUIManager.Instance.BackButton_Public(true);
@@ -180,9 +186,7 @@ public class MatchDayTests
 	static void BackToLobby()
 	{
 		BackToMenu();
-		GameHost.Click("MatchDayButton");
-		Assert.True(GameHost.RunUntil(() => GameHost.Manager<MatchDaySceneManager>() != null && Label("GameEndTime") != null
-			&& !GameUI.s_IsActive_LoadingUI, 120f), GameHost.Screen());
+		EnterLobby();
 	}
 
 	// The day's top team, on its next visit the day after (the server's clock moved on): the lobby shows

@@ -185,28 +185,14 @@ public class MatchTests
 		GameHost.Stop();
 	}
 
-	// Full Play by hand. Batting: the substitution and option popups take their parts away as they close; the
-	// runners' buttons show before the pitch and go while it flies; the side strikes out swinging early.
-	// Fielding: a drag on the left stick picks the pitch of that direction, the pitch button throws it.
+	// Full Play by hand: the user's side fields (at home at once; away once it has struck out swinging early),
+	// and the match waits for a pitch chosen on the stick. The substitution and option popups take their parts
+	// away as they close. A drag on the left stick picks the pitch of that direction, the pitch button throws it.
 	[Fact]
 	public void FullPlayIsPitchedByHand()
 	{
 		ToLeagueMatch("PlayBtn");
 		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
-		Assert.True(GameHost.RunUntil(() => { CloseTutorial(); return State(hdl) == STEAL_BASE && !hdl.m_pause; }, 600f), GameHost.Screen());
-		Assert.True(Active("RunGroup/Return1BButton") && Active("BaseButton/2BButton"));
-		Assert.False(Active("Inningcontinue_Ok") || Active("Inningcontinue_End") || Active("GameEnd"));
-		foreach (string[] popup in new string[][] { new[] { "PlayerChange_Btn", "ChangeSubCard1", "ChangePlayerCloseButton" },
-			new[] { "Option_Btn", "BGMButton", "OptionCloseButton" } })
-		{
-			GameHost.Click("UIMenuButton");
-			CloseTutorial();
-			GameHost.Click(popup[0]);
-			Assert.True(Active(popup[1]), GameHost.Screen());
-			GameHost.Click(popup[2]);
-			Assert.False(Active(popup[1]) || Active(popup[2]), GameHost.Screen());
-			GameHost.Click("MainMenuClose_Btn");
-		}
 		Assert.True(GameHost.RunUntil(() =>
 		{
 			CloseTutorial();
@@ -219,7 +205,18 @@ public class MatchTests
 				GameHost.Click("RightButton");
 			return hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER && State(hdl) == PREPARE && !GlobalData.GetTutorialManager().IsOnTutorial();
 		}, 600f), GameHost.Screen());
-		Assert.False(Active("1BButton"));
+		Assert.False(Active("1BButton") || Active("Inningcontinue_Ok") || Active("Inningcontinue_End") || Active("GameEnd"));
+		foreach (string[] popup in new string[][] { new[] { "PlayerChange_Btn", "ChangeSubCard1", "ChangePlayerCloseButton" },
+			new[] { "Option_Btn", "BGMButton", "OptionCloseButton" } })
+		{
+			GameHost.Click("UIMenuButton");
+			CloseTutorial();
+			GameHost.Click(popup[0]);
+			Assert.True(Active(popup[1]), GameHost.Screen());
+			GameHost.Click(popup[2]);
+			Assert.False(Active(popup[1]) || Active(popup[2]), GameHost.Screen());
+			GameHost.Click("MainMenuClose_Btn");
+		}
 		BPlayerCardBaseInfo pitcher = hdl.m_HDLHitScene.m_PlayerPitcher.GetCardBaseInfo();
 		int way = Enumerable.Range(0, 8).First(d => pitcher.GetPitcherPitchType((BPLAYER_PITCH)d) > 0);
 		// the stick's pad is centred at (200, 200) px; direction n is n x 45 degrees clockwise from up
@@ -250,10 +247,12 @@ public class MatchTests
 				if (State(hdl) == CALC_PITCHING)
 					GameHost.Click("RightButton");
 				return State(hdl) == STEAL_BASE && !hdl.m_pause;
-			}, 60f), GameHost.Screen());
+			}, 600f), GameHost.Screen());
+			Assert.True(Active("RunGroup/Return1BButton") && Active("BaseButton/2BButton"));
 			GameHost.Run(0.5f);
 			GameHost.Click("RightButton");
 			Assert.True(GameHost.RunUntil(() => State(hdl) == THROW && GlobalData.GetPitcherThrowBall() != null, 10f));
+			Assert.False(Active("1BButton") || Active("Return1BButton"));
 			GameObject ball = GlobalData.GetPitcherThrowBall();
 			for (float z = ball.transform.position.z, step = 0f; ball != null && z - 3f * step > 0.44f; z -= step)
 			{
