@@ -39,7 +39,7 @@ public static class Scenes
 		PlayerHost.RegisterScene("LeagueResultScene", () => Manager<LeagueResultSceneManager>(s_AwardHandlers));
 		PlayerHost.RegisterScene("LeagueHiddenSelectScene", LeagueHiddenSelectScene);
 		PlayerHost.RegisterScene("MailBoxScene", () => Manager<MailBoxSceneManager>("onRefreshMailList"));
-		PlayerHost.RegisterScene("BattleModeLobbyScene", () => Manager<BattleModeLobbySceneManager>());
+		PlayerHost.RegisterScene("BattleModeLobbyScene", BattleModeLobbyScene);
 		PlayerHost.RegisterScene("BattleModeResultScene", BattleModeResultScene);
 		PlayerHost.RegisterScene("BattleModeCountrySelectScene", () => Manager<BattleModeCountrySelectSceneManager>());
 		PlayerHost.RegisterScene("MatchDayLobby", MatchDayLobby);
@@ -473,6 +473,23 @@ public static class Scenes
 		Manager<MatchDaySceneManager>();
 	}
 
+	// The battle lobby's line-up popup (LineUpPopup: the card places, the team's labels and the tabs, toggles
+	// whose onChecked the manager sets) holds what the UI finds before it hides the popup.
+	static void BattleModeLobbyScene()
+	{
+		GameObject lineup = GameObject.Find("LineUpPopup");
+		for (int n = 1; n <= 11; n++)
+			GameObject.Find("LineUpPopup/PitcherGroup/PitchercardPos" + n);
+		for (int n = 1; n <= 15; n++)
+			GameObject.Find("LineUpPopup/BatterGroup/BattercardPos" + n);
+		foreach (string name in new string[] { "LineupFlag", "LineupLogo", "LineupPCT", "LineupRank", "LineupRecord", "LineupScore",
+			"LineupTeamName" })
+			GameObject.Find("LineUpPopup/" + name);
+		Group(lineup, 9, "Pitcher_Btn", "Batter_Btn");
+		Group(lineup, 10, "DH_Btn", "DHOUT_Btn");
+		Manager<BattleModeLobbySceneManager>();
+	}
+
 	// The top bar (GlobalUI, its script GlobalUIManager on StaticUI Root): the charge buttons of the bar, its back
 	// and progress buttons (named after their handlers) and the payment popup's close sent their handlers to it.
 	// The random box's three boxes and its close sent theirs to RandomBoxPopUp; the one-time offer's buy and
@@ -565,6 +582,8 @@ public static class Scenes
 		Children(main, "HomeTeamScore", "AwayTeamScore");
 		InningScore(main);
 		PlayerRecord();
+		// the reward page, which GRM_NextBtn shows, holds its lines and ComplateButton
+		Children(GameObject.Find("RewardPage"), "Title", "Line1", "Line2", "Line3", "Line5", "ComplateButton");
 		GameObject gm = new GameObject("GameManager");
 		Toggle("PlayerRecordGroup/TogglePitcher", gm, "OnClickTodayPitcherRecord");
 		Toggle("PlayerRecordGroup/ToggleBatter", gm, "OnClickTodayBatterRecord");

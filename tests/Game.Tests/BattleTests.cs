@@ -14,6 +14,13 @@ public class BattleTests
 		return go == null ? null : go.GetComponent<UILabel>().text;
 	}
 
+	// A label's text, shown or not: the reward page's lines are filled before Next shows the page.
+	static string Text(string path)
+	{
+		GameObject go = PlayerHost.AllObjects.LastOrDefault(g => g != null && Program.PathOf(g).EndsWith(path));
+		return go == null ? null : go.GetComponent<UILabel>().text;
+	}
+
 	static int Count(string path)
 	{
 		return PlayerHost.AllObjects.Count(go => go != null && go.activeInHierarchy && Program.PathOf(go).EndsWith(path));
@@ -36,16 +43,18 @@ public class BattleTests
 			GameHost.Click(button);
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeLobbySceneManager && !GameUI.s_IsActive_LoadingUI
 			&& !string.IsNullOrEmpty(Label("5SCORE_Value")) && Count("RankingList_Grid/BattleModeRank_Elem(Clone)") > 0, 30f), GameHost.Screen());
+		Assert.Null(Program.FindActive("Batter_Btn"));	// hidden with the line-up popup
 	}
 
 	static void ToResult()
 	{
 		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is BattleModeResultSceneManager && !GameUI.s_IsActive_LoadingUI
-			&& !string.IsNullOrEmpty(Label("Line1/Value1")), 60f), GameHost.Screen());
+			&& !string.IsNullOrEmpty(Text("Line1/Value1")), 60f), GameHost.Screen());
 	}
 
 	static void BackToLobby(string score)
 	{
+		Assert.Null(Program.FindActive("ComplateButton"));	// the reward page shows on Next
 		GameHost.Click("GRM_NextBtn");
 		Assert.Equal("Match Reward", Label("RewardPage/Title"));
 		GameHost.Click("ComplateButton");
@@ -92,8 +101,8 @@ public class BattleTests
 			Assert.EndsWith(mine > theirs ? "WIN" : "LOSE", Label("GameResult"));
 		// Elo with K = 32 between equal scores: a win +16, a loss -16, a draw 0
 		int change = 16 * Math.Sign(mine - theirs);
-		Assert.Equal(change + "", Label("Line1/Value1"));
-		Assert.Equal(change + "", Label("Line5/Value1"));
+		Assert.Equal(change + "", Text("Line1/Value1"));
+		Assert.Equal(change + "", Text("Line5/Value1"));
 		// the players' records: the toggles show the pitchers' or the batters' list
 		GameHost.Click("PlayerRecordButton");
 		GameHost.Click("TogglePitcher");
@@ -140,7 +149,7 @@ public class BattleTests
 		Assert.False(Sim.m_TextBroadCast);
 
 		Given(0, 3);
-		Assert.Equal("-16", Label("Line1/Value1"));
+		Assert.Equal("-16", Text("Line1/Value1"));
 		BackToLobby("984");
 		GameHost.Click("RevengeListButton");
 		Assert.True(GameHost.RunUntil(() => Label("RevengeList_Grid/BattleModeRevenge_Elem(Clone)/Name") == opponent, 10f), GameHost.Screen());
@@ -148,7 +157,7 @@ public class BattleTests
 		Assert.True(GameHost.RunUntil(() => Program.FindActive("PlayGroup") != null, 10f), GameHost.Screen());
 		Given(3, 0);
 		Assert.Equal(opponent, GlobalData.GetLevelManager().m_GameDataStorage.m_NetworkOtherTeamData.m_teamName);
-		Assert.Equal(new[] { "17", "0", "5", "22" }, new[] { "Line1", "Line2", "Line3", "Line5" }.Select(l => Label(l + "/Value1")));
+		Assert.Equal(new[] { "17", "0", "5", "22" }, new[] { "Line1", "Line2", "Line3", "Line5" }.Select(l => Text(l + "/Value1")));
 		BackToLobby("1006");
 		GameHost.Click("RevengeListButton");
 		Assert.Equal(0, Count("RevengeList_Grid/BattleModeRevenge_Elem(Clone)"));
