@@ -456,13 +456,7 @@ public static class Scenes
 	// ranking row, whose touch shows his line-up.
 	static void MatchDayLobby()
 	{
-		GameObject lineup = GameObject.Find("LineUpPopup");
-		for (int n = 1; n <= 11; n++)
-			GameObject.Find("LineUpPopup/PitcherGroup/PitchercardPos" + n);
-		for (int n = 1; n <= 15; n++)
-			GameObject.Find("LineUpPopup/BatterGroup/BattercardPos" + n);
-		foreach (string name in new string[] { "LineupTeamName", "LineupRank", "LineupPoint", "LineupLogo" })
-			GameObject.Find("LineUpPopup/" + name);
+		GameObject lineup = LineUpPopup("LineupTeamName", "LineupRank", "LineupPoint", "LineupLogo");
 		Button("LineUpPopup/Pitcher_Btn", lineup, "OnPitcher");
 		Button("LineUpPopup/Batter_Btn", lineup, "OnBatter");
 		Button("LineUpPopup/DH_Btn", lineup, "OnDH");
@@ -477,17 +471,24 @@ public static class Scenes
 	// whose onChecked the manager sets) holds what the UI finds before it hides the popup.
 	static void BattleModeLobbyScene()
 	{
-		GameObject lineup = GameObject.Find("LineUpPopup");
+		GameObject lineup = LineUpPopup("LineupFlag", "LineupLogo", "LineupPCT", "LineupRank", "LineupRecord", "LineupScore",
+			"LineupTeamName");
+		Group(lineup, 9, "Pitcher_Btn", "Batter_Btn");
+		Group(lineup, 10, "DH_Btn", "DHOUT_Btn");
+		Manager<BattleModeLobbySceneManager>();
+	}
+
+	// A lobby's line-up popup with its card places (PitcherGroup/PitchercardPos1-11, BatterGroup/BattercardPos1-15)
+	// and those labels.
+	static GameObject LineUpPopup(params string[] labels)
+	{
 		for (int n = 1; n <= 11; n++)
 			GameObject.Find("LineUpPopup/PitcherGroup/PitchercardPos" + n);
 		for (int n = 1; n <= 15; n++)
 			GameObject.Find("LineUpPopup/BatterGroup/BattercardPos" + n);
-		foreach (string name in new string[] { "LineupFlag", "LineupLogo", "LineupPCT", "LineupRank", "LineupRecord", "LineupScore",
-			"LineupTeamName" })
+		foreach (string name in labels)
 			GameObject.Find("LineUpPopup/" + name);
-		Group(lineup, 9, "Pitcher_Btn", "Batter_Btn");
-		Group(lineup, 10, "DH_Btn", "DHOUT_Btn");
-		Manager<BattleModeLobbySceneManager>();
+		return GameObject.Find("LineUpPopup");
 	}
 
 	// The top bar (GlobalUI, its script GlobalUIManager on StaticUI Root): the charge buttons of the bar, its back
