@@ -63,20 +63,14 @@ public static class Scenes
 		});
 		// The options' credits and game introduction: their table scrolls inside a clipped, draggable panel
 		// (UITableAutoScroll); their Exit sent OnExit. The support popup's buttons sent theirs to GameInfoPopUp.
-		PlayerHost.RegisterPrefab("UI/Option/Credit", prefab =>
-		{
-			GameObject panel = prefab.transform.FindChild("CreditPanel/CreditTable").parent.gameObject;
-			panel.GetComponent<UIPanel>();
-			panel.GetComponent<UIDraggablePanel>();
-			Sends(prefab, "Exit", "OnExit");
-		});
-		PlayerHost.RegisterPrefab("UI/Option/Introduce", prefab =>
-		{
-			GameObject panel = prefab.transform.FindChild("IntroducePanel/IntroduceTable").parent.gameObject;
-			panel.GetComponent<UIPanel>();
-			panel.GetComponent<UIDraggablePanel>();
-			Sends(prefab, "Exit", "OnExit");
-		});
+		foreach (string page in new string[] { "Credit", "Introduce" })
+			PlayerHost.RegisterPrefab("UI/Option/" + page, prefab =>
+			{
+				GameObject panel = prefab.transform.FindChild(page + "Panel/" + page + "Table").parent.gameObject;
+				panel.GetComponent<UIPanel>();
+				panel.GetComponent<UIDraggablePanel>();
+				Sends(prefab, "Exit", "OnExit");
+			});
 		PlayerHost.RegisterPrefab("UI/Option/GameInfoPopUp", prefab =>
 		{
 			foreach (string handler in new string[] { "OnClose", "OnCsCodeCopy", "OnPrivacyPolicy", "OnGameQuestion" })
@@ -429,16 +423,12 @@ public static class Scenes
 	// switch to the game's and the rest day's page; the other games' popup opens over the rest day.
 	static void LeagueMatchResultScene()
 	{
-		foreach (string name in new string[] { "Name", "Run", "Hit", "Ball", "WinningPitcherName", "LosingPitcherName", "SavePitcherName",
-			"InningScorePanel/Grid" })
-			GameObject.Find("GameResultMainGroup/InningScoreGroup/" + name);
-		foreach (string name in new string[] { "HomeTeamScore", "AwayTeamScore", "OtherMatchPanel/Grid", "PostSeasonRecord", "ReMatchButton",
-			"GRM_NextBtn", "PlayerRecordButton" })
-			GameObject.Find("GameResultMainGroup/" + name);
-		foreach (string name in new string[] { "RankListPanel/Grid", "BDG_NextBtn" })
-			GameObject.Find("BreakDayGroup/" + name);
-		foreach (string name in new string[] { "PitcherListGroup/PitcherListPanel/Grid", "BatterListGroup/BatterListPanel/Grid" })
-			GameObject.Find("PlayerRecordGroup/" + name);
+		GameObject main = GameObject.Find("GameResultMainGroup");
+		InningScore(main);
+		Children(main, "HomeTeamScore", "AwayTeamScore", "OtherMatchPanel/Grid", "PostSeasonRecord", "ReMatchButton", "GRM_NextBtn",
+			"PlayerRecordButton");
+		Children(GameObject.Find("BreakDayGroup"), "RankListPanel/Grid", "BDG_NextBtn");
+		PlayerRecord();
 		GameObject.Find("PlayerRecordGroup(TL)/TeamName");
 		GameObject.Find("PlayerRecordGroup(BL)/GoMainBtn");
 		foreach (string name in new string[] { "Title", "OtherTeamMatchInfoListPanel/Grid", "OtherTeamMatchInfoPopupCloseButton" })

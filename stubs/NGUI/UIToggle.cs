@@ -1,7 +1,7 @@
 // Stands in for NGUI's UIToggle (with the fork's onChecked, Text, isEnabled, DefaultClickSound and
 // Refresh): a click flips it (in a group: checks it and unchecks the others); every change of state, by a
-// click or by code, calls onChange (with current set to it), and a change to checked calls onChecked. The value set before Start is
-// applied (and reported) at Start, as in NGUI.
+// click or by code, calls onChange (with current set to it), and a change to checked calls onChecked. The
+// value set before Start is applied (and reported) at Start, as in NGUI.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
