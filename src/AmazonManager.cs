@@ -208,9 +208,6 @@ public class amazon
 
         try
         {
-            // Create Stream
-            Stream download = (Stream)File.OpenWrite(path + "/" + itemName);
-
             // Create Request
             HttpWebRequest request = AmazonUtil.GetRequest(AWS_S3_URL + itemName, "GET", 50000, string.Empty, 0);
 
@@ -227,6 +224,9 @@ public class amazon
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 
             Stream upload = response.GetResponseStream();
+
+            // Create Stream
+            Stream download = (Stream)File.Create(path + "/" + itemName);
 
             // Stream To File
             return AmazonUtil.TransferStream(upload, download);
