@@ -65,8 +65,9 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
-	// The team page tells what to do; an empty name and a name another team has are refused with the
-	// game's message, and Next stays hidden.
+	// The team page tells what to do; an empty name, a name too short for its script (three Korean
+	// characters, where Korean needs four) and a name another team has are refused with the game's
+	// message, which for the short name states the rule it broke; Next stays hidden.
 	[Fact]
 	public void RefusedNamesStayOnTeamCreation()
 	{
@@ -83,6 +84,10 @@ public class LoginTests
 		Assert.Contains("BottomExplain: " + BCommonStringTBL.GetStringG(1000009) + "\n", GameHost.Screen());
 		GameHost.Click("DuplicationBtn");
 		Assert.Contains("Nick_Explain: " + BCommonStringTBL.GetStringG(1000006), GameHost.Screen());
+		GameHost.Type("Input", "가나다");
+		GameHost.Click("DuplicationBtn");
+		Assert.Contains("Nick_Explain: " + BCommonStringTBL.GetStringG(1000007), GameHost.Screen());
+		Assert.Contains("4 to 16 if it has Korean", BCommonStringTBL.GetStringG(1000007));
 		GameHost.Type("Input", "Tigers");
 		GameHost.Click("DuplicationBtn");
 		Assert.True(GameHost.AwaitServer(() => GameHost.Screen().Contains("Nick_Explain: " + BCommonStringTBL.GetStringG(1000011))), GameHost.Screen());
