@@ -441,6 +441,29 @@ public class LeagueTests
 		GameHost.Stop();
 	}
 
+	// A 62-game season on auto, a day at a time: the server gives the player's cards each day's recovery,
+	// as the client gives the computer teams' cards, so the first day's starter is back to his strength
+	// when his turn comes again on the sixth day, and pitches.
+	[Fact]
+	public void PlayersStarterIsRestedForHisNextTurn()
+	{
+		GameHost.ToLeagueMain("Leaguers");
+		PlayerCard[] pitchers;
+		GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetEquipPitcherCardList(out pitchers);
+		PlayerCard first = pitchers[0];
+		ToLeagueMain("GameSimulButton");
+		int outs = first.GetTotalRecordValue(PLAYERCARD_RECORD.OUTS);
+		Assert.True(outs > 0);
+		Assert.True(first.GetCurrentStaminaRate() < 1f);
+		for (int day = 2; day <= 5; day++)
+			ToLeagueMain("GameSimulButton");
+		Assert.Equal(first.GetMaxStamina(), first.GetCurrentLeagueStamina());
+		ToLeagueMain("GameSimulButton");
+		Assert.Equal(2, first.GetTotalRecordValue(PLAYERCARD_RECORD.GAMES));
+		Assert.True(first.GetTotalRecordValue(PLAYERCARD_RECORD.OUTS) > outs);
+		GameHost.Stop();
+	}
+
 	static void AssertShowsWinners(PlayerAwardRecord al, PlayerAwardRecord nl)
 	{
 		string screen = GameHost.Screen();

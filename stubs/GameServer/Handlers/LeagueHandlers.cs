@@ -34,7 +34,13 @@ namespace GameServer
 		const int COL_ITEM = 4;
 		const int COL_COUNT = 5;
 
-		const int REST_STAMINA = 20;
+		// BPlayerCardTBL columns
+		const int COL_CARD_STRENGTH = 11;		// the most stamina the client's card holds
+		const int COL_CARD_RECOVERY = 12;
+
+		// GameCommonTBL (GAMECOMMON_DATA): the day's recovery factor of pitchers and batters
+		const int GC_STAMINA_RECOVERY_PITCHER = 7;
+		const int GC_STAMINA_RECOVERY_BATTER = 8;
 
 		public static void Register(Handlers h)
 		{
@@ -218,12 +224,28 @@ namespace GameServer
 			}
 		}
 
-		// A rest day: every card gets back some stamina.
+		/// <summary>
+		/// A day of the season: every card, equipped or not, gets back its recovery times the
+		/// pitchers' or batters' factor of GameCommonTBL, up to its strength, as the client recovers
+		/// the computer teams' players (GameDataStorage.LeagueTeamPlayerStaminaRecovery).
+		/// </summary>
+		static void Recover(Connection c, Account a)
+		{
+			float pitcher = c.Tables.GameCommon(GC_STAMINA_RECOVERY_PITCHER);
+			float batter = c.Tables.GameCommon(GC_STAMINA_RECOVERY_BATTER);
+			foreach (Card card in a.Cards)
+			{
+				string[] row = TeamHandlers.CardRow(c, card.CardId);
+				float recovery = Tables.Int(row, COL_CARD_RECOVERY) * (card.IsBatter ? batter : pitcher);
+				card.Stamina = (byte)Math.Min(Tables.Int(row, COL_CARD_STRENGTH), card.Stamina + recovery);
+			}
+		}
+
+		// A rest day: the day's recovery.
 		static void Rest(Connection c, Request r)
 		{
 			Account a = c.Account;
-			foreach (Card card in a.Cards)
-				card.Stamina = (byte)Math.Min(Card.FULL_STAMINA, card.Stamina + REST_STAMINA);
+			Recover(c, a);
 			Packet p = new Packet();
 			WriteCards(p, a, Card.EQUIP_BATTER, false);
 			WriteCards(p, a, Card.EQUIP_PITCHER, false);
@@ -236,7 +258,7 @@ namespace GameServer
 		/// Ends the match: the reported result pays its points (BLeagueMatchResultTBL row of the
 		/// league level, else the first row: the reward, the level bonus and the hand-play bonus as
 		/// league points, the win/draw/lose bonus as match points, as the reward screen adds them), the cards that played gain their result as experience,
-		/// the bench rests. 1: no such match.
+		/// and every card gets the day's recovery. 1: no such match.
 		/// </summary>
 		static void GameEnd(Connection c, Request r)
 		{
@@ -276,11 +298,7 @@ namespace GameServer
 				if (card != null)
 					card.Exp += result[1];
 			}
-			foreach (Card card in a.Cards)
-			{
-				if (!card.IsEquipped)
-					card.Stamina = (byte)Math.Min(Card.FULL_STAMINA, card.Stamina + REST_STAMINA);
-			}
+			Recover(c, a);
 			l.ClearResult();
 
 			Packet p = new Packet().Byte(0);
