@@ -870,6 +870,8 @@ public class AIDefender : GameAI
 		m_bThrowDecided = false;
 		m_TargetPlayer = null;
 		GlobalData.SetAttachBall2Glove(m_AIPlayer, m_AIPlayer.IsLeftDepender());
+		// The runners judge their next base from the catching player: the ball is his now.
+		GetManager().SetCatchingPlayer(m_AIPlayer);
 
 		if(!IsAtOwnBase())
 		{

@@ -231,6 +231,54 @@ public class MatchTests
 		GameHost.Stop();
 	}
 
+	// Full Play on defence by hand, each ball in play thrown to second at once (2BButton): the runners judge
+	// from where the ball is, so a batter who reaches first with the ball already held at second stays there.
+	[Fact]
+	public void FullPlayBallHeldAtSecondHoldsTheBatterAtFirst()
+	{
+		ToLeagueMatch("PlayBtn");
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		AIPlayerManager aim = hdl.GetAIPlayerManager();
+		AIBaseRunnerManager runners = aim.m_BaseRunnerManager;
+		UnityEngine.Random.seed = 11;
+		for (int pitch = 0; ; pitch++)
+		{
+			Assert.True(pitch < 80 && GameHost.RunUntil(() =>
+			{
+				CloseTutorial();
+				if (hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && State(hdl) == STEAL_BASE && !hdl.m_pause)
+					SwingAt(hdl, 17f);
+				else if (hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && State(hdl) == CALC_PITCHING)
+					GameHost.Click("RightButton");
+				return hdl.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER && State(hdl) == PREPARE && !GlobalData.GetTutorialManager().IsOnTutorial();
+			}, 600f), GameHost.Screen());
+			bool empty = runners.IsEmptyBaseRunner();
+			int runs = aim.m_AttackTeam.GetRun();
+			BPlayerCardBaseInfo pitcher = hdl.m_HDLHitScene.m_PlayerPitcher.GetCardBaseInfo();
+			float angle = Enumerable.Range(0, 8).First(d => pitcher.GetPitcherPitchType((BPLAYER_PITCH)d) > 0) * 45f * Mathf.Deg2Rad;
+			Program.Drag(new Vector2(200f, 200f), new Vector2(200f + 80f * Mathf.Sin(angle), 200f + 80f * Mathf.Cos(angle)), 0.2f);
+			GameHost.Run(0.3f);
+			GameHost.Click("RightButton");
+			if (!GameHost.RunUntil(() => GlobalData.GetSMHitBall() != null && aim.GetAIBallStatus() == AI_BALL_STATUS.eABS_GROUND_STATUS, 8f))
+				continue;
+			GameHost.Click("2BButton");
+			AIPlayer batter = runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_HITTER), cover = aim.GetBasePlayer(AIBASE_PLAYER_ROLE.eABPR_2STBASE);
+			bool held = false;
+			for (int f = 0; f < 1200 && runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_HITTER) == batter && batter.m_CurrRunningState == AI_BASE_RUNNING.eABR_TO_1B; f++)
+			{
+				held |= !batter.IsBaseReach() && GlobalData.GetAttachedPlayer() == cover && cover.IsBaseReach();
+				PlayerHost.Step();
+			}
+			if (!empty || !held)
+				continue;
+			Assert.True(GameHost.RunUntil(() => State(hdl) == PREPARE, 30f), GameHost.Screen());
+			Assert.Equal(runs, aim.m_AttackTeam.GetRun());
+			Assert.Same(batter, runners.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER));
+			break;
+		}
+		GameHost.Stop();
+	}
+
 	// The bunt is held (press, frames, release): the models' clips have no length, so it meets the ball on
 	// the third frame after the press; pressed when the ball will then be mid-zone (z 0.44 m: 16.2 to 17.8 m
 	// from the hand), it goes into play.
