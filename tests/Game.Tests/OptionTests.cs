@@ -106,7 +106,8 @@ public class OptionTests
 	}
 
 	// Signed in: the upload puts the save on the S3 stand-in (and the game starts again from the logo); a
-	// season reset made after it is undone by the download; a download with nothing stored says so.
+	// season reset made after it is undone by the download; a download with nothing stored says so, and
+	// an upload after it stores the save.
 	[Fact]
 	public void TheCloudSaveUndoesALaterChangeAndSaysWhenNothingIsStored()
 	{
@@ -150,32 +151,13 @@ public class OptionTests
 		GameHost.Click("OkCancel_OK");
 		GameHost.Run(0.5f);
 		Assert.Equal("No cloud save was found.", PopupText());
-		store.Stop();
-		GameHost.Stop();
-	}
-
-	// A download that finds nothing leaves the local save closed: an upload in the same visit stores it.
-	[Fact]
-	public void AnUploadAfterADownloadThatFoundNothingStoresTheSave()
-	{
-		GameServer.S3Server store = new GameServer.S3Server(0) { Folder = Path.Combine(Path.GetTempPath(), "gametest-s3-" + System.Guid.NewGuid().ToString("N")) };
-		store.Start();
-		GameHost.ToMainMenu("Uploads");
-		amazon.AWS_S3_URL = "http://127.0.0.1:" + store.Port + "/savedata-bucket/";
-		GameHost.Click("RalratiaLiverButton");
-		Assert.True(GameHost.AwaitServer(() => !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
-		ToOptions();
-		GameHost.Click("DataDownloadBtn");
-		GameHost.Click("OkCancel_OK");
-		GameHost.Run(0.5f);
-		Assert.Equal("No cloud save was found.", PopupText());
+		// that download left the local save closed: an upload in the same visit stores it
 		GameHost.Click("Ok_OK");
 		GameHost.Click("DataUploadBtn");
 		GameHost.Click("OkCancel_OK");
 		GameHost.Run(0.5f);
 		Assert.Equal("The save was uploaded. The game will close.", PopupText());
-		FileInfo stored = new FileInfo(Path.Combine(store.Folder, "savedata-bucket", "$4836" + Game.m_GameDataStorage.m_PersonalInfo.m_nGameIndex + "123"));
-		Assert.True(stored.Exists && stored.Length > 0);
+		Assert.True(new FileInfo(stored).Length > 0);
 		store.Stop();
 		GameHost.Stop();
 	}
