@@ -1446,7 +1446,7 @@ public class AIPlayer {
 				float fTemp1Time = fReachBallTime + (fBallTime - fReachBallTime) * 0.25f;
 				v3BallCatchingPos = ball.GetPosition(fTemp1Time);
 				fPlayerTime = CalcReachTime(v3BallCatchingPos, true);
-				if(fPlayerTime <= fReachBallTime)
+				if(fPlayerTime <= fTemp1Time)
 				{
 					v3TargetPos = new Vector3(v3BallCatchingPos.x, 0.0f, v3BallCatchingPos.z);
 					status = AI_STATUS2.eAS2_FLY_MIDDLE_TRACE;
@@ -1457,7 +1457,7 @@ public class AIPlayer {
 					v3BallCatchingPos = ball.GetPosition(fTemp1Time);
 					fPlayerTime = CalcReachTime(v3BallCatchingPos, true);
 					
-					if(fPlayerTime <= fReachBallTime)
+					if(fPlayerTime <= fTemp1Time)
 					{
 						v3TargetPos = new Vector3(v3BallCatchingPos.x, 0.0f, v3BallCatchingPos.z);
 						status = AI_STATUS2.eAS2_FLY_MIDDLE_TRACE;
