@@ -3291,6 +3291,10 @@ public class AIPlayerManager
 				// Outfielders always use CalcEmptyBase, which may return the relay man. A target
 				// beyond the direct-throw limit is redirected to the relay when one exists.
 				targetPlayer = this.CalcEmptyBase(catchPlayer);
+				if (targetPlayer == null)
+				{
+					break;
+				}
 				float num10 = Vector3.Distance(catchPlayer.GetGameObject().transform.position, targetPlayer.GetGameObject().transform.position);
 				if (num10 > GlobalData.GetLevelManager().m_AIConstantsData.GetData(AI_CONSTATNTS.eAIC_OUTFIELDERDIRECTTHROWLIMIT) && this.m_DefRelayMan != null)
 				{
