@@ -1683,7 +1683,7 @@ public class AISimulationManager
         }
         if (this.m_BaseRunner[0].m_Runner != null)
         {
-            if (y > this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && this.m_BaseRunner[1].m_Runner == null && this.m_BaseRunner[0].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
+            if (y > this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && this.m_BaseRunner[1].m_Runner == null && this.m_BaseRunner[2].m_Runner == null && this.m_BaseRunner[0].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
             {
                 flag = true;
             }
