@@ -71,9 +71,12 @@ public static class AssetBundleManager
         {
             bundle = AssetBundle.CreateFromFile(key.Replace("file:///", string.Empty));
             
-            bundle.LoadAll();
+            if (bundle != null)
+            {
+                bundle.LoadAll();
             
-            dictAssetBundle.Add(Path.GetFileName(key), bundle);
+                dictAssetBundle.Add(Path.GetFileName(key), bundle);
+            }
         }
     }
     
@@ -218,6 +221,7 @@ public static class AssetBundleManager
 
         if (bUnload == true)
         {
+            dictPlayerAssetBundle.Remove(Path.GetFileName(Url));
             bundle.Unload(false);
         }
 
@@ -290,6 +294,7 @@ public static class AssetBundleManager
 
             if (bUnload == true)
             {
+                dictPlayerAssetBundle.Remove(Path.GetFileName(Url));
                 bundle.Unload(false);
             }
 
@@ -551,6 +556,7 @@ public static class AssetBundleManager
                 Directory.CreateDirectory(directoryName);
             }
 
+            if (zipEntry.IsFile)
             using (FileStream streamWriter = File.Create(fullZipToPath))
             {
                 ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(zipInputStream, streamWriter, buffer);
