@@ -16,6 +16,15 @@ public class AssetDownLoader : MonoBehaviour
 
 		yield return m_WWW;
 
+		if (!string.IsNullOrEmpty(m_WWW.error))
+		{
+			Debug.LogError(" AssetDownLoader Failed!! URL :" + URL + ", Version :" + version + ", Error :" + m_WWW.error);
+			m_WWW.Dispose();
+			m_WWW = null;
+			m_Status = ASSET_DOWN_STATUS.eADS_NONE;
+			yield break;
+		}
+
 		m_AssetBundle = m_WWW.assetBundle;
 
 		m_Status = ASSET_DOWN_STATUS.eADS_COMPLETE;
