@@ -14,6 +14,7 @@ public class AssetPatchDownloader : MonoBehaviour
 	private bool bIsFullVersion = false;
     private bool bIsPatchEditorTest = false;
     private bool bIsSkipIPDown = false;
+    private bool bServerIPDownStart = false;
 
     List<PatchDataList> m_CurrentLists = new List<PatchDataList>();
     List<PatchDataList> m_TotalLists = new List<PatchDataList>();
@@ -144,6 +145,8 @@ public class AssetPatchDownloader : MonoBehaviour
         WWW ServerIP = new WWW(m_TBLURL + "ServerData.txt");
 
         yield return ServerIP;
+
+        bServerIPDownStart = false;
 
         if (ServerIP.error != null)
         {
@@ -493,8 +496,9 @@ public class AssetPatchDownloader : MonoBehaviour
             case PatchSequence.PatchSequence_ServerIPDown:
                 if (bIsSkipIPDown == true)
                     m_DownLoadSeq = PatchSequence.PatchSequence_Complete;
-                else
+                else if (bServerIPDownStart == false)
                 {
+                    bServerIPDownStart = true;
                     StopCoroutine("LoadDefaultData");
                     StartCoroutine(DownloadServerIP());
                 }
