@@ -90,8 +90,7 @@ public class BCommonChargeTBL : ClassObject
     }
 
     /// <summary>
-    /// Returns true whether or not the ID exists. Callers must test pData for null instead of
-    /// relying on the result.
+    /// Returns true when the ID exists. It returns false with null pData when it does not.
     /// </summary>
     public bool FindFromTBL(uint ID, out BCommonCharge pData)
     {
@@ -101,7 +100,7 @@ public class BCommonChargeTBL : ClassObject
         }
         else
         {
-            return true;
+            return false;
         }
     }
 
