@@ -51,7 +51,7 @@ public class BGameCommonTBL : ClassObject
             // only the last line counts.
             for (int iLoop = 0; iLoop < 100; iLoop++)
             {
-                m_GameCommonDataList[iLoop] = float.Parse(dataArray[iLoop]);
+                m_GameCommonDataList[iLoop] = float.Parse(dataArray[iLoop], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

@@ -129,7 +129,7 @@ class Credit : MonoBehaviour
                 {
                     string[] strSize = stringSplit[0].Split(',');
 
-                    item.size = float.Parse(strSize[0]);
+                    item.size = float.Parse(strSize[0], System.Globalization.CultureInfo.InvariantCulture);
 
                     item.desc = stringSplit[1];
 

@@ -148,7 +148,7 @@ class IntroducePopUp : MonoBehaviour
 				if(line02[0].Length > 0)
 				{
 					string[] line03 = line02[0].Split (',');
-					tCreditItemInfo.size = float.Parse(line03[0]);
+					tCreditItemInfo.size = float.Parse(line03[0], System.Globalization.CultureInfo.InvariantCulture);
 					tCreditItemInfo.desc = line02[1];
 					if(line03.Length > 1)
 					{

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Applies a UI layout info file to the objects of a screen. An info file is a text asset under
@@ -58,10 +59,10 @@ public class UIAdjustTool
 			if (target == null)
 				continue;
 
-			target.localPosition = new Vector3(float.Parse(token[1]), float.Parse(token[2]), float.Parse(token[3]));
+			target.localPosition = new Vector3(float.Parse(token[1], CultureInfo.InvariantCulture), float.Parse(token[2], CultureInfo.InvariantCulture), float.Parse(token[3], CultureInfo.InvariantCulture));
 			if (token.Length >= 7)
 			{
-				target.localScale = new Vector3(float.Parse(token[4]), float.Parse(token[5]), float.Parse(token[6]));
+				target.localScale = new Vector3(float.Parse(token[4], CultureInfo.InvariantCulture), float.Parse(token[5], CultureInfo.InvariantCulture), float.Parse(token[6], CultureInfo.InvariantCulture));
 			}
 		}
 		reader.Close();
