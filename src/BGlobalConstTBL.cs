@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 // 데이터 테이블 클래스
 public class BGlobalConstTBL : ClassObject
@@ -42,10 +43,10 @@ public class BGlobalConstTBL : ClassObject
             Line = sr.ReadLine();
             string[] Temp = Line.Split(',');
             int i = 0;
-            // float.Parse uses the current culture, so a locale with a comma decimal separator
-            // would misread the values.
-            m_GlobalConstDataNormalList[nCheckCount] = float.Parse(Temp[i++]);
-            m_GlobalConstDataHardList[nCheckCount++] = float.Parse(Temp[i++]);
+            // float.Parse uses the invariant culture, so dotted decimals are read the same on
+            // every device locale.
+            m_GlobalConstDataNormalList[nCheckCount] = float.Parse(Temp[i++], CultureInfo.InvariantCulture);
+            m_GlobalConstDataHardList[nCheckCount++] = float.Parse(Temp[i++], CultureInfo.InvariantCulture);
         }
         Debug.LogWarning("-Player m_CommonTipStringTBL Data " + m_GlobalConstDataNormalList.Length + " Loaded!!");
         sr.Close();
