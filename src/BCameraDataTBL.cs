@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class BCameraData
 {
@@ -66,23 +67,23 @@ public class BCameraDataTBL : ClassObject
             pCameraData.m_eCameraType		= (eCameraType)uint.Parse(split[tempIndex++]);
             tempIndex++;
 
-            vec3.x							= float.Parse(split[tempIndex++]);
-            vec3.y							= float.Parse(split[tempIndex++]);
-            vec3.z							= float.Parse(split[tempIndex++]);
+            vec3.x							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            vec3.y							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            vec3.z							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
 
             pCameraData.m_v3Position        = vec3;
 
-            vec3.x							= float.Parse(split[tempIndex++]);
-            vec3.y							= float.Parse(split[tempIndex++]);
-            vec3.z							= float.Parse(split[tempIndex++]);
+            vec3.x							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            vec3.y							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            vec3.z							= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
 
             pCameraData.m_v3Rotation        = vec3;
 
-            pCameraData.m_fFOV				= float.Parse(split[tempIndex++]);
-            pCameraData.m_fNear			    = float.Parse(split[tempIndex++]);
-            pCameraData.m_fFar				= float.Parse(split[tempIndex++]);
+            pCameraData.m_fFOV				= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            pCameraData.m_fNear			    = float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
+            pCameraData.m_fFar				= float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
 
-            pCameraData.m_LightIntensity    = float.Parse(split[tempIndex++]);
+            pCameraData.m_LightIntensity    = float.Parse(split[tempIndex++], CultureInfo.InvariantCulture);
 
             // Colour parts are stored as 0 to 255 integers and scaled to 0 to 1, so 128 becomes
             // about 0.502.

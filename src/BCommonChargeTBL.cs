@@ -58,7 +58,7 @@ public class BCommonChargeTBL : ClassObject
             data.m_UID		    = uint.Parse(dataArray[dataIndex++]);				// UID
             data.m_Name         = uint.Parse(dataArray[dataIndex++]);
 			data.m_Type		    = byte.Parse(dataArray[dataIndex++]);				// Type
-            data.m_StarCost     = float.Parse(dataArray[dataIndex++]);              // star cost
+            data.m_StarCost     = float.Parse(dataArray[dataIndex++], System.Globalization.CultureInfo.InvariantCulture);              // star cost
             data.m_Star         = int.Parse(dataArray[dataIndex++]);                // star
             data.m_StarBonus    = int.Parse(dataArray[dataIndex++]);                // star bonus
             data.m_GoldCost     = int.Parse(dataArray[dataIndex++]);                // gold cost

@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 
 /// <summary>
@@ -87,15 +88,15 @@ public class BCommonGroundTBL : ClassObject
                 data.m_String[stringIndex] = uint.Parse(dataArray[dataIndex++]);
             data.m_HomeTeam1 = dataArray[dataIndex++];          // 홈팀1
             data.m_HomeTeam2 = dataArray[dataIndex++];          // 홈팀2
-            data.m_Length = float.Parse(dataArray[dataIndex++]);
+            data.m_Length = float.Parse(dataArray[dataIndex++], CultureInfo.InvariantCulture);
             data.m_Dome = byte.Parse(dataArray[dataIndex++]);
             // #17153 리뉴얼된 AI배경 추가
             data.m_AIBg = dataArray[dataIndex++];
             data.m_scoreBoard = dataArray[dataIndex++];
             data.m_TeamCreateGround = dataArray[dataIndex++];
-            data.m_TeamColor.r = float.Parse(dataArray[dataIndex++]);
-            data.m_TeamColor.g = float.Parse(dataArray[dataIndex++]);
-            data.m_TeamColor.b = float.Parse(dataArray[dataIndex++]);
+            data.m_TeamColor.r = float.Parse(dataArray[dataIndex++], CultureInfo.InvariantCulture);
+            data.m_TeamColor.g = float.Parse(dataArray[dataIndex++], CultureInfo.InvariantCulture);
+            data.m_TeamColor.b = float.Parse(dataArray[dataIndex++], CultureInfo.InvariantCulture);
 
             // A repeated stadium UID throws.
             m_GroundTBL.Add(data.m_UID, data);

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// A league goal row; its target value is stored in m_GoalFloat or m_GoalInt depending on
@@ -68,12 +69,12 @@ public class BLeagueGoalTBL : ClassObject
             switch (data.m_GoalType)
             {
                 case (int)(eLEAGUE_GOAL_RESULT_TYPE.ELGRT_RATE):
-                    data.m_GoalFloat = float.Parse(Temp[i++]);
+                    data.m_GoalFloat = float.Parse(Temp[i++], CultureInfo.InvariantCulture);
                     break;
                 case (int)(eLEAGUE_GOAL_RESULT_TYPE.ELGRT_AVARAGE):
                     // Average goals are kept as hundredths in an int, so 0.275 becomes 27; the
                     // cast truncates, and float error can drop a further unit.
-                    data.m_GoalInt = (int)(float.Parse(Temp[i++]) * 100);
+                    data.m_GoalInt = (int)(float.Parse(Temp[i++], CultureInfo.InvariantCulture) * 100);
                     break;
                 default:
                     // For the other types only m_GoalInt is set; m_GoalFloat stays 0.

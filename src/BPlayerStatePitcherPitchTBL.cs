@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 
 /// <summary>
@@ -65,12 +66,12 @@ public class BPlayerStatePitcherPitchTBL : ClassObject
             pData.m_PitchTurnCount7180          =     byte        .Parse(values[nIndex++]);
             pData.m_PitchTurnCount8190          =     byte        .Parse(values[nIndex++]);
             pData.m_PitchTurnCount91100			=     byte        .Parse(values[nIndex++]);
-            // float.Parse follows the current culture, so the decimal separator in the file must
-            // match it.
-            pData.m_PitchStartX100				=     float       .Parse(values[nIndex++]);
-            pData.m_PitchStartX40				=     float       .Parse(values[nIndex++]);
-            pData.m_PitchStartY100				=     float       .Parse(values[nIndex++]);
-            pData.m_PitchStartY40				=     float       .Parse(values[nIndex++]);
+            // float.Parse uses the invariant culture, so the file's decimal points read the same
+            // under any locale.
+            pData.m_PitchStartX100				=     float       .Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartX40				=     float       .Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartY100				=     float       .Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartY40				=     float       .Parse(values[nIndex++], CultureInfo.InvariantCulture);
             
             // Dictionary.Add throws on a repeated UID, which aborts the whole load.
             m_PlayerStatePitcherPitchTBL.Add(pData.m_UID, pData);            

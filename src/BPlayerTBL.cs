@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 /// <summary>
 /// One player row. Name fields hold numeric IDs, not text.
@@ -109,12 +110,12 @@ public class BPlayerTBL : ClassObject
             pData.m_ReportBatterUID = uint.Parse(values[nIndex++]);
             pData.m_ReportPitcherUID = uint.Parse(values[nIndex++]);
             pData.m_Country = values[nIndex++];
-            pData.m_Height = float.Parse(values[nIndex++]);
-            pData.m_weight = float.Parse(values[nIndex++]);
+            pData.m_Height = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_weight = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
 
             for (int i = 0; i < 18; ++i)
             {
-                pData.m_baseRecord[i] = float.Parse(values[nIndex++]);
+                pData.m_baseRecord[i] = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
             }
 
             // Any positive number marks the card as set; zero or a negative number clears it.

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 
 /// <summary>
@@ -63,9 +64,9 @@ public class BPlayerTeamColorTBL : ClassObject
             pData.m_UID = uint.Parse(values[nIndex++]);
             pData.m_Name = values[nIndex++];
             // The three colour channels are read in R, G, B order.
-            pData.m_RValue = float.Parse(values[nIndex++]);
-            pData.m_GValue = float.Parse(values[nIndex++]);
-            pData.m_BValue = float.Parse(values[nIndex++]);
+            pData.m_RValue = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_GValue = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
+            pData.m_BValue = float.Parse(values[nIndex++], CultureInfo.InvariantCulture);
 
             // A repeated UID makes Add throw.
             m_PlayerTeamColorTBL.Add(pData.m_UID, pData);

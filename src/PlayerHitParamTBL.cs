@@ -80,9 +80,9 @@ public class BPlayerHitParamTBL : ClassObject
             // The loop starts at eHP_START, so if that is above zero the lower slots stay 0.
             for(HIT_PARAM param = HIT_PARAM.eHP_START; param < HIT_PARAM.eHP_MAX; ++param)
             {
-                // float.Parse uses the current culture, so the decimal separator in the file has
-                // to match it.
-                pData.m_afParam[(int)param] = float.Parse(contents[iIndex++]);
+                // float.Parse uses the invariant culture, so the file's decimal points read the
+                // same under any locale.
+                pData.m_afParam[(int)param] = float.Parse(contents[iIndex++], System.Globalization.CultureInfo.InvariantCulture);
             }
 
             m_PlayerHitParamTBL.Add(pData.m_UID, pData);
