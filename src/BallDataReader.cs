@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Holds pitch presets loaded from the bundled BallData table and a cursor (m_currIndex) used by
@@ -130,9 +131,8 @@ public class BallDataReader
         string strLine;
 
         strLine = reader.ReadLine();
-        // Parsed as int, so a file value such as 1.5 fails to parse even though ZoneWidth is a
-        // float.
-        ZoneWidth = int.Parse(strLine);
+        // Parsed as float to match ZoneWidth, so a file value such as 1.5 reads back.
+        ZoneWidth = float.Parse(strLine, CultureInfo.InvariantCulture);
 
         strLine = reader.ReadLine();
 
@@ -162,13 +162,13 @@ public class BallDataReader
             for (int index2 = 0; index2 < data.count; ++index2)
             {
                 strLine = reader.ReadLine();
-                vec3.x = float.Parse(strLine);
+                vec3.x = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 strLine = reader.ReadLine();
-                vec3.y = float.Parse(strLine);
+                vec3.y = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 strLine = reader.ReadLine();
-                vec3.z = float.Parse(strLine);
+                vec3.z = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 data.SPMax[index2] = vec3;
             }
@@ -178,34 +178,34 @@ public class BallDataReader
             for (int index2 = 0; index2 < data.count; ++index2)
             {
                 strLine = reader.ReadLine();
-                vec3.x = float.Parse(strLine);
+                vec3.x = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 strLine = reader.ReadLine();
-                vec3.y = float.Parse(strLine);
+                vec3.y = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 strLine = reader.ReadLine();
-                vec3.z = float.Parse(strLine);
+                vec3.z = float.Parse(strLine, CultureInfo.InvariantCulture);
 
                 data.SPMin[index2] = vec3;
             }
 
             strLine = reader.ReadLine();
-            data.fInTime = float.Parse(strLine);
+            data.fInTime = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             strLine = reader.ReadLine();
-            data.fOutTime = float.Parse(strLine);
+            data.fOutTime = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             strLine = reader.ReadLine();
-            data.fMinSpeed = float.Parse(strLine);
+            data.fMinSpeed = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             strLine = reader.ReadLine();
-            data.fMaxSpeed = float.Parse(strLine);
+            data.fMaxSpeed = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             strLine = reader.ReadLine();
-            data.fThrowViewThrowRatio = float.Parse(strLine);
+            data.fThrowViewThrowRatio = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             strLine = reader.ReadLine();
-            data.fHitViewThrowRatio = float.Parse(strLine);
+            data.fHitViewThrowRatio = float.Parse(strLine, CultureInfo.InvariantCulture);
 
             m_BallList.Add(data);
         }
@@ -241,9 +241,8 @@ public class BallDataReader
 
         StreamWriter write = info.CreateText();
 
-        // float.ToString uses the current culture, and a fractional width would not read back
-        // through int.Parse.
-        write.WriteLine(ZoneWidth.ToString());
+        // Floats are written with the invariant culture, matching float.Parse on load.
+        write.WriteLine(ZoneWidth.ToString(CultureInfo.InvariantCulture));
         write.WriteLine(m_BallList.Count.ToString());
 
         foreach (BALLDATA data in m_BallList)
@@ -254,26 +253,26 @@ public class BallDataReader
 
             for (int i = 0; i < data.count; ++i)
             {
-                write.WriteLine(data.SPMax[i].x.ToString());
-                write.WriteLine(data.SPMax[i].y.ToString());
-                write.WriteLine(data.SPMax[i].z.ToString());
+                write.WriteLine(data.SPMax[i].x.ToString(CultureInfo.InvariantCulture));
+                write.WriteLine(data.SPMax[i].y.ToString(CultureInfo.InvariantCulture));
+                write.WriteLine(data.SPMax[i].z.ToString(CultureInfo.InvariantCulture));
             }
 
             for (int i = 0; i < data.count; ++i)
             {
-                write.WriteLine(data.SPMin[i].x.ToString());
-                write.WriteLine(data.SPMin[i].y.ToString());
-                write.WriteLine(data.SPMin[i].z.ToString());
+                write.WriteLine(data.SPMin[i].x.ToString(CultureInfo.InvariantCulture));
+                write.WriteLine(data.SPMin[i].y.ToString(CultureInfo.InvariantCulture));
+                write.WriteLine(data.SPMin[i].z.ToString(CultureInfo.InvariantCulture));
             }
 
-            write.WriteLine(data.fInTime.ToString());
-            write.WriteLine(data.fOutTime.ToString());
+            write.WriteLine(data.fInTime.ToString(CultureInfo.InvariantCulture));
+            write.WriteLine(data.fOutTime.ToString(CultureInfo.InvariantCulture));
 
-            write.WriteLine(data.fMinSpeed.ToString());
-            write.WriteLine(data.fMaxSpeed.ToString());
+            write.WriteLine(data.fMinSpeed.ToString(CultureInfo.InvariantCulture));
+            write.WriteLine(data.fMaxSpeed.ToString(CultureInfo.InvariantCulture));
 
-            write.WriteLine(data.fThrowViewThrowRatio.ToString());
-            write.WriteLine(data.fHitViewThrowRatio.ToString());
+            write.WriteLine(data.fThrowViewThrowRatio.ToString(CultureInfo.InvariantCulture));
+            write.WriteLine(data.fHitViewThrowRatio.ToString(CultureInfo.InvariantCulture));
         }
 
         write.Close();
@@ -300,12 +299,12 @@ public class BallDataReader
         return m_BallList[0];
     }
     /// <summary>
-    /// Unity's int Random.Range excludes the upper bound, so with Count - 1 the last preset is
-    /// never chosen; with a single preset it returns index 0.
+    /// Unity's int Random.Range excludes the upper bound, so passing Count lets every preset be
+    /// chosen; with a single preset it returns index 0.
     /// </summary>
     public BALLDATA GetRandomBallData()
     {
-        int nIndex = Random.Range(0, m_BallList.Count - 1);
+        int nIndex = Random.Range(0, m_BallList.Count);
 
         return m_BallList[nIndex];
     }
@@ -362,8 +361,7 @@ public class BallDataReader
     }
 
     /// <summary>
-    /// Edits the first preset whose name matches; SPMax is reallocated to count but SPMin is
-    /// written in place, so count must not exceed the existing SPMin length.
+    /// Edits the first preset whose name matches; SPMax and SPMin are both reallocated to count.
     /// </summary>
     public void EditBallData(string name, int count, Vector3[] SPMax, Vector3[] SPMin,
                            float fInTime, float fOutTime,
@@ -385,6 +383,8 @@ public class BallDataReader
                 {
                     data.SPMax[i] = SPMax[i];
                 }
+
+                data.SPMin = new Vector3[count];
 
                 for (int i = 0; i < count; i++)
                 {
