@@ -16,14 +16,14 @@ public class BattendanceInfo
 }
 
 /// <summary>
-/// Attendance rewards indexed by [month - 1, day - 1], so only 12 months of up to 28 days fit.
+/// Attendance rewards indexed by [month - 1, day - 1], so only 12 months of up to 31 days fit.
 /// </summary>
 public class BattendanceTBL : ClassObject
 {
 	/// <summary>
-	/// Day 29 or later, or month 13, is outside these bounds and throws during loading.
+	/// Day 32 or later, or month 13, is outside these bounds and throws during loading.
 	/// </summary>
-	public BattendanceInfo[,] m_TBL = new BattendanceInfo[12,28]; 
+	public BattendanceInfo[,] m_TBL = new BattendanceInfo[12,31]; 
 
 	/////////////////////////////////////////////////////////////////////
 	//생성자	

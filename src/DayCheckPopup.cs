@@ -40,7 +40,7 @@ public class DayCheckPopup : MonoBehaviour
 	{
 		base.gameObject.SetActive(true);
 		BattendanceTBL battendanceTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_BATTENDANCE_TBL) as BattendanceTBL;
-		// month and day are 1-based; day must be 1..28 to stay in the table.
+		// month and day are 1-based; day must be 1..31 to stay in the table.
 		this.m_Current = battendanceTBL.m_TBL[month - 1, day - 1];
 		for (int i = 0; i < 28; i++)
 		{
