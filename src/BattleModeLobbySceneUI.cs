@@ -888,8 +888,8 @@ public class BattleModeLobbySceneUI
 
         _log.transform.FindChild("Name").GetComponent<UILabel>().text = teamname;
         FontChangeManger.Instance.FontChange(_log.transform.FindChild("Name").GetComponent<UILabel>(), true);
-        // The rating shown is read from my own team rate, not from teamRating.
-        byte tr = (byte)GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamRate.GetAvg();
+        // Same byte cast: only the low 8 bits of the rating are shown.
+        byte tr = (byte)teamRating;
         _log.transform.FindChild("TeamRateValue").GetComponent<UILabel>().text = tr.ToString();
 
         _log.transform.FindChild("TeamIcon").GetComponent<UISprite>().spriteName = TeamIDTBL.GetIcon(team, TEAM_ICON.SIZE_76x33);
