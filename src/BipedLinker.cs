@@ -350,6 +350,7 @@ public class BipedLinker : MonoBehaviour
 		{
 			// The load path is the folder plus the per-mesh name. A missing texture is logged and
 			// null is still assigned.
+			if (m_SkinMeshList[(int)texMesh] == null) continue;
 			texDataName = tData.m_Folder + tData.m_TextureName[(int)texMesh];
 			tex = Resources.Load(texDataName) as Texture;
 			if (tex == null)
@@ -367,8 +368,7 @@ public class BipedLinker : MonoBehaviour
 			if (m_SkinMeshList[(int)texMesh] != null)
 			{		
 				Material mat = m_SkinMeshList[(int)texMesh].GetComponent<SkinnedMeshRenderer>().material;
-				Shader changeShader = mat.shader;
-				changeShader.name = ShaderName;
+				Shader changeShader = Shader.Find(ShaderName);
 				mat.shader = changeShader;
 			}
 		}
