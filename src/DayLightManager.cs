@@ -120,7 +120,7 @@ public class DayLightManager : MonoBehaviour
 			return;
 		}
 
-		if (m_WorldSkyBox == null)
+		if (m_WorldSkyBox == null || m_MaterialList1 == null)
         {
 			m_WorldSkyBox	=	GameObject.Find("WORLD_SKY_BOX");
 			// If the skybox is missing, the other objects are still set up; only a failed material

@@ -72,6 +72,9 @@ namespace UnityEngine
 			// An untyped load from a texture folder (MLB_UITexture/...) was a texture.
 			if (type == typeof(Object) && Path.GetDirectoryName(path).IndexOf("texture", StringComparison.OrdinalIgnoreCase) >= 0)
 				type = typeof(Texture2D);
+			// An untyped load from a material folder (Material/...) was a material.
+			else if (type == typeof(Object) && path.StartsWith("Material/"))
+				type = typeof(Material);
 			if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject prefab = new GameObject(name, true, true);

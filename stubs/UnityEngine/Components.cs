@@ -99,12 +99,12 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 
-		// Missing art: a renderer with no material gets a blank one.
+		// Missing art: a renderer with no material gets a blank one, named after its object.
 		Material[] Mats
 		{
 			get
 			{
-				if (m_Materials == null) m_Materials = new Material[] { new Material() };
+				if (m_Materials == null) m_Materials = new Material[] { new Material { name = gameObject.name } };
 				return m_Materials;
 			}
 		}
