@@ -201,9 +201,9 @@ public class FormationDataManager
             // 플레이어 9명 위치
             for (int j = 0; j < 9; ++j)
             {
-                data.m_Position[j].x = float.Parse(strList[iStr++]);
+                data.m_Position[j].x = float.Parse(strList[iStr++], System.Globalization.CultureInfo.InvariantCulture);
                 data.m_Position[j].y = 0;
-                data.m_Position[j].z = float.Parse(strList[iStr++]);
+                data.m_Position[j].z = float.Parse(strList[iStr++], System.Globalization.CultureInfo.InvariantCulture);
             }
 
             m_FormationTBL.Add(data.m_ID, data);
