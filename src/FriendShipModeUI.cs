@@ -145,8 +145,8 @@ class FriendShipModeUI {
 	}
 
 	/// <summary>
-	/// Fills the slots in table order with teams of one league and gives each logo sprite its
-	/// one-based slot number. More than 15 matches would overflow the array. Slots beyond the count
+	/// Fills the slots in table order with teams of one league and names each logo sprite after
+	/// its team's UID. More than 15 matches would overflow the array. Slots beyond the count
 	/// keep their old team when the league switches.
 	/// </summary>
 	void InitAwayTeamList(TEAM_LEAGUE eLeague)
@@ -159,7 +159,7 @@ class FriendShipModeUI {
 		while( iter.MoveNext() ){
 			if(eLeague == Utility.GetLeague(iter.Current.Value.m_UID))
 			{
-				m_AwayTeamItem[Index].transform.Find("Logo").GetComponent<UISprite>().spriteName = (Index+1).ToString();
+				m_AwayTeamItem[Index].transform.Find("Logo").GetComponent<UISprite>().spriteName = iter.Current.Value.m_UID.ToString();
 				m_AwayTeamItem[Index].m_Index =iter.Current.Value.m_UID;
 				Index++;
 			}
@@ -192,7 +192,7 @@ class FriendShipModeUI {
 		while( iter.MoveNext() ){
 			if(eLeague == Utility.GetLeague(iter.Current.Value.m_UID))
 			{
-				m_HomeTeamItem[Index].transform.Find("Logo").GetComponent<UISprite>().spriteName = (Index+1).ToString();
+				m_HomeTeamItem[Index].transform.Find("Logo").GetComponent<UISprite>().spriteName = iter.Current.Value.m_UID.ToString();
 				m_HomeTeamItem[Index].m_Index =iter.Current.Value.m_UID;
 				Index++;
 			}
