@@ -44,7 +44,7 @@ public class AIConstantsDataReader
 
 		for (int i = 0; i < tokens.Length; i++)
 		{
-			m_ConstantsData[i] = float.Parse(tokens[i]);
+			m_ConstantsData[i] = float.Parse(tokens[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		return true;

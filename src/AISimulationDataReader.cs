@@ -49,7 +49,7 @@ public class AISimulationDataReader
 
 		for (int i = 0; i < tokens.Length; i++)
 		{
-			m_SimulationData[i] = float.Parse(tokens[i]);
+			m_SimulationData[i] = float.Parse(tokens[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		return true;

@@ -252,9 +252,9 @@ public class GameConfigReader
 
         for (int i = 0; i < tokens.Length; i++)
         {
-            // float.Parse uses the current culture, so a comma-decimal locale would misread values
-            // such as 0.5.
-            m_ConfigData[i] = float.Parse(tokens[i]);
+            // Parsed with the invariant culture so values such as 0.5 read the same under any
+            // locale.
+            m_ConfigData[i] = float.Parse(tokens[i], System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
