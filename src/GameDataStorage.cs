@@ -3235,8 +3235,8 @@ public class GameDataStorage
 	/// <summary>
 	/// Restores a match in progress from the layout WriteOnGameDataElement produces. Fields are
 	/// read strictly in write order, because every value is a length-prefixed string with no tags.
-	/// leagueMode decides where non-user teams' cards come from: the season roster in league mode,
-	/// the user's card manager otherwise.
+	/// leagueMode decides where the teams' cards come from: in league mode the user's card manager
+	/// and the season roster for the others, the exercise teams otherwise.
 	/// </summary>
 	private void ReadOnGameDataElement(BinaryReader reader, AISimulationManager data, bool leagueMode)
 	{
@@ -3335,8 +3335,8 @@ public class GameDataStorage
 				bool bCheck = false;
 				
 				// Only in league mode does the user's own team use the card manager. A non-league
-				// restore sets no bCheck and takes the tpData branch below, where tpData is still
-				// null.
+				// restore sets no bCheck and takes the tpData branch below, with tpData taken from
+				// the exercise teams.
 				if(leagueMode)
 				{
 					if(data.m_Team[i].m_UID == m_MyTeamData.m_teamUID)
@@ -3353,6 +3353,17 @@ public class GameDataStorage
 						{
 							//DEBUG
 							GlobalData.GetLevelManager().ReportLogFile("ReadOnGameDataElement Load Error~~~~~~~~~~TeamID = " + data.m_Team[i].m_UID.ToString());
+						}
+					}
+				}
+				else
+				{
+					for(int t = 0; t < m_ExercisePlayTeamPlayerList.Length; t++)
+					{
+						if(m_ExercisePlayTeamPlayerList[t].m_teamUID == data.m_Team[i].m_UID)
+						{
+							tpData = m_ExercisePlayTeamPlayerList[t];
+							break;
 						}
 					}
 				}
@@ -3477,8 +3488,8 @@ public class GameDataStorage
 						data.m_Team[i].m_Pitcher.GetPlayerCardInfo().SetTodayRecordValue((PLAYERCARD_RECORD)k, int.Parse(reader.ReadString()));
 					}
 
-					// m_PlayOrder exists only from stream version 1. ReadOnLeagueGameData sets
-					// this field from the stream, but ReadOnGameData leaves it at its last value.
+					// m_PlayOrder exists only from stream version 1. ReadOnLeagueGameData and
+					// ReadOnGameData both set this field from the stream.
 					if(m_OnGameDataFile_Ver >= 1)
 					{
 						data.m_Team[i].m_Pitcher.GetPlayerCardInfo().GetTodayRecord().m_PlayOrder = int.Parse(reader.ReadString());
@@ -3671,6 +3682,7 @@ public class GameDataStorage
 			MemoryStream stream = new MemoryStream();
 			BinaryWriter writer = new BinaryWriter(stream);
 
+			m_OnGameDataFile_Ver = 1;
 			writer.Write(m_OnGameDataFile_Ver.ToString());
 			WriteOnGameDataElement(writer, m_AISimulationManager);
 
@@ -3720,10 +3732,10 @@ public class GameDataStorage
 		memStream.Seek( 0, SeekOrigin.Begin );
 		BinaryReader reader = new BinaryReader(memStream);
 				
-		uint ver = uint.Parse(reader.ReadString());
+		m_OnGameDataFile_Ver = uint.Parse(reader.ReadString());
 		
-		// The non-league restore passes leagueMode false, so team cards come from the season
-		// roster branch.
+		// The non-league restore passes leagueMode false, so team cards come from the exercise
+		// teams.
 		m_AISimulationManager.Init();
 		ReadOnGameDataElement(reader, m_AISimulationManager, false);
 
