@@ -152,9 +152,10 @@ public class GameHelpSceneManager : MonoBehaviourExtend {
 		}		
 		else if( m_bOnStaffRoll && Time.time > m_StaffRollStartTime+3.0f )	{
 			// Only the first frame in this window starts the music. Volume comes from the saved
-			// config and needs a level manager, or this throws.
+			// config when a level manager exists.
 			if(StaffBGM.audio.isPlaying == false)	{
-				StaffBGM.audio.volume	=	GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_bgmVolume;
+				if(GlobalData.GetLevelManager() != null)
+					StaffBGM.audio.volume	=	GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_bgmVolume;
 				StaffBGM.audio.Play();
 			}
 			m_SceneUI.SetBackGroundTimerReset();
