@@ -633,6 +633,7 @@ public class GameNetworkManager
 				{
 					Debug.LogError("PacketDecrpt Failed!! packetSize:" + packetSize);
 					Disconnect();
+					m_Interface.OnDisconnect();
 					return;	
 				}
 				
