@@ -111,8 +111,8 @@ public class GamePopupUI {
 
 	/// <summary>
 	/// Walks the slots in enum order. With bCloseAllPopup false, only the lowest-index open dialog
-	/// is closed. With true, closing one can promote a queued dialog. If it lands in a later slot,
-	/// this same loop closes it too. If it lands in an earlier slot, it stays open.
+	/// is closed. With true, the walk starts again from the first slot after each close, so a
+	/// dialog promoted from the queue is closed too, whichever slot it lands in.
 	/// </summary>
 	public static void ClosePopup(bool bCloseAllPopup, bool bIsBackKey) 
 	{
@@ -124,6 +124,7 @@ public class GamePopupUI {
 				// runs its back-key callback.
 				ClosePopup((E_COMMON_POPUP)ntype,bIsBackKey);
 				if(false == bCloseAllPopup) break;
+				ntype = -1;
 			}
 		}		
 	}
