@@ -461,6 +461,9 @@ public class GameRule
 
         type = randIndex;
 
+        if (ballTypeList.Length == 0)
+            return GetDefaultPicherPitchPos(pData);
+
         return ballTypeList[randIndex];
     }
 
@@ -1699,14 +1702,14 @@ public class GameRule
         // 구종에 따른 모션
         string str = GetPitcherMotionFileName(aiPlayer, bPlayerParts);
         GameObject MotionObj = GlobalData.GetPlayerCacheManager().GetObj("AssetBundle_Player_" + Path.GetFileName(str), str);
-        // A missing motion object is written to the report log, and the loop below then runs on it
-        // anyway.
+        // A missing motion object is written to the report log, and the loop below is then skipped.
         if (MotionObj == null)
         {
         	string desc = string.Format("CreatePitcherBasic is Null cardid = {0} pitcherstring = {1}", aiPlayer.GetCardID(), str);
         	GlobalData.GetLevelManager().ReportLogFile(desc);
         }
         
+        if (MotionObj != null)
         foreach (AnimationState state in MotionObj.animation)
         {
             buildPlayerList.animation.AddClip(state.clip, state.name);
@@ -1724,6 +1727,7 @@ public class GameRule
 	        	GlobalData.GetLevelManager().ReportLogFile(desc);
 	        }
             
+            if (MotionObj != null)
             foreach (AnimationState state in MotionObj.animation)
             {
                 buildPlayerList.animation.AddClip(state.clip, state.name);
@@ -1742,6 +1746,7 @@ public class GameRule
 	        	GlobalData.GetLevelManager().ReportLogFile(desc);
 	        }
             
+            if (MotionObj != null)
             foreach (AnimationState state in MotionObj.animation)
             {
                 buildPlayerList.animation.AddClip(state.clip, state.name);
@@ -1757,6 +1762,7 @@ public class GameRule
 	        	GlobalData.GetLevelManager().ReportLogFile(desc);
 	        }
             
+            if (MotionObj != null)
             foreach (AnimationState state in MotionObj.animation)
             {
                 buildPlayerList.animation.AddClip(state.clip, state.name);
@@ -1918,6 +1924,7 @@ public class GameRule
         {
             string desc = string.Format("BuildPlayerBasic is Null cardid = {0} aiRole = {1}", buildPlayer.GetCardID(), role);
             GlobalData.GetLevelManager().ReportLogFile(desc);
+            return null;
         }
         
         SkinnedMeshRenderer[] ar = playerObj.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -2248,7 +2255,7 @@ public class GameRule
 
     /// <summary>
     /// Builds the scene object and equipment for a role. It stops early, leaving the player partly
-    /// built, if the parts or uniform row is missing.
+    /// built, if the parts or uniform row is missing or no body is built.
     /// </summary>
     public static void BuildAIPlayer(AIPlayerManager aiManager, AIPlayer aiPlayer, AIPLAYER_ROLE role, uint UniformID)
     {
@@ -2273,6 +2280,8 @@ public class GameRule
         aiPlayer.SetAIManager(aiManager);
 
         GameObject playerObj = BuildPlayerBasic(aiPlayer, tplayerParts);
+        if (playerObj == null)
+            return;
         playerObj.name = role.ToString();
 
         aiPlayer.SetGameObject(playerObj);
