@@ -252,7 +252,7 @@ public class GameRuleReader
 
         for (int i = 0; i < tokens.Length; i++)
         {
-            m_RuleData[i] = float.Parse(tokens[i]);
+            m_RuleData[i] = float.Parse(tokens[i], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         return true;
