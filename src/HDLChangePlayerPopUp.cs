@@ -357,9 +357,9 @@ class HDLChangePlayerPopUp : MonoBehaviour
 
         AIPlayer curplayer = null;
         int nsubbatter = 0;
-        // The league is read from the attacking team while the bench comes from the defence.
+        // The league is read from the defence, the same team the bench comes from.
         // SetFielder reads it from the defence.
-        if (Manager.GetAIPlayerManager().m_AttackTeam.GetSimulationTeamData().m_eLeague == TEAM_LEAGUE.AL)
+        if (Manager.GetAIPlayerManager().m_DefenseTeam.GetSimulationTeamData().m_eLeague == TEAM_LEAGUE.AL)
         {
             nsubbatter = 5;
         }
@@ -461,7 +461,7 @@ class HDLChangePlayerPopUp : MonoBehaviour
         // gaps. Only players with zero games today are listed, so nobody used earlier re-enters.
         int curcnt = 0;
         int nsubbatter = 5;
-        if (Manager.GetAIPlayerManager().m_DefenseTeam.GetSimulationTeamData().m_eLeague == TEAM_LEAGUE.NL)
+        if (Manager.GetAIPlayerManager().m_AttackTeam.GetSimulationTeamData().m_eLeague == TEAM_LEAGUE.NL)
         {
             nsubbatter = 6;
         }
