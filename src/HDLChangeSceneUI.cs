@@ -452,9 +452,14 @@ public class HDLChangeSceneUI
 		
 		if(GlobalData.g_bLeagueMode)
 		{
-			// Season ERA and today's ERA are added together, not recomputed from combined runs and
-			// innings.
-			m_PitcherRecordValue[0].GetComponent<UILabel>().text = string.Format("{0:F2}",(playercard.GetTotalRecord().GetERA()+playercard.GetTodayRecord().GetERA()));
+			// Season plus today runs over season plus today outs, as PlayerRecord.GetERA counts them:
+			// runs with no outs give 99.99, no runs and no outs give 0.
+			float era = (float)(27 * (playercard.GetTotalRecordValue(PLAYERCARD_RECORD.P_RUNS) + playercard.GetTodayRecordValue(PLAYERCARD_RECORD.P_RUNS))) / (float)(playercard.GetTotalRecordValue(PLAYERCARD_RECORD.OUTS) + playercard.GetTodayRecordValue(PLAYERCARD_RECORD.OUTS));
+			if(float.IsInfinity(era) == true)
+				era = 99.99f;
+			if(float.IsNaN(era) == true)
+				era = 0.0f;
+			m_PitcherRecordValue[0].GetComponent<UILabel>().text = string.Format("{0:F2}",era);
 			m_PitcherRecordValue[2].GetComponent<UILabel>().text = (playercard.GetTotalRecordValue(PLAYERCARD_RECORD.WIN) + playercard.GetTodayRecordValue(PLAYERCARD_RECORD.WIN)).ToString();
 			m_PitcherRecordValue[3].GetComponent<UILabel>().text = (playercard.GetTotalRecordValue(PLAYERCARD_RECORD.LOSE) + playercard.GetTodayRecordValue(PLAYERCARD_RECORD.LOSE)).ToString();
 			m_PitcherRecordValue[4].GetComponent<UILabel>().text = (playercard.GetTotalRecordValue(PLAYERCARD_RECORD.SAVE) + playercard.GetTodayRecordValue(PLAYERCARD_RECORD.SAVE)).ToString();
