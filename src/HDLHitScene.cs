@@ -2019,9 +2019,9 @@ public class HDLHitScene : ClassObject
 
     public bool CheckBaseOnBalls()
     {
-        if (m_HDLSceneManager.GetBallCount() == 2)
+        if (m_HDLSceneManager.GetBallCount() == 3)
         {
-            if (GameRule.CheckStrikeZone(LEVEL_MANAGER.m_GameConfig, m_PitchFinalPos))
+            if (GameRule.CheckStrikeZone(LEVEL_MANAGER.m_GameConfig, m_PitchFinalPos) == false)
             {
                 return (true);
             }
