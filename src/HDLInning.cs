@@ -149,8 +149,8 @@ public class HDLGameResultUI
     }
 	/// <summary>
 	/// This must be called each frame. About 6 seconds after the result is shown, it skips ahead as
-	/// if GameEnd had been pressed. bGameEnd is never cleared here, so OnGameEnd keeps firing on
-	/// every later frame.
+	/// if GameEnd had been pressed. bGameEnd and the timer are cleared when it fires, so OnGameEnd
+	/// runs once.
 	/// </summary>
 	public void Update()
 	{
@@ -159,6 +159,8 @@ public class HDLGameResultUI
 			m_GameEndAutoTime += Time.smoothDeltaTime;
 			if(m_GameEndAutoTime>6.0f)
 			{
+				bGameEnd = false;
+				m_GameEndAutoTime = 0.0f;
 				OnGameEnd();
 			}
 		}
