@@ -594,7 +594,7 @@ public class HitLocalSceneUI : SceneUI
 	public void UpdateComboCount(int nCount)
 	{
 		UILabel component = this.m_CurComboCountObj.GetComponent<UILabel>();
-		component.text = this.m_CommonStringTBL.GetString(220788u);
+		component.text = nCount.ToString();
 	}
 
 	public void UpdateBestScore(int nScore)
@@ -897,7 +897,10 @@ public class HitLocalSceneUI : SceneUI
 					// the box or release the stick.
 					this.m_nLeftStickTouchId = touch.fingerId;
 					this.m_bOnLeftStick = true;
-					this.AdjustZoneBox(mousePos, false);
+					if (!this.m_HitIndicatorLock)
+					{
+						this.AdjustZoneBox(mousePos, false);
+					}
 				}
 				break;
 			case TouchPhase.Moved:
@@ -905,7 +908,10 @@ public class HitLocalSceneUI : SceneUI
 				{
 					Vector2 mousePos2 = touch.position;
 					GameUI.CheckStickOnMouse(this.m_StickBackBoard.pixelInset, mousePos2, out mousePos2, false);
-					this.AdjustZoneBox(mousePos2, false);
+					if (!this.m_HitIndicatorLock)
+					{
+						this.AdjustZoneBox(mousePos2, false);
+					}
 				}
 				break;
 			case TouchPhase.Ended:
