@@ -101,6 +101,7 @@ public class HitModeLobby : MonoBehaviourExtend, INetwork
 		{
 			EnterScene.SetActive(false);
 			MainScene.SetActive(true);
+			m_eScene = HITSCENE.Main;
 			
 			// Score ranking is shown by default when the ranking panel first opens.
 			_REQ_RAKNING_HOMERUN_LIST(HOMERUN_RANKTYPE.eHR_MAXSCORE);
