@@ -618,6 +618,8 @@ public class HitterSceneManager : MonoBehaviourExtend {
 			break;
 			
 		case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_1:
+		case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_2:
+		case PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_3:
 			if(m_SceneState.GetSceneState() == ePHITER_SCENE_STATE.eHSS_EVAL)
 			{
 				Debug.Log (" Send Turn Complete... by OnMotionEvent, eME_B_HUT_SWING1_COMPLETE");
