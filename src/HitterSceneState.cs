@@ -307,7 +307,7 @@ public class HitterSceneState : SceneState
             m_StateTimer.Active = false;
             // This changes state from inside Update, so OnExitThrow runs before the new state
             // takes over.
-            SetSceneState((int)PITCHER_SCENESTATE.ePS_THROWMOTION);
+            SetSceneState((int)PITCHER_SCENESTATE.ePS_THROWEND);
         }
     }
 
