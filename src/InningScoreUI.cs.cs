@@ -139,6 +139,12 @@ public class InningScoreUI
 			Vector4 clipRge = m_ScrollPanel.GetComponent<UIPanel>().clipRange;
 			clipRge.x = width;
 			m_ScrollPanel.GetComponent<UIPanel>().clipRange = clipRge;
+		} else if ( m_ScrollPanel.transform.localPosition != m_ScrollPanelOriPos ) {
+			m_ScrollPanel.transform.localPosition = m_ScrollPanelOriPos;
+
+			Vector4 clipRge = m_ScrollPanel.GetComponent<UIPanel>().clipRange;
+			clipRge.x = 0f;
+			m_ScrollPanel.GetComponent<UIPanel>().clipRange = clipRge;
 		}
 
 	}
