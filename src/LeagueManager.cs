@@ -22,9 +22,9 @@ public class LeagueManager
 		}
 		set
 		{
-            // The setter never updates m_CurrentScene, so the getter keeps returning the old
-            // value; the new scene goes only into the match-result storage, which is then written
-            // to disk.
+            // The setter updates m_CurrentScene and also stores the new scene in the match-result
+            // storage, which is then written to disk.
+            m_CurrentScene = value;
             LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_matchResultInfoStorage.m_Scene = value;
 			LEVEL_MANAGER.m_GameDataStorage.WriteLeagueMatchResultInfoData();
 		}
