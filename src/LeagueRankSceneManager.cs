@@ -337,8 +337,8 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 
 		m_SceneUI.ClearRankData();
 
-		// Own-team rows are not capped at 100, and point is never incremented, so every row is
-		// added at index 0.
+		// Own-team rows are not capped at 100, and point advances only for own-team rows, so
+		// they are listed one after another.
 		for(int i = 0; i < cards.Count; ++i)
 		{
 			if(cards[i].GetTeamID() == teamUid)
@@ -347,6 +347,7 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 					m_SceneUI.AddBatterRankPage1( point, i+1, cards[i] );
 				else
 					m_SceneUI.AddBatterRankPage2( point, i+1, cards[i] );
+				++point;
 			}
 		}
 
@@ -376,6 +377,7 @@ public class LeagueRankSceneManager : MonoBehaviourExtend
 					m_SceneUI.AddPitcherRankPage1( point, i+1, cards[i] );
 				else
 					m_SceneUI.AddPitcherRankPage2( point, i+1, cards[i] );
+				++point;
 			}
 		}
 		
