@@ -128,7 +128,7 @@ public class LeagueScheduleSceneUI : SceneUI
             m_Record = GameObject.Find("Record");
             m_MonthText = GameObject.Find("MonthText");
             m_GPRankButton = GameObject.Find("GPRankButton");
-            // This assignment is replaced below by a += of the same handler on the same button.
+            // This assignment is replaced below by a second assignment of the same handler on the same button.
             // After that the handler is subscribed once.
             m_GPRankButton.GetComponent<UIImageButton>().onClick = OnClickGPButton;
             // On day 1, before the first game ends, there are no monthly points yet, so the
@@ -224,7 +224,7 @@ public class LeagueScheduleSceneUI : SceneUI
             m_MVPCardInfo.transform.localScale = Vector3.one;
             GameObject.Find("PrevMonthButton").GetComponent<UIImageButton>().onClick += OnClickPrevMonthButton;
             GameObject.Find("NextMonthButton").GetComponent<UIImageButton>().onClick += OnClickNextMonthButton;
-            GameObject.Find("GPRankButton").GetComponent<UIImageButton>().onClick += OnClickGPButton;
+            GameObject.Find("GPRankButton").GetComponent<UIImageButton>().onClick = OnClickGPButton;
             GameObject.Find("ConfirmBtn").GetComponent<UIImageButton>().onClick += OnClickPopupCloseButton;
 
             // 하단 넓은 패널
