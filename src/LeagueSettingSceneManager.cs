@@ -12,6 +12,7 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 	s_NetManager NETMANAGER;
 
 	int m_NextSeason;
+	byte m_PrevSeason;
 
 	int m_SelectedMode = -1;
 	int m_SelectedLevel = -1;
@@ -285,14 +286,15 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 		LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_TeamTarget = (uint)LeagueGoal;
 
 		// The season counter is capped at 5, the same cap used for m_NextSeason in Initialize.
+		m_PrevSeason = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason;
 		LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason++;
 		if (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason > 5)
 		{
 			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason = 5;
 		}
 		
-		// The league data is changed locally before the request is sent and is not rolled back if
-		// the server reports failure.
+		// The league data is changed locally before the request is sent; the season and league
+		// flag are restored if the server reports failure.
 		_REQ_LEAGUE_START();
 	}
 	
@@ -461,8 +463,8 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 		GameUI.ActiveLoadingUI(false, string.Empty);
 
 		byte result = NETMANAGER.Read.ReadByte();
-		// Every step below runs only when the result is 0; any other result just hides the loading
-		// UI.
+		// Every step below runs only when the result is 0; any other result restores the season
+		// and league flag set in SettingEnd.
 		if (result == 0)
 		{
 			int leagueID = NETMANAGER.Read.ReadInt32();
@@ -509,6 +511,11 @@ public class LeagueSettingSceneManager : MonoBehaviourExtend, INetwork {
 			LEVEL_MANAGER.DeleteScene(GameScene.LeagueIntroScene);
 			LEVEL_MANAGER.DeleteScene(GameScene.LeagueSettingScene);
 			LEVEL_MANAGER.PushScene(GameScene.LeagueMainScene, false);
+		}
+		else
+		{
+			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason = m_PrevSeason;
+			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_OnLeague = false;
 		}
 	}
 
