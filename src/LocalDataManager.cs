@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// TUTORIAL_MAX is 14, matching the fixed length of m_bTutorialRecord.
+/// TUTORIAL_MAX sets the length of m_bTutorialRecord.
 /// </summary>
 public enum TUTORIAL_DATA
 {
@@ -55,7 +55,7 @@ public class GameConfigData
     /// <summary>
     /// Indexed by TUTORIAL_DATA; the size must track TUTORIAL_MAX.
     /// </summary>
-    public bool[] m_bTutorialRecord = new bool[14];
+    public bool[] m_bTutorialRecord = new bool[(int)TUTORIAL_DATA.TUTORIAL_MAX];
 
     /// <summary>
     /// Restores defaults, setting push to false even though the field itself defaults to false;
@@ -82,7 +82,7 @@ public class GameConfigData
         m_bSocialLogin = false;
         m_bMatchDayRecord = false;
 
-        for(int i = 0; i < 14; i++)
+        for(int i = 0; i < m_bTutorialRecord.Length; i++)
         {
             m_bTutorialRecord[i] = false;
         }
