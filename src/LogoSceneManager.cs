@@ -721,6 +721,7 @@ public class LogoSceneManager : MonoBehaviourExtend, INetwork, IRalraTiaMessageD
 			LEVEL_MANAGER.ReportLogFile ( DebugMessage );
 		}
 
+		m_bRalratiaLoginWaiting						= false;
 		// The login request is sent 1.5 seconds later through Invoke by name, so _REQ_LOGIN must
 		// keep this exact name.
 		Invoke ( "_REQ_LOGIN", 1.5f );
