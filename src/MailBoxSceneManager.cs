@@ -232,9 +232,10 @@ public class MailBoxSceneManager : MonoBehaviourExtend, INetwork
 		if(m_nTotalMailCount <= m_nCurrentMailCount)
 			return;
 
-		// The page is advanced before the request. ReceiveMailList overwrites it with the page
-		// number the server echoes back.
-		m_nCurrentPage += 1;
+		// The page is worked out from the mails held locally before the request, since claims and
+		// deletes shift later mails forward on the server. ReceiveMailList overwrites it with the
+		// page number the server echoes back.
+		m_nCurrentPage = m_nCurrentMailCount / m_DefinePageMailCount + 1;
 
 		_REQ_MAIL_LIST((byte)m_nCurrentPage);
 	}
