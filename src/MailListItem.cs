@@ -77,7 +77,7 @@ class MailListItem : UIDragPanelContents
 		case E_MAIL_TYPE.eMT_EVENT_REWARD:		content.text = m.Contents;	break;
 		// 이벤트메일은 Contents 항목을 사용합니다 (나머지는 고정 비고에 내용 쓰시면 되여~)
 		case E_MAIL_TYPE.eMT_SHOP: 				content.text = BCommonStringTBL.GetStringG(220530);	break;
-		case E_MAIL_TYPE.eMT_USER: 				content.text = string.Empty;	break;	// 유저메일은 동적인 Contents 항목을 사용합니다
+		case E_MAIL_TYPE.eMT_USER: 				content.text = m.Contents;	break;	// 유저메일은 동적인 Contents 항목을 사용합니다
 		case E_MAIL_TYPE.eMT_NETWORK_REWARD:	content.text = BCommonStringTBL.GetStringG(220901);	break;	// 네트워크보상			
 		case E_MAIL_TYPE.eMT_TODAY_MVP:			content.text = BCommonStringTBL.GetStringG(1009186);	break;	//	오늘의MVP
 		case E_MAIL_TYPE.eMT_MONTH_MVP:			content.text = BCommonStringTBL.GetStringG(1009187);	break;	//	이달의MVP	
