@@ -416,7 +416,7 @@ public class Minimap
 		{
 			item.m_AIPlayer = null;
 		    
-			GameObject.Destroy(item.m_MM_BaseGroup);
+			PushMinimapItem2Cache(item);
 		}
 		m_PlayerList.Clear();
 	}
