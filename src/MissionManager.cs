@@ -1125,8 +1125,7 @@ public class MissionManager
 						}
 					}
 					
-					// Removed only on success. A failed obtain stays queued and, having been sent,
-					// blocks the send gate.
+					// Removed on every reply, which reopens the send gate.
 					DeleteMissionPacket( PROTOCAL_TYPE.R_MISSION_OBTAIN, assignUID );
 					
 					// 여기에 체크를 해준다..
@@ -1143,6 +1142,7 @@ public class MissionManager
 					string log = string.Format( "Network : A_MISSION_OBTAIN Error result = {0}, assignUID = {1}", result, assignUID );
 					GlobalData.GetLevelManager().ReportLogFile( log );
 					Debug.LogError( log );
+					DeleteMissionPacket( PROTOCAL_TYPE.R_MISSION_OBTAIN, assignUID );
 				}
 			}break;
 			// count is a byte, so one reply carries at most 255 IDs. Each ID is added to progress,
@@ -1560,7 +1560,7 @@ public class MissionManager
 		else if( eVar == MISSION_VARIABLES.GET_H_PLAYERCOMBINATION )					return m_MyMissionRecord.GetHandPlayRecord( MISSION_RECORD_TYPE.S_CARD_TRADE_COUNT ) ;
 		else if( eVar == MISSION_VARIABLES.TODAY_GET_B_PLAYERCOMBINATION )				return m_MyMissionRecord.GetDailyHandPlayRecord( MISSION_RECORD_TYPE.S_CARD_TRADE_COUNT );
 		else if( eVar == MISSION_VARIABLES.GET_B_PLAYERBUILDUP )						return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.S_CARDENCHANT_COUNT ) ;
-		else if( eVar == MISSION_VARIABLES.GET_H_PLAYERBUILDUP )						return m_MyMissionRecord.GetDailyHandPlayRecord( MISSION_RECORD_TYPE.S_CARDENCHANT_COUNT );
+		else if( eVar == MISSION_VARIABLES.GET_H_PLAYERBUILDUP )						return m_MyMissionRecord.GetHandPlayRecord( MISSION_RECORD_TYPE.S_CARDENCHANT_COUNT );
 		else if( eVar == MISSION_VARIABLES.TODAY_GET_B_PLAYERBUILDUP )					return m_MyMissionRecord.GetDailyHandPlayRecord( MISSION_RECORD_TYPE.S_CARDENCHANT_COUNT );
 		else if( eVar == MISSION_VARIABLES.GET_B_PLAYERPICK )							return m_MyMissionRecord.GetSeasonRecord( MISSION_RECORD_TYPE.S_CARDGET_COUNT ) ;
 		else if( eVar == MISSION_VARIABLES.GET_H_PLAYERPICK )							return m_MyMissionRecord.GetHandPlayRecord( MISSION_RECORD_TYPE.S_CARDGET_COUNT ) ;
