@@ -171,8 +171,8 @@ public class MyTeamPlayerCardManager {
 			for (int i = 0; i < m_EquipBatterCardList.Length; ++i)
 			{
 				// The NDH list includes the pitcher and is indexed by the NDH batting order.
-				// Orders above Length are logged and skipped.
-				if (m_EquipBatterCardList[i].GetNDHBattingOrder() > m_EquipBatterCardList.Length)
+				// Orders of Length or more are logged and skipped.
+				if (m_EquipBatterCardList[i].GetNDHBattingOrder() >= m_EquipBatterCardList.Length)
 				{
 					Debug.LogError("GetEquipBatterCardList" + m_EquipBatterCardList[i].GetNDHBattingOrder() + "CardID:" + m_EquipBatterCardList[i].GetCardID());
 					continue;
@@ -245,7 +245,7 @@ public class MyTeamPlayerCardManager {
 				}
 			}
 
-			for (int i = 0; i < m_InventoryBatterCardList.Length; ++i)
+			for (int i = 0; i < m_BatterInvenSlotCount; ++i)
 			{
 				if (m_InventoryBatterCardList[i].GetUniqueID() == nCardUniqueID)
 				{
@@ -269,6 +269,10 @@ public class MyTeamPlayerCardManager {
 						m_EquipPitcherCardList[i].SetBattingOrder(btSlotIndex);
 						m_EquipPitcherCardList[i].SetNDHBattingOrder(btSlotIndex2);
 						m_EquipPitcherCardList[i].SetDefensePosition(btPosition);
+						if (btSlotIndex2 == (int)BLINEUP_PTNUM_POSITION.eBLP_NDH_POS)
+						{
+							m_EquipBatterCardList[(int)BLINEUP_BTNUM_POSITION.eBLP_MAX] = m_EquipPitcherCardList[i];
+						}
 					}	
 					else
 					{
@@ -286,7 +290,7 @@ public class MyTeamPlayerCardManager {
 				}
 			}
 
-			for (int i = 0; i < m_InventoryPitcherCardList.Length; ++i)
+			for (int i = 0; i < m_PitcherInvenSlotCount; ++i)
 			{
 				if (m_InventoryPitcherCardList[i].GetUniqueID() == nCardUniqueID)
 				{
@@ -1129,6 +1133,17 @@ public class MyTeamPlayerCardManager {
 		return m_TeamRecord;
 	}
 
+	// 타자 리스트의 항목이 투수 리스트의 카드와 같은 객체인지 확인
+	private bool IsNDHPitcherMirror(int index)
+	{
+		for (int k = 0; k < m_EquipPitcherCardList.Length; ++k)
+		{
+			if (object.ReferenceEquals(m_EquipPitcherCardList[k], m_EquipBatterCardList[index]))
+				return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Every category is reset to 0 and then summed over all equipped cards and the unlocked
 	/// inventory slots.
@@ -1142,6 +1157,8 @@ public class MyTeamPlayerCardManager {
 			// equip batter list
 			for (int j = 0; j < m_EquipBatterCardList.Length; ++j)
 			{
+				if (IsNDHPitcherMirror(j))
+					continue;
 				m_TeamRecord.m_Record[i] += m_EquipBatterCardList[j].GetTotalRecordValue((PLAYERCARD_RECORD)i);
 			}
 
@@ -1517,6 +1534,8 @@ public class MyTeamPlayerCardManager {
 
 		for (int i = 0; i < m_EquipBatterCardList.Length; i++)
 		{
+			if (IsNDHPitcherMirror(i))
+				continue;
 			if (m_EquipBatterCardList[i].GetUniqueID() > 0)
 			{
 				playerInfo.initialize(m_EquipBatterCardList[i].GetCardID());
