@@ -63,7 +63,7 @@ public class PartsObject
 	{
 		for(int i = 0; i < m_Object.Length; i++)
 		{
-			if(m_Object[i].name == name)
+			if(m_Object[i] != null && m_Object[i].name == name)
 			{
 				SkinnedMeshRenderer temp = m_Object[i].GetComponent<SkinnedMeshRenderer>();
 				temp.materials[i].SetTexture("_MainTex", texture);
