@@ -190,7 +190,7 @@ public class PaymentPopup : MonoBehaviour
         BCommonCharge pCharge = null;
         pChargeTBL.FindFromTBL(m_UID[dataIdx], out pCharge);
 
-        if (pCharge.m_Type == 1)
+        if (pCharge != null && pCharge.m_Type == 1)
         {
             BCommonStringTBL pStringTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;
             // When cash is short, OK switches this popup to the star group so cash can be bought
