@@ -222,8 +222,8 @@ public class PhysicsUtil
 		// This is θ = ½·asin(g·d / v²), the lower of the two angles that reach distance d. If the
 		// target is out of reach, the asin argument is above 1 and the result is NaN.
 		float	fit = cfGravity * fDist / fVec2;
-		float	fin = fit * 0.5f;
-		float	fan = Mathf.Asin( fin );
+		float	fin = Mathf.Asin( fit );
+		float	fan = fin * 0.5f;
 		fAngleAnswer = fan / PhysicsUtil.cfRadian;
 
 		AIConstantsDataReader	reader = GlobalData.GetLevelManager().m_AIConstantsData;
