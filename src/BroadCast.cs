@@ -440,17 +440,17 @@ class BroadCast
         // nothing.
         BroadCast_Main(BCommonStringTBL.GetStringG((uint)targetIdx), 1);
 
+        // The ball effect is looked up by the same commentary id, so each commentary line maps to
+        // its own trail. The index is only stored here and is played when the hit animation
+        // starts.
+        m_CurBallEffectIdx = AIBallEffectTBL.GetBallEffectG((int)targetIdx);
+
         // The hit label animation drives the sound timing. Its start callback plays the trail and
         // start sounds, and its finish callback hides the label and plays finish sounds.
         m_Manager.m_TweenManager.ResetPlayAll(m_HitBroadCast, TextBroadCastSceneManager.INTERVARSPEED, 1, OnHitAniFinish, OnHitAniStart);
         // The text is set after ResetPlayAll starts the tween. Both happen in the same frame, so
         // the label does not show old text.
         m_HitBroadCast.GetComponent<UILabel>().text = subMassege;
-
-        // The ball effect is looked up by the same commentary id, so each commentary line maps to
-        // its own trail. The index is only stored here and is played when the hit animation
-        // starts.
-        m_CurBallEffectIdx = AIBallEffectTBL.GetBallEffectG((int)targetIdx);
     }
 
     public void OnHitAniStart()

@@ -150,7 +150,7 @@ public class TweenList
 public class PlayTweenManager
 {
 	private TextBroadCastSceneManager m_Manager;	
-	private int m_CurLayer;
+	private int m_CurLayer = 10;
 	public bool bStart;
 
 	private TweenList m_TweenList = new TweenList();
@@ -167,6 +167,7 @@ public class PlayTweenManager
 	{		
 		m_TweenList.clear();
 		m_DelayTweenList.clear();
+		m_CurLayer = 10;
 		bStart = false;
 	}
 
@@ -230,8 +231,9 @@ public class PlayTweenManager
 		int Find = 0;
 		for (int i = 0; i < m_DelayTweenList.m_AniList.Length; i++)
 		{
-			if (m_DelayTweenList.m_AniList[i].m_Layer == m_CurLayer)
+			if (m_DelayTweenList.m_AniList[i].tween != null && m_DelayTweenList.m_AniList[i].m_Layer == m_CurLayer)
 			{
+				Find++;
 				if (m_DelayTweenList.m_AniList[i].OnStart != null)
 				{
 					m_DelayTweenList.m_AniList[i].OnStart();
@@ -291,6 +293,7 @@ public class PlayTweenManager
 		m_CurLayer = Layer;
 		if (m_TweenList.Insert(Tweener, finish, Layer, start))
 		{			
+			if (start != null) start();
 			if (!Tweener.gameObject.activeSelf)  Tweener.gameObject.SetActive(true);
 			// Speed divides the duration and must be non-zero. Example: DefaultDuration 1.0 at
 			// speed 2 gives 0.5 seconds.
