@@ -237,13 +237,14 @@ public class Player
 			BPlayerPartsItemTBL  pItemTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable( TBL_NAME.eTN_PLAYER_PARTSITEM_TBL ) as BPlayerPartsItemTBL;
 			BPlayerPartsItem   pPartsItem = null;
 			
-			// A missing UID is only logged; the null item is still passed on to AttachEquip.
+			// A missing UID is only logged, and nothing is attached.
 			if( !pItemTBL.FindFromTBL( itemUID, out pPartsItem ) )
 			{
 				Debug.LogError( " BPlayerPartsItemTBL, NO UID : " +  itemUID );
 			}
 			
-			AttachEquip(iEquip, pPartsItem);
+			if (null != pPartsItem)
+				AttachEquip(iEquip, pPartsItem);
 		}
 	}
 
@@ -385,7 +386,8 @@ public class Player
 				Debug.LogError( " BPlayerPartsItemTBL, NO UID : " +  itemUID );
 			}
 			
-			Attach2TeamEquip(teamEquip, pPartsItem);
+			if (null != pPartsItem)
+				Attach2TeamEquip(teamEquip, pPartsItem);
 		}
 	}
 
@@ -446,7 +448,7 @@ public class Player
 			}
 			else if ( mr.materials[index].name.Contains("Uniform_BNM_L") )
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
 
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber.m_RValue, 	colorNumber.m_GValue, 	colorNumber.m_BValue, 	1 ) );	
 				
@@ -457,7 +459,7 @@ public class Player
 			// back-number and a chest-number texture.
 			if ( mr.materials[index].name.Contains("Uniform_CNM_R")) 
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture" + System.IO.Path.GetFileName(SecondFileName), SecondFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(SecondFileName), SecondFileName, false) as Texture;
 
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber2.m_RValue, 	colorNumber2.m_GValue, 	colorNumber2.m_BValue, 	1 ) );	
 
@@ -465,7 +467,7 @@ public class Player
 			}
 			else if ( mr.materials[index].name.Contains("Uniform_CNM_L") )
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
 				
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber2.m_RValue, 	colorNumber2.m_GValue, 	colorNumber2.m_BValue, 	1 ) );	
 				
