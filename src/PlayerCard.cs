@@ -129,7 +129,7 @@ public class PlayerCard{
         m_CurrentThrowCount = 0;
 
         // Fresh objects are assigned here so that objects shared through SetCardInfo with another
-        // card are detached, not reset. The separate condition is not replaced here.
+        // card are detached, not reset. The separate condition is replaced here as well.
         if( m_CurrGamePosition != null )
         {
             m_CurrGamePosition = null;
@@ -140,6 +140,12 @@ public class PlayerCard{
         {
             m_Condition = null;
             m_Condition = new PlayerCondition();
+        }
+        
+        if( m_ExCondition != null )
+        {
+            m_ExCondition = null;
+            m_ExCondition = new PlayerCondition();
         }
         
         if( m_LeagueStamina != null )
