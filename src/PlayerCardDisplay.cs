@@ -349,7 +349,7 @@ public class PlayerCardDisplay : MonoBehaviour
 		}
 		// The motion icon is shown only when the parts entry names a motion file longer than one
 		// character. The icon is optional in the prefab, hence the null checks.
-		if(parts.m_MotionFileNmae.Length>1)
+		if(parts != null && parts.m_MotionFileNmae.Length>1)
 		{
 			if(m_motionicon != null)
 				m_motionicon.SetActive(true);
@@ -513,7 +513,7 @@ public class PlayerCardDisplay : MonoBehaviour
 		{
 			Debug.LogError(" BPlayerPartsTBL, NO UID : "+m_PlayerCard_BaseInfo.GetPartsID());
 		}
-		if(parts.m_MotionFileNmae.Length>1)
+		if(parts != null && parts.m_MotionFileNmae.Length>1)
 		{
 			if(m_motionicon != null)
 				m_motionicon.SetActive(true);
@@ -531,6 +531,28 @@ public class PlayerCardDisplay : MonoBehaviour
 		m_Player_SE_LastName.text = m_PlayerCard_BaseInfo.GetLastName().ToUpper();
 		SetKindFront(m_PlayerCard_BaseInfo.GetKind(), m_PlayerCard_BaseInfo.IsSeCard(), m_PlayerCard_BaseInfo.IsMonthCard());
 		m_Enchant.GetComponent<UILabel>().text = "0";
+		
+		if (m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_LTBH || m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_RTBH)
+		{
+			m_AttackHand.spriteName = "Bigcard_icon_F_handstat_S";
+		}
+		else if (m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_RTLH || m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_LTLH)
+		{
+			m_AttackHand.spriteName = "Bigcard_icon_F_handstat_L";
+		}
+		else
+		{
+			m_AttackHand.spriteName = "Bigcard_icon_F_handstat_R";
+		}
+		
+		if (m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_LTLH || m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_LTRH || m_PlayerCard_BaseInfo.GetHand() == BPLAYER_HAND.eBPH_LTBH)
+		{
+			m_DefHand.spriteName = "Bigcard_icon_F_handstat_L";
+		}
+		else
+		{
+			m_DefHand.spriteName = "Bigcard_icon_F_handstat_R";
+		}
 		
 		
 		bool isPooling = false;
@@ -627,6 +649,8 @@ public class PlayerCardDisplay : MonoBehaviour
 		{
 			m_BatterPosG.SetActive(false);
 			m_PitcherValueG.SetActive(true);
+			m_PitcherPosG.SetActive(true);
+			m_PitcherPitchG.SetActive(false);
 			
 			for(uint i = 0; i < 5; ++i)
 			{
