@@ -61,8 +61,8 @@ public class PlayerRecord
 	public float GetSLG()
 	{
 		float fTotalBase = m_Record[ 3 ] + m_Record[ 4 ] * 2 + m_Record[ 5 ] * 3 + m_Record[ 6 ] * 4;
-		// This divisor only subtracts slots 8 and 9, so it differs from GetAB.
-		float fResult = fTotalBase / ( m_Record[ 2 ] - ( m_Record[ 8 ] + m_Record[ 9 ] ) );
+		// This divisor is the at-bat count from GetAB.
+		float fResult = fTotalBase / GetAB();
 		if( float.IsNaN( fResult ) ) return 0.0f;
 		return fResult;
 	}
