@@ -230,7 +230,8 @@ public class RJoyStick
 				{
 				case TouchPhase.Moved :
 					{
-						OnStickPosUpdate( touch.position );
+						if( m_bPress == true )
+							OnStickPosUpdate( touch.position );
 					}
 					break;
 				case TouchPhase.Began :
