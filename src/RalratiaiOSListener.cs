@@ -208,9 +208,11 @@ public class RalratiaiOSListener : MonoBehaviour
     public void OnGameEnterForeGround()
     {
         if ((GlobalData.GetLevelManager() != null))
+        {
             GlobalData.GetLevelManager().GameResumeFunc();
         
-        GlobalData.GetLevelManager().SetUpLocalPush();
+            GlobalData.GetLevelManager().SetUpLocalPush();
+        }
     }
 
 
