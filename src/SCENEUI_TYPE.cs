@@ -11,11 +11,10 @@ public enum SCENEUI_TYPE
     eSUT_PLAY_SCENE,
     eSUT_MENU_SCENE,
     /// <summary>
-    /// Forced to 5, so it shares the value of eSUT_PLAY_SCENE. Auto-numbering then continues from
-    /// 6, so eSUT_MYTEAM_MANAGEMENT also equals eSUT_MENU_SCENE. Code that compares or switches on
-    /// these values cannot tell such pairs apart.
+    /// Numbered automatically after eSUT_MENU_SCENE, so it and the entries that follow each keep
+    /// a distinct value. Code that compares or switches on these values can tell them apart.
     /// </summary>
-    eSUT_TEAM_SELECT_SCENE = 5,
+    eSUT_TEAM_SELECT_SCENE,
     eSUT_MYTEAM_MANAGEMENT,
     eSUT_SHOP,
     eSUT_MAILBOX,
