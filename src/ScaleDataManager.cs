@@ -59,14 +59,14 @@ public class ScaleDataManager
             });
             // The linker must be set first; unknown bones give null and are skipped when applying.
             gameObject = this.m_BipedLinker.FindBiped(array[0]);
-            // float.Parse uses the current culture, so decimal commas in some locales change how
-            // numbers read.
-            vector.x = float.Parse(array[1]);
-            vector.y = float.Parse(array[2]);
-            vector.z = float.Parse(array[3]);
-            vector2.x = float.Parse(array[4]);
-            vector2.y = float.Parse(array[5]);
-            vector2.z = float.Parse(array[6]);
+            // float.Parse uses the invariant culture, so numbers read with a decimal dot in every
+            // locale.
+            vector.x = float.Parse(array[1], System.Globalization.CultureInfo.InvariantCulture);
+            vector.y = float.Parse(array[2], System.Globalization.CultureInfo.InvariantCulture);
+            vector.z = float.Parse(array[3], System.Globalization.CultureInfo.InvariantCulture);
+            vector2.x = float.Parse(array[4], System.Globalization.CultureInfo.InvariantCulture);
+            vector2.y = float.Parse(array[5], System.Globalization.CultureInfo.InvariantCulture);
+            vector2.z = float.Parse(array[6], System.Globalization.CultureInfo.InvariantCulture);
             scaleData = new ScaleData();
             scaleData.SetGameObject(gameObject);
             scaleData.SetLocalPosition(vector);
