@@ -30,7 +30,12 @@ internal class ServerNoticePopupUI
 
 			GameObject anchor = GameObject.Find("Anchor");
 			if( anchor == null )
+			{
 				Debug.LogError("ERROR : ServerNoticePopupUI::Initialize()");
+				Object.Destroy( m_ServerNoticePopup );
+				m_ServerNoticePopup = null;
+				return false;
+			}
 			
 			// Parented under the current scene's "Anchor" so NGUI lays it out, with scale reset
 			// after reparenting.
@@ -83,7 +88,7 @@ internal class ServerNoticePopupUI
 	{
 		// Re-shows the last notice after a scene change only if it was enabled less than 5 seconds
 		// ago.
-		if( Time.time - m_fEnabledTime < m_fDurationCheckTime )
+		if( m_strMessage != null && Time.time - m_fEnabledTime < m_fDurationCheckTime )
 			SetNoticeMessage( true, m_strMessage, m_btType );
 	}
 }
