@@ -581,6 +581,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 		/// Inventory Full
 		else if(btResultCode == 2)
 		{
+			GameUI.ActiveLoadingUI(false, string.Empty);
 			GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok( BCommonStringTBL.GetStringG(220567), BCommonStringTBL.GetStringG(220531), false));
 		}
 		else
@@ -588,6 +589,7 @@ public class ShopSceneManager : MonoBehaviourExtend, INetwork
 			GamePopupUI.OpenPopup_Ok
 			(new CPopupInfo_Ok( BCommonStringTBL.GetStringG(1090501), BCommonStringTBL.GetStringG(1090501) + btResultCode.ToString(), false ));
 			Debug.LogError("Network:A_RANDOMBOX_ITEM Error Return:" + btResultCode);
+			GameUI.ActiveLoadingUI(false, string.Empty);
 		}
 	}
 	
