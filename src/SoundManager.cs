@@ -179,6 +179,7 @@ public class SoundManager : MonoBehaviour
 		}
 		
 		m_BGMList[(int)gameBGM].audio.volume = m_fCurBGVolume; 
+		m_FadeOutAudioList.RemoveAll(o => o == m_BGMList[(int)gameBGM]);
 		m_BGMList[(int)gameBGM].audio.Play();
 	}
 	
