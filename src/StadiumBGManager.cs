@@ -70,6 +70,7 @@ public class StadiumBGManager : MonoBehaviour {
 		if(!PlayerTeamUniformTBL.FindFromTBL(uniformID,out PlayerTeamUniform))
 		{
 			Debug.LogError("BplayerTeamUniformTBL ID Find Error!!, ID : " + uniformID);		
+			return ;
 		}
 		
 		BTeamTBL TeamTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
@@ -92,7 +93,11 @@ public class StadiumBGManager : MonoBehaviour {
 		// "0" marks a uniform that has no dugout of its own. This assignment changes the shared
 		// table entry.
 		if(PlayerTeamUniform.m_DugOut == "0")
+		{
+			if(HomeTeamUniform == null)
+				return ;
 			PlayerTeamUniform.m_DugOut = HomeTeamUniform.m_DugOut;
+		}
 		
 		// For example, a dugout value "ABC" gives the path "TEXTURE/DUGOUT/ABC" and the bundle
 		// "AssetBundle_Texture_DUGOUT_ABC".
