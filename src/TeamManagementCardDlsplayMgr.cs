@@ -73,6 +73,8 @@ public class TeamManagementCardDlsplayMgr
 		{
 			int myNextRound = GlobalData.GetLevelManager().m_GameDataStorage.m_LeagueData.m_LeagueMyRound;
 			myMatch = GlobalData.GetLevelManager().m_GameDataStorage.m_PostSeasonInfo.GetSeriesMatch(GlobalData.GetLevelManager().m_GameDataStorage.m_PostSeasonInfo.m_myPosition, myNextRound);
+			if(myMatch != null)
+				bHomeTeam = (GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID == myMatch.m_homeTeam);
 		}
 		else
 		{
