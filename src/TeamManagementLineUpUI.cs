@@ -99,6 +99,7 @@ public class TeamManagementLineUpUI
 		{
 			this.m_TeamDeck.OnExit();
 		}
+		this.m_TeamDeckBtn.SetActive(true);
 	}
 
 	/// <summary>
