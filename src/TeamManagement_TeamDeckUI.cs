@@ -147,6 +147,7 @@ internal class TeamManagement_TeamDeckUI : MonoBehaviour
 		
 		// Any list change disables Apply until a deck is selected again.
 		ResetTeamDeckData();
+		ClearTeamDeckInfo();
 		
 	}
 	
