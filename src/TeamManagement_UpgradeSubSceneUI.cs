@@ -327,6 +327,22 @@ class TeamManagement_UpgradeSubSceneUI
             lItem = m_Parent.m_CardDisplayMgr.FindInvenCard(m_CurMatCard);
             if (lItem.IsState(EntryPlayerItem_State.SELECT))
             {
+                // Fixed cards cannot be used as material.
+                CardListItem lNewItem = m_Parent.m_CardDisplayMgr.FindInvenCard(lPlayerCard);
+                if (lNewItem.IsState(EntryPlayerItem_State.Fix))
+                    return;
+
+                BPlayerCardBaseInfo lBPlayerCardBaseInfo = new BPlayerCardBaseInfo();
+                lBPlayerCardBaseInfo.initialize(lPlayerCard.GetCardID());
+                uint lCardKind = lBPlayerCardBaseInfo.GetKind();
+                lBPlayerCardBaseInfo.initialize(m_Parent.m_UpgradeCard.GetCardID());
+
+                if (lCardKind != lBPlayerCardBaseInfo.GetKind())
+                {
+                    GamePopupUI.OpenPopup_Ok(new CPopupInfo_Ok(BCommonStringTBL.GetStringG(220567), BCommonStringTBL.GetStringG(1095098), false, null));
+                    return;
+                }
+
                 lItem.SetState(EntryPlayerItem_State.NORMAL);
 
                 m_CurMatCard = lPlayerCard;
