@@ -258,7 +258,7 @@ public class TeamManager
 			{
 				for( int subBatter = 0; subBatter < m_SubBatterList.Length; ++subBatter )
 				{
-					if( m_SubBatterList[subBatter].GetCardID() == m_AITeam.m_BatterLineup[index].GetPlayerCardInfo().GetCardID() )
+					if( m_SubBatterList[subBatter] != null && m_SubBatterList[subBatter].GetCardID() == m_AITeam.m_BatterLineup[index].GetPlayerCardInfo().GetCardID() )
 					{
 						AIPlayer swifBuff = m_BatterLineUpList[index];
 						m_BatterLineUpList[index] = m_SubBatterList[subBatter];
