@@ -113,9 +113,9 @@ internal class TeamMgr_InvenPanel : MonoBehaviour
 		this.m_bCurEmptyCard = bEmptyCard;
 		if (this.m_eType == INVEN_PANEL.TYPE_15SLOT_COUNT)
 		{
-			// Here the flag means batter: both lineup types show the batter count, and every other
-			// type shows the pitcher count.
-			if (eType == TEAMMGR_INVENTYPE.INVENTYPE_LINEUP_PITCHER || eType == TEAMMGR_INVENTYPE.INVENTYPE_LINEUP_BATTER)
+			// Here the flag means batter: both batter types show the batter count, and both pitcher
+			// types show the pitcher count.
+			if (eType == TEAMMGR_INVENTYPE.INVENTYPE_BATTER || eType == TEAMMGR_INVENTYPE.INVENTYPE_LINEUP_BATTER)
 			{
 				this.SetInvenCount(true);
 			}
