@@ -233,6 +233,7 @@ class TextBroadCast_ScoreBoardUI
 		
 		// Home is checked first; the away change is only read and stored when home did not rise,
 		// so an away rise that comes with a home rise stays unshown until a later call.
+		int nRemainAnicount = m_currentAnicount;
 		m_currentAnicount = nHome - m_CurHomeScore;
 		m_CurHomeScore = nHome;
 		
@@ -252,6 +253,9 @@ class TextBroadCast_ScoreBoardUI
 				m_bUpdateScore = false;
 			}
 		}
+		// A roll still running keeps its remaining steps when no new point came in.
+		if(m_currentAnicount <= 0)
+			m_currentAnicount = nRemainAnicount;
 
         
 		// 애니가 동작이 안되는 경우가 있어 계속 스코어를 지워준다
