@@ -76,7 +76,7 @@ internal class UIGrid_3D : UIGrid{
 				index = i;
 				UIDragPanelContents idrag = t.GetComponent<UIDragPanelContents>();
 				if(idrag != null && onSelectChange != null)
-					onSelectChange(m_CurIndex,idrag);
+					onSelectChange(index,idrag);
 			}
 		}
 		
@@ -136,9 +136,11 @@ internal class UIGrid_3D : UIGrid{
 			int y = 0;
 			for (int i = 0; i < myTrans.childCount; i++){
 				Transform t = myTrans.GetChild(index);
-				// A skipped inactive child does not advance index, so the same child is read again
-				// on the next pass.
-				if (!NGUITools.GetActive(t.gameObject) && hideInactive) continue;
+				// A skipped inactive child still advances index, so the next pass reads the next child.
+				if (!NGUITools.GetActive(t.gameObject) && hideInactive){
+					index = (index + 1) % myTrans.childCount;
+					continue;
+				}
 	
 				float depth = t.localPosition.z;
 				t.localPosition = (arrangement == Arrangement.Horizontal) ?
