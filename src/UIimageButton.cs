@@ -35,11 +35,13 @@ public class UIImageButton : MonoBehaviour
     private E_COMMON_SOUND_EFFECT eDefaultClickSound;  
 
     /// <summary>
-    /// Pushes the stored sound into UIPlaySound, replacing its initial e_CSE_NONE.
+    /// Pushes the stored sound into the object's UIPlaySound, when it has one, replacing its
+    /// initial e_CSE_NONE.
     /// </summary>
     void Awake()
     {
-        DefaultClickSound = eDefaultClickSound;
+        if (GetComponent<UIPlaySound>() != null)
+            DefaultClickSound = eDefaultClickSound;
     }
 	
 	/// <summary>
