@@ -65,8 +65,8 @@ class UserBroadCastPopUp : MonoBehaviour
 
         if (null != tween)
         {
-            // The callback runs when the fade finishes. OnDestroy also calls it, so the same
-            // callback can run twice.
+            // The callback runs when the fade finishes. OnDestroy calls it only if the fade has
+            // not already done so.
             tween.onFinish = FinishedDelegate;
         }
     }
@@ -141,7 +141,9 @@ class UserBroadCastPopUp : MonoBehaviour
     {
         if (CloseEvent != null)
         {
-            CloseEvent();
+            EventFuncter pEvent = CloseEvent;
+            CloseEvent = null;
+            pEvent();
         }
     }
 }
