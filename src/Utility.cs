@@ -646,9 +646,9 @@ public class Utility
 
 		for (int i = 0; i < 9; ++i)
 		{
-			// The slot index is the running batterCount, not i, so it moves forward only when a
+			// The slot index follows the loop, while batterCount moves forward only when a
 			// filled card is counted.
-			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, batterCount);
+			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, i);
 			if (card.GetUniqueID() > 0)
 			{
 				baseInfo.initialize(card.GetCardID());
@@ -665,7 +665,7 @@ public class Utility
 
 		for (int i = 0; i < 5; ++i)
 		{
-			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, batterCount);
+			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 9 + i);
 			if (card.GetUniqueID() > 0)
 			{
 				baseInfo.initialize(card.GetCardID());
@@ -682,7 +682,7 @@ public class Utility
 
 		for (int i = 0; i < 5; ++i)
 		{
-			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, pitcherCount);
+			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, i);
 			if (card.GetUniqueID() > 0)
 			{
 				baseInfo.initialize(card.GetCardID());
@@ -695,7 +695,7 @@ public class Utility
 		
 		for (int i = 0; i < 6; ++i)
 		{
-			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, pitcherCount);
+			card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 5 + i);
 			if (card.GetUniqueID() > 0)
 			{
 				baseInfo.initialize(card.GetCardID());
