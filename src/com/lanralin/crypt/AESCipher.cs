@@ -118,9 +118,9 @@ namespace com.lanralin.crypt
 
 		#region Decrypt()
 		/// <summary>
-		/// Base64형태로 인코딩된 암호문을 평문으로 바꿔낸다.
+		/// Hex 문자열 형태의 암호문을 평문으로 바꿔낸다.
 		/// </summary>
-		/// <param name="text">Base64로 인코딩된 암호문</param>
+		/// <param name="text">Hex 문자열 형태의 암호문</param>
 		/// <returns>평문</returns>
 		public string Decrypt(string text)
 		{
@@ -136,7 +136,7 @@ namespace com.lanralin.crypt
 				plain	  = new byte[0];
 				decryptor = this.rijndael.CreateDecryptor();
 				
-				byte [] cipher = Convert.FromBase64String(text);
+				byte [] cipher = this.hex2Byte(text);
 				plain		   = decryptor.TransformFinalBlock(cipher, 0, cipher.Length);
 			}
 			catch
