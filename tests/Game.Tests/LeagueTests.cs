@@ -479,6 +479,34 @@ public class LeagueTests
 		}
 	}
 
+	// The batters' ranking after April simulated, its second page: each listed batter's slugging is his
+	// total bases over his at-bats, which leave out his walks, hit-by-pitches and sacrifices.
+	[Fact]
+	public void RankingsSluggingDividesByAtBats()
+	{
+		StartSeason("1/3TimeToggle", "EasyToggle", "Goal1Toggle");
+		ToLeagueMain("GameSimulButton");
+		ToLeagueMain("MonthSimulButton");
+		GameHost.Click("MainBtnList_Grid/MainBtn(Clone)#3");
+		Assert.True(GameHost.RunUntil(() => Showing<LeagueRankSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("BattingStatsButton");
+		GameHost.Click("NextBtn");
+		List<PlayerCard> cards;
+		GlobalData.GetLevelManager().m_GameRankManager.AllBatterRankComparer(BATTER_RANK_TYPE.eBRT_AVG, false, out cards);
+		cards = cards.Take(100).ToList();
+		Assert.Contains(cards, c => c.GetTotalRecordValue(PLAYERCARD_RECORD.SACRIFICE_HIT) + c.GetTotalRecordValue(PLAYERCARD_RECORD.SACRIFICE_FLY) > 0);
+		for (int i = 0; i < cards.Count; i++)
+		{
+			int[] r = cards[i].GetTotalRecord().m_Record;
+			int atBats = r[(int)PLAYERCARD_RECORD.BATS] - r[(int)PLAYERCARD_RECORD.BALLS] - r[(int)PLAYERCARD_RECORD.HITBYPITCH]
+				- r[(int)PLAYERCARD_RECORD.SACRIFICE_HIT] - r[(int)PLAYERCARD_RECORD.SACRIFICE_FLY];
+			int bases = r[(int)PLAYERCARD_RECORD.HIT1] + 2 * r[(int)PLAYERCARD_RECORD.HIT2] + 3 * r[(int)PLAYERCARD_RECORD.HIT3] + 4 * r[(int)PLAYERCARD_RECORD.HOMERUN];
+			Assert.Equal(string.Format("{0:F3}", (float)bases / atBats), Label("PlayerRankListItem" + i + "/Record5"));
+		}
+		GameHost.Stop();
+	}
+
 	// The rematch, after a day simulated: without a ticket the popup offers the shop, where one is bought
 	// with gold; back on the result, the ticket replays the day (R_GAME_REMATCH): it is used up, the
 	// day's games are played again, the standings hold only the new results, and the day still settles.
