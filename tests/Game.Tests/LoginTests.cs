@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -161,6 +162,33 @@ public class LoginTests
 		Assert.Equal(43000015, (tbl.GetTable(TBL_NAME.eTN_BATTENDANCE_TBL) as BattendanceTBL).m_TBL[0, 0].item);
 		Assert.Equal(1, (tbl.GetTable(TBL_NAME.eTN_TABLE_VERSION_TBL) as BTableVersion).GetTableVersion());
 		Assert.Equal("Create Team", BCommonStringTBL.GetStringG(1000002));
+		GameHost.Stop();
+	}
+
+	// A device whose locale writes decimals with a comma (German) reads the tables' decimal points as
+	// written: a batter's average, a star price, a point of a pitch's path.
+	[Fact]
+	public void TablesReadTheirDecimalsUnderACommaLocale()
+	{
+		CultureInfo locale = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			GameHost.Start();
+			Assert.True(GlobalData.GetLevelManager().LoadData());
+			TBLManager tbl = GlobalData.GetLevelManager().m_TBLManager;
+			BPlayer player;
+			Assert.True((tbl.GetTable(TBL_NAME.eTN_PLAYER_TBL) as BPlayerTBL).FindFromTBL(101010, out player));
+			Assert.Equal(0.227f, player.m_baseRecord[2]);
+			BCommonCharge charge;
+			Assert.True((tbl.GetTable(TBL_NAME.eTN_COMMON_CHARGE_TBL) as BCommonChargeTBL).FindFromTBL(101, out charge));
+			Assert.Equal(0.99f, charge.m_StarCost);
+			Assert.Equal(1.8f, GlobalData.GetLevelManager().m_BallDataManager.GetBallData(1).SPMax[0].y);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = locale;
+		}
 		GameHost.Stop();
 	}
 }
