@@ -108,6 +108,30 @@ public class MatchTests
 		GameHost.Stop();
 	}
 
+	// Auto play: after each plate appearance the batter and every runner who was on base are on a base,
+	// home or out. A single with runners on first and second that the runner from second does not score
+	// on sends the runner from first to second, not onto the runner now at third.
+	[Fact]
+	public void AutoPlayLosesNoRunner()
+	{
+		ToLeagueMatch("AIPlayBtn");
+		// the match's chances the same in every run from here; this one has such a single in the 3rd inning
+		UnityEngine.Random.seed = 12;
+		AISimulationManager sim = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
+		Func<int[]> count = () => new[] { sim.m_Inning * 2 + (int)sim.m_InningType, sim.m_Team[sim.m_InningType == INNING_TYPE.eIT_TOP ? 0 : 1].m_CurrBatterLineUp,
+			sim.m_BaseRunner.Count(r => r.m_Runner != null), sim.m_Team[0].m_Score + sim.m_Team[1].m_Score, sim.m_OutCount };
+		int[] last = count();
+		Assert.True(GameHost.RunUntil(() =>
+		{
+			int[] now = count();
+			if (now[0] == last[0] && now[1] != last[1])
+				Assert.True(last[2] + 1 == now[2] + now[3] - last[3] + now[4] - last[4], string.Join(" ", last) + " -> " + string.Join(" ", now));
+			last = now;
+			return GlobalData.GetGameManager() is LeagueMatchResultSceneManager;
+		}, 1200f), GameHost.Screen());
+		GameHost.Stop();
+	}
+
 	// Batting by hand (the bat control: release to pitch, press to swing), the league screen's tutorial
 	// left open over the scene change: the match's own tutorials open and close as on a first visit.
 	[Fact]
