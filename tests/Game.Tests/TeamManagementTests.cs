@@ -249,6 +249,34 @@ public class TeamManagementTests
 		GameHost.Stop();
 	}
 
+	// The trade's inventory counter shows the list on screen: with one card bought (a batter or a
+	// pitcher), the batters' count under Batters and the pitchers' under Pitchers.
+	[Fact]
+	public void TradeCounterCountsTheKindShown()
+	{
+		ToTeamManagement();
+		GameHost.Click("ShopBtn");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is ShopSceneManager, 30f));
+		GameHost.Run(1f);
+		GameHost.Manager<ShopSceneManager>().REQ_SHOP_BUY(1, E_GAME_MONEY_TYPE.eGM_POINT, 0);
+		Assert.True(GameHost.RunUntil(() => Program.FindActive("CardOpenEffect(Clone)/CloseBtn") != null, 60f), GameHost.Screen());
+		GameHost.Click("CardOpenEffect(Clone)/CloseBtn");
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is TeamManagementSceneManager, 30f));
+		GameHost.Run(1f);
+		PersonalInfo info = GlobalData.GetLevelManager().m_GameDataStorage.m_PersonalInfo;
+		PlayerCard[] batters, pitchers;
+		Cards.GetInvenBatterCardList(out batters);
+		Cards.GetInvenPitcherCardList(out pitchers);
+
+		GameHost.Click("Anchor/BottomPanel/BtnList/MainBtn(Clone)#3");
+		GameHost.Click("BatterBtn");
+		Assert.Contains("InventoryCount: " + batters.Count(c => c.GetUniqueID() != 0) + "/" + info.m_btBatterInvenCount, GameHost.Screen());
+		GameHost.Click("PitcherBtn");
+		Assert.Contains("InventoryCount: " + pitchers.Count(c => c.GetUniqueID() != 0) + "/" + info.m_btPitcherInvenCount, GameHost.Screen());
+		GameHost.Stop();
+	}
+
 	const uint PACK = 43000003, UNIFORM = 41000001;		// BItemTBL
 
 	// How many of that item the inventory holds.
