@@ -277,6 +277,22 @@ public class TeamManagementTests
 		GameHost.Stop();
 	}
 
+	// The team deck a new team can use: chosen, it enables Apply; a change of the list's filter drops
+	// the choice, and the same deck chosen again can be applied.
+	[Fact]
+	public void TeamDeckChosenAgainAfterTheFilterIsApplied()
+	{
+		ToTeamManagement();
+		GameHost.Click("TeamDeck_Btn");
+		GameHost.Click("TeamDeckList_Item(Clone)");
+		GameHost.Click("TeamDeckApplyDecklBtn");
+		Assert.False(Program.Click("TeamDeckOkBtn"));
+		GameHost.Click("TeamDeckList_Item(Clone)");
+		GameHost.Click("TeamDeckOkBtn");
+		Assert.NotEqual(0, Cards.m_TeamDeckManager.GetCurAppliedTeamDeck());
+		GameHost.Stop();
+	}
+
 	const uint PACK = 43000003, UNIFORM = 41000001;		// BItemTBL
 
 	// How many of that item the inventory holds.
