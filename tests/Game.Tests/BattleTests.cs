@@ -129,6 +129,24 @@ public class BattleTests
 		GameHost.Stop();
 	}
 
+	// A lost match opens a revenge on that team: its row shows that team's rating, as the match's
+	// row in the history does.
+	[Fact]
+	public void RevengeRowShowsTheOpponentsRating()
+	{
+		ToLobby();
+		GameHost.Click("MatchingBtn");
+		Assert.True(GameHost.RunUntil(() => Program.FindActive("PlayGroup") != null, 10f), GameHost.Screen());
+		Given(0, 3);
+		BackToLobby("984");
+		GameHost.Click("HistoryListButton");
+		Assert.True(GameHost.RunUntil(() => Count("HistoryList_Grid/BattleModeHistory_Elem(Clone)") == 1, 10f), GameHost.Screen());
+		string rating = Label("HistoryList_Grid/BattleModeHistory_Elem(Clone)/TeamRateValue");
+		GameHost.Click("RevengeListButton");
+		Assert.Equal(rating, Label("RevengeList_Grid/BattleModeRevenge_Elem(Clone)/TeamRateValue"));
+		GameHost.Stop();
+	}
+
 	// Taking over the match costs the server's entry price, which then grows. A loss opens a revenge
 	// on that team; won, it adds the revenge bonus to the Elo change (984 against 1016 wins 17), and
 	// the revenge is closed. Each match takes a ticket (BBattleModeCommonTBL): with none left the
