@@ -107,9 +107,9 @@ internal enum PITCHER_SCENESTATE
 	ePS_TURN_END_WAIT,
 	ePS_GAME_RESULT,
 	/// <summary>
-	/// ePS_BUNT_OUT is set to 21 explicitly, which is also the implicit value of ePS_GAME_RESULT,
-	/// so the two compare equal and cannot be told apart in a switch; 22 is skipped and numbering
-	/// resumes at ePS_GROUND = 23.
+	/// ePS_BUNT_OUT is set to 21 explicitly, which is also the implicit value of ePS_TURN_END_WAIT,
+	/// so the two compare equal: the scene state's switch runs the bunt out under the
+	/// ePS_TURN_END_WAIT label. 22 is ePS_GAME_RESULT and numbering resumes at ePS_GROUND = 23.
 	/// </summary>
 	ePS_BUNT_OUT = 21,
 	ePS_GROUND = 23,
