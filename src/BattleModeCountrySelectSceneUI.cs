@@ -149,14 +149,14 @@ public class BattleModeCountrySelectSceneUI
 			// Btn_6 to Btn_8 use a later range than Btn_1 to Btn_5, so the id cannot be worked out
 			// from the button number.
 			this.OCEANIA_Panel.SetActive(false);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060012u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060013u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060014u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060015u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060016u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060027u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060028u);
-			(this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060029u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060012u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060013u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060014u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060015u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060016u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060027u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060028u);
+			this.NA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060029u);
 			break;
 		case E_COUNTRY_CODE.eCC_SOUTH_AMERICA:
 			this.NA_Panel.SetActive(false);
@@ -167,17 +167,17 @@ public class BattleModeCountrySelectSceneUI
 			// South America fills 11 buttons: Btn_1 to Btn_8 under Item1 and Btn_9 to Btn_11 under
 			// Item2. The id for Btn_11 is not next in sequence after Btn_10's.
 			this.OCEANIA_Panel.SetActive(false);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060017u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060018u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060019u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060020u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060021u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060022u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060023u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060024u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060025u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060026u);
-			(this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060030u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060017u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060018u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060019u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060020u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060021u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060022u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060023u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060024u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060025u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060026u);
+			this.SA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060030u);
 			break;
 		case E_COUNTRY_CODE.eCC_ASIA:
 			this.NA_Panel.SetActive(false);
@@ -188,23 +188,23 @@ public class BattleModeCountrySelectSceneUI
 			// Asia fills 17 buttons, which takes all three Items. Item3 holds only Btn_17, and the
 			// ids jump between Btn_8 and Btn_9.
 			this.OCEANIA_Panel.SetActive(false);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060032u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060033u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060034u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060035u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060036u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060037u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060038u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060039u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060042u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060043u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060044u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060045u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060046u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060047u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060048u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_16").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060049u);
-			(this.ASIA_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_17").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060050u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060032u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060033u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060034u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060035u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060036u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060037u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060038u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060039u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060042u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060043u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060044u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060045u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060046u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060047u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060048u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_16").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060049u);
+			this.ASIA_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_17").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060050u);
 			break;
 		case E_COUNTRY_CODE.eCC_EUROPE:
 			this.NA_Panel.SetActive(false);
@@ -215,27 +215,27 @@ public class BattleModeCountrySelectSceneUI
 			// Europe fills 21 buttons: 8, 8 and 5 across Item1 to Item3. Btn_1 takes an id from a
 			// different range than Btn_2 onward.
 			this.OCEANIA_Panel.SetActive(false);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060031u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060051u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060052u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060053u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060054u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060055u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060056u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060057u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060058u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060059u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060060u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060061u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060062u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060063u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060064u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_16").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060065u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_17").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060066u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_18").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060067u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_19").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060068u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_20").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060069u);
-			(this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_21").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060070u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060031u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060051u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060052u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060053u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060054u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060055u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060056u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060057u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060058u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060059u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060060u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060061u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060062u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060063u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060064u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_16").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060065u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_17").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060066u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_18").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060067u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_19").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060068u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_20").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060069u);
+			this.EUROPE_Panel.transform.FindChild("grid").FindChild("Item3").FindChild("Btn_21").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060070u);
 			break;
 		case E_COUNTRY_CODE.eCC_OCEANIA:
 			this.NA_Panel.SetActive(false);
@@ -245,8 +245,8 @@ public class BattleModeCountrySelectSceneUI
 			this.EUROPE_Panel.SetActive(false);
 			// Oceania fills only 2 buttons, both under Item1.
 			this.OCEANIA_Panel.SetActive(true);
-			(this.OCEANIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060040u);
-			(this.OCEANIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060041u);
+			this.OCEANIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060040u);
+			this.OCEANIA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060041u);
 			break;
 		case E_COUNTRY_CODE.eCC_AFREECA:
 			this.NA_Panel.SetActive(false);
@@ -256,21 +256,21 @@ public class BattleModeCountrySelectSceneUI
 			this.EUROPE_Panel.SetActive(false);
 			// Africa fills 15 buttons: 8 under Item1 and 7 under Item2. It has no Item3 lookup.
 			this.OCEANIA_Panel.SetActive(false);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060071u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060072u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060073u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060074u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060075u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060076u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060077u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060078u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060079u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060080u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060081u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060082u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060083u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060084u);
-			(this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name") as Transform).GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060085u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_1").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060071u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_2").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060072u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_3").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060073u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_4").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060074u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_5").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060075u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_6").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060076u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_7").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060077u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item1").FindChild("Btn_8").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060078u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_9").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060079u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_10").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060080u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_11").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060081u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_12").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060082u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_13").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060083u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_14").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060084u);
+			this.AFREECA_Panel.transform.FindChild("grid").FindChild("Item2").FindChild("Btn_15").FindChild("Name").GetComponent<UILabel>().text = BCommonStringTBL.GetStringG(1060085u);
 			break;
 		}
 	}

@@ -136,7 +136,7 @@ internal class OneTimePopUpManager : Singlton<OneTimePopUpManager>
 		// Each item record holds type, value, expiry as a double and a remaining count as a
 		// ushort, and must be read in exactly this order.
 		byte itemCount = this.NETMANAGER.Read.ReadByte();
-		for (int i = 0; i < (int)itemCount; i++)
+		for (int i = 0; i < itemCount; i++)
 		{
 			int iType = this.NETMANAGER.Read.ReadInt32();
 			int iValue = this.NETMANAGER.Read.ReadInt32();

@@ -31,7 +31,7 @@ public class TeamMgr_BottomPanel : MonoBehaviour
 	public void Init(TeamManagementSceneUI parent)
 	{
 		this.m_Parent = parent;
-		for (int i = 0; i < (int)this.m_Btn.Length; i++)
+		for (int i = 0; i < this.m_Btn.Length; i++)
 		{
 			// Every slot is overwritten with a fresh instance, so any buttons assigned in the
 			// inspector are replaced; the array length alone decides how many are made.

@@ -41,14 +41,14 @@ public class TeamMgr_TopPanel : MonoBehaviour
 		this.PitcherDelegate = pitcher;
 		this.DHDelegate = dh;
 		this.DHOutDelegate = dhout;
-		((UIButton)((Component)this.m_BatterBtn).GetComponent<UIButton>()).ClickDelegate = new ClickDelegate(this.OnBatterBtn);
-		((UIButton)((Component)this.m_PitcherBtn).GetComponent<UIButton>()).ClickDelegate = new ClickDelegate(this.OnPitcherBtn);
-		((UIButton)((Component)this.m_DH_Btn).GetComponent<UIButton>()).ClickDelegate = new ClickDelegate(this.OnDHBtn);
-		((UIButton)((Component)this.m_DHOut_Btn).GetComponent<UIButton>()).ClickDelegate = new ClickDelegate(this.OnDHOutBtn);
-		((UILabel)((Component)((Component)this.m_PitcherBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
-		((UILabel)((Component)((Component)this.m_BatterBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
-		((UILabel)((Component)((Component)this.m_DH_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
-		((UILabel)((Component)((Component)this.m_DHOut_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_BatterBtn.GetComponent<UIButton>().ClickDelegate = new ClickDelegate(this.OnBatterBtn);
+		this.m_PitcherBtn.GetComponent<UIButton>().ClickDelegate = new ClickDelegate(this.OnPitcherBtn);
+		this.m_DH_Btn.GetComponent<UIButton>().ClickDelegate = new ClickDelegate(this.OnDHBtn);
+		this.m_DHOut_Btn.GetComponent<UIButton>().ClickDelegate = new ClickDelegate(this.OnDHOutBtn);
+		this.m_PitcherBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
+		this.m_BatterBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_DH_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
+		this.m_DHOut_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
 		this.m_BatterBtn.GetComponent<UIButton>().Text = BCommonStringTBL.GetStringG(1017002);
 		this.m_PitcherBtn.GetComponent<UIButton>().Text = BCommonStringTBL.GetStringG(1017001);
 		this.m_DH_Btn.GetComponent<UIButton>().Text = BCommonStringTBL.GetStringG(1015013);
@@ -91,13 +91,13 @@ public class TeamMgr_TopPanel : MonoBehaviour
 	/// </summary>
 	public void SetDHGroup(bool bShow)
 	{
-		((Component)this.m_DH_Btn).gameObject.SetActive(bShow);
-		((Component)this.m_DHOut_Btn).gameObject.SetActive(bShow);
+		this.m_DH_Btn.gameObject.SetActive(bShow);
+		this.m_DHOut_Btn.gameObject.SetActive(bShow);
 		if (bShow)
 		{
 			this.m_DH_Btn.value = true;
-			((UILabel)((Component)((Component)this.m_DHOut_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
-			((UILabel)((Component)((Component)this.m_DH_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
+			this.m_DHOut_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
+			this.m_DH_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
 		}
 	}
 
@@ -108,8 +108,8 @@ public class TeamMgr_TopPanel : MonoBehaviour
 		{
 			this.SetDHGroup(true);
 		}
-		((UILabel)((Component)((Component)this.m_PitcherBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
-		((UILabel)((Component)((Component)this.m_BatterBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
+		this.m_PitcherBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_BatterBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
 		if (this.BatterDelegate != null)
 		{
 			this.BatterDelegate();
@@ -122,8 +122,8 @@ public class TeamMgr_TopPanel : MonoBehaviour
 		{
 			this.SetDHGroup(false);
 		}
-		((UILabel)((Component)((Component)this.m_PitcherBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
-		((UILabel)((Component)((Component)this.m_BatterBtn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_PitcherBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
+		this.m_BatterBtn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
 		if (this.PitcherDelegate != null)
 		{
 			this.PitcherDelegate();
@@ -140,8 +140,8 @@ public class TeamMgr_TopPanel : MonoBehaviour
 		{
 			this.DHDelegate();
 		}
-		((UILabel)((Component)((Component)this.m_DHOut_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
-		((UILabel)((Component)((Component)this.m_DH_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
+		this.m_DHOut_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_DH_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
 	}
 
 	public void OnDHOutBtn()
@@ -153,7 +153,7 @@ public class TeamMgr_TopPanel : MonoBehaviour
 			// delegate counts nothing.
 			GlobalData.GetLevelManager().m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.IS_CHECK_DHBUTTON, 1, true);
 		}
-		((UILabel)((Component)((Component)this.m_DH_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(0.7f, 0.7f, 0.7f);
-		((UILabel)((Component)((Component)this.m_DHOut_Btn).transform.Find("Label").GetComponent<UILabel>())).color = new Color(1f, 1f, 1f);
+		this.m_DH_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(0.7f, 0.7f, 0.7f);
+		this.m_DHOut_Btn.transform.Find("Label").GetComponent<UILabel>().color = new Color(1f, 1f, 1f);
 	}
 }
