@@ -21,7 +21,7 @@ public class BPlayerCardTBL : ClassObject
 
     public override int GetClassType()
     {
-        return 37;
+        return (int)CLASS_OBJECT.eCO_BPLAYERCARD_TBL;
     }
 
     bool LoadData(string tblName)

@@ -47,7 +47,7 @@ public class BPlayerHitParamTBL : ClassObject
 
     public override int GetClassType()
     {
-        return 14;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_HIT_PARAM_TBL;
     }
 
     bool LoadData(string tblName)

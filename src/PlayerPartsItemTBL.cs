@@ -40,7 +40,7 @@ public class BPlayerPartsItemTBL : ClassObject
 
     public override int GetClassType()
     {
-        return 10;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTSITEM_TBL;
     }
 
     bool LoadData(string tblName)

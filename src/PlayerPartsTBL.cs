@@ -50,7 +50,7 @@ public class BPlayerPartsTBL : ClassObject
 
     public override int GetClassType()
     {
-        return 1;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_TBL;
     }
 
     bool LoadData(string tblName)

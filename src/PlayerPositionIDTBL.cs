@@ -34,7 +34,7 @@ public class BPlayerPositionIdTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return 16;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_POSITION_ID_TBL;
 	}
 
 	bool LoadData(string tblName)

@@ -33,7 +33,7 @@ public class BPlayerPositionTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return 2;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_POSITION_TBL;
 	}
 
 	bool LoadData(string tblName)

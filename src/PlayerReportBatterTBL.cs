@@ -48,7 +48,7 @@ public class BPlayerReportBatterTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return 7;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_REPORTBATTER_TBL;
 	}
 
 	bool LoadData(string tblName)

@@ -49,7 +49,7 @@ public class BPlayerReportPitcherTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return 8;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_REPORTPITCHER_TBL;
 	}
 
 	bool LoadData(string tblName)

@@ -69,7 +69,7 @@ public class BPlayerStatSpecialTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return 6;
+		return (int)CLASS_OBJECT.eCO_BPLAYER_STATSPECIAL_TBL;
 	}
 
 	bool LoadData(string tblName)
