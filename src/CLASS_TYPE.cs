@@ -2,8 +2,8 @@
 /// Ids that GetClassType() returns for scene managers and scene UIs; tables use CLASS_OBJECT.
 /// They are compared with an int (GetClassType() == CLASS_TYPE.X), so they are int constants.
 /// Only equality matters. The literal ids some classes return stay theirs and are kept clear of:
-/// PreLoadingSceneManager 1, DefenderScene 7, TeamCreateSceneManager 12, LeagueMainSceneManager 18,
-/// GameOptionSceneManager 20, MailBoxSceneManager 27, BattleModeCountrySelectSceneManager 40,
+/// PreLoadingSceneManager 1, DefenderScene 7, LeagueMainSceneManager 18, GameOptionSceneManager 20,
+/// MailBoxSceneManager 27, BattleModeCountrySelectSceneManager 40,
 /// MatchDaySceneManager 43, MatchDayResultSceneManager 44, UClient 100.
 /// </summary>
 public static class CLASS_TYPE
@@ -11,13 +11,13 @@ public static class CLASS_TYPE
 	public const int CT_HITLOCALSCENE					= 2;	// HitLocalSceneManager; HitLocalSceneUI compares 2
 	public const int CT_LOGO_SCENE_MGR					= 3;
 	public const int CT_SCENE_UI						= 5;	// scene UIs
-	public const int CT_HDLSceneManager					= 6;	// ShadowChecker, HDLSCameraManager, HitLocalSceneUI compare 6
+	public const int CT_HDLSceneManager					= 6;	// HitLocalSceneUI compares 6
 	public const int CT_HITMODE_LOBBY					= 9;
 	public const int CT_LEAGUE_RANK_SCENE_MGR			= 10;
 	public const int CT_SCENE_MANAGER_SCHEDULE			= 11;	// LeagueScheduleSceneManager
-	public const int CT_TEAMCREATE_SCENE_MGR			= 12;	// TeamCreateSceneManager returns 12
+	public const int CT_TEAMCREATE_SCENE_MGR			= 12;
 	public const int CT_LEAGUE_HIDDENSELECT_SCENE_MGR	= 13;
-	public const int CT_SINGLEPLAYMENU_SCENE_MGR		= 14;	// SocialManager compares 14
+	public const int CT_SINGLEPLAYMENU_SCENE_MGR		= 14;
 	public const int CT_LOAD_SCENE_MGR					= 15;
 	public const int CT_BATTLEMODE_RESULT_SCENE_MGR		= 16;
 	public const int CT_POSTSEASONTREE_SCENE_MGR		= 17;

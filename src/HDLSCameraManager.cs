@@ -105,7 +105,7 @@ public class HDLSCameraManager
 		AIPlayerManager aiPlayerManager=null;
 		MonoBehaviourExtend  a_CurrectGameClass =  GlobalData.GetGameManager();
 	
-         if( a_CurrectGameClass.GetClassType() == 6)
+         if( a_CurrectGameClass.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
          {
              aiPlayerManager = (a_CurrectGameClass as HDLSceneManager).GetAIPlayerManager();
 	

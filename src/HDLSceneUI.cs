@@ -78,7 +78,7 @@ public class HDLSceneUI : SceneUI
 	
 	public override int GetClassType()
 	{
-		return 5;
+		return CLASS_TYPE.CT_SCENE_UI;
 	}
 
 	~HDLSceneUI()

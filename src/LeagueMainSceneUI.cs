@@ -23,7 +23,7 @@ public class LeagueMainSceneUI : SceneUI {
 	#region [Object 함수들]
 	public override int GetClassType()
 	{
-		return 5;
+		return CLASS_TYPE.CT_SCENE_UI;
 	}
 	
 	void Start()

@@ -66,7 +66,7 @@ public class LeagueMatchResultSceneUI : SceneUI
 
     public override int GetClassType()
     {
-        return 5;
+        return CLASS_TYPE.CT_SCENE_UI;
     }
 
     void Start()

@@ -59,7 +59,7 @@ public class LeagueRankSceneUI : SceneUI
 
     public override int GetClassType()
     {
-        return 5;
+        return CLASS_TYPE.CT_SCENE_UI;
     }
 
     void Start()

@@ -4,9 +4,9 @@ public class ShadowChecker : UnityEngine.MonoBehaviour
     {
         MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
 
-        // Hides the shadow only when class type is 6 and shadows are off; with no game manager it
-        // stays visible.
-        if (gameManager != null && gameManager.GetClassType() == 6 && !GlobalData.g_bUseShadow)
+        // Hides the shadow only in the match (HDLSceneManager) and when shadows are off; with no game
+        // manager it stays visible.
+        if (gameManager != null && gameManager.GetClassType() == CLASS_TYPE.CT_HDLSceneManager && !GlobalData.g_bUseShadow)
         {
             base.gameObject.SetActive(false);
         }

@@ -87,8 +87,9 @@ public class SocialManager
         {
             MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
 
-            // Class type 14 is checked before the cast; the as-cast still yields null on mismatch.
-            if (gameManager != null && gameManager.GetClassType() == 14)
+            // The single-play menu's class type is checked before the cast; the as-cast still yields null
+            // on mismatch.
+            if (gameManager != null && gameManager.GetClassType() == CLASS_TYPE.CT_SINGLEPLAYMENU_SCENE_MGR)
             {
                 SinglePlayMenuSceneManager singlePlayMenuSceneManager = gameManager as SinglePlayMenuSceneManager;
 

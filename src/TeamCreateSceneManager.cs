@@ -44,7 +44,7 @@ public class TeamCreateSceneManager : MonoBehaviourExtend, INetwork {
     public override void Destroy() {
         GlobalData.SetGameManager( null );
     }
-    public override int GetClassType() { return 12; }
+    public override int GetClassType() { return CLASS_TYPE.CT_TEAMCREATE_SCENE_MGR; }
     #endregion
     // Use this for initialization
 	void Start () {
