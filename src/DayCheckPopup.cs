@@ -28,11 +28,11 @@ public class DayCheckPopup : MonoBehaviour
 			this.m_Day[i].ItemNumBg = transform.FindChild("DayCheckItemNumBg").gameObject;
 			this.m_Day[i].ItemNum = this.m_Day[i].ItemNumBg.transform.FindChild("DayCheckItemNum").GetComponent<UILabel>();
 		}
-		Transform transform2 = base.transform.FindChild("DayCheckItem");
-		this.m_EndDay.ItemName = transform2.FindChild("DayCheckItemName").GetComponent<UILabel>();
-		this.m_EndDay.Title = transform2.FindChild("DayCheckTitle").GetComponent<UILabel>();
-		this.m_EndDay.Desc = transform2.FindChild("DayCheckItemDesc").GetComponent<UILabel>();
-		this.m_EndDay.ItemIcon = transform2.FindChild("DayCheckItem").GetComponent<UITexture>();
+		Transform endDayItem = base.transform.FindChild("DayCheckItem");
+		this.m_EndDay.ItemName = endDayItem.FindChild("DayCheckItemName").GetComponent<UILabel>();
+		this.m_EndDay.Title = endDayItem.FindChild("DayCheckTitle").GetComponent<UILabel>();
+		this.m_EndDay.Desc = endDayItem.FindChild("DayCheckItemDesc").GetComponent<UILabel>();
+		this.m_EndDay.ItemIcon = endDayItem.FindChild("DayCheckItem").GetComponent<UITexture>();
 		this.Day = base.transform.Find("Day").GetComponent<UILabel>();
 	}
 

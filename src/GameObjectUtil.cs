@@ -16,12 +16,12 @@ public class GameObjectUtil
 	/// </summary>
 	private static void DoIterate(GameObject gameObject, GameObjectUtil.ChildHandler childHandler, bool recursive)
 	{
-		int num = 0;
+		int index = 0;
 		Transform transform = null;
-		num = 0;
-		while (num < gameObject.transform.childCount)
+		index = 0;
+		while (index < gameObject.transform.childCount)
 		{
-			transform = gameObject.transform.GetChild(num);
+			transform = gameObject.transform.GetChild(index);
 			// The handler runs before the recursive call, so a child it adds is visited in the
 			// same pass.
 			childHandler.Invoke(transform.gameObject);
@@ -29,7 +29,7 @@ public class GameObjectUtil
 			{
 				GameObjectUtil.DoIterate(transform.gameObject, childHandler, true);
 			}
-			num++;
+			index++;
 		}
 	}
 
@@ -46,10 +46,10 @@ public class GameObjectUtil
 		// subtree.
 		foreach (Transform transform in rootObj)
 		{
-			Transform transform2 = GameObjectUtil.FindChildByName(transform, findname);
-			if (transform2 != null)
+			Transform found = GameObjectUtil.FindChildByName(transform, findname);
+			if (found != null)
 			{
-				return transform2;
+				return found;
 			}
 		}
 		return null;

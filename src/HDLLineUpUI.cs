@@ -8,14 +8,14 @@ public class HDLLineUpUI
 		this.m_DefencePositionGroup = UnityEngine.GameObject.Find("DefencePositionGroup");
 		this.m_DefencePositionTeamLogo = UnityEngine.GameObject.Find("DefenceTeamLogo").GetComponent<UISprite>();
 		this.m_DefencePositionTeamName = UnityEngine.GameObject.Find("DefenceTeamName");
-		string text = string.Empty;
+		string positionName = string.Empty;
 		this.m_PlayerCard = new PlayerCardDisPlay_s[10];
 		for (int i = 0; i < 10; i++)
 		{
-			text = Utility.GetCardPositionCompactNameEx(i);
+			positionName = Utility.GetCardPositionCompactNameEx(i);
 			// Each slot is looked up as "Position{name}Card" using the compact position name for
 			// index i, so all ten scene objects must exist or GetComponent fails here.
-			this.m_PlayerCard[i] = UnityEngine.GameObject.Find(string.Format("Position{0}Card", text)).GetComponent<PlayerCardDisPlay_s>();
+			this.m_PlayerCard[i] = UnityEngine.GameObject.Find(string.Format("Position{0}Card", positionName)).GetComponent<PlayerCardDisPlay_s>();
 			this.m_PlayerCard[i].Initialize();
 			// Cards are activated before the group is hidden, so a card's own active flag stays
 			// true and only the group's flag decides visibility.
@@ -141,7 +141,7 @@ public class HDLLineUpUI
 		// Restarts the focus walk; SetFocusLineUp at the end then highlights row 0 and leaves
 		// m_LineUp at 1.
 		this.m_LineUp = 0;
-		int num = 0;
+		int pitcherNumber = 0;
 		switch (hdlsceneManager.m_InningType)
 		{
 		// The batting side is the opposite of the fielding side: away in the top of the inning,
@@ -163,7 +163,7 @@ public class HDLLineUpUI
 			}
 			// The pitcher row's index label shows the rotation value plus one, e.g. a rotation of
 			// 0 shows "1".
-			num = hdlsceneManager.m_awayPitcherRot + 1;
+			pitcherNumber = hdlsceneManager.m_awayPitcherRot + 1;
 			break;
 		case INNING_TYPE.eIT_BOTTOM:
 			this.m_AttackLineUpTeamName.text = TeamIDTBL.GetFullName(hdlsceneManager.m_homeTeamUID);
@@ -180,7 +180,7 @@ public class HDLLineUpUI
 			{
 				GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.m_homeTeamLineUp = true;
 			}
-			num = hdlsceneManager.m_homePitcherRot + 1;
+			pitcherNumber = hdlsceneManager.m_homePitcherRot + 1;
 			break;
 		}
 		// Rows 0..8 are in batting order and their Index label is the 1-based order number.
@@ -193,7 +193,7 @@ public class HDLLineUpUI
 			this.AttackLineUpList[(int)batter_LINEUP].transform.Find("Grade").GetComponent<UISprite>().spriteName = IconConverter.GetKindImage(aiplayer.GetCardBaseInfo().GetKind(), aiplayer.GetCardBaseInfo().IsSeCard());
 		}
 		aiplayer = hdlsceneManager.GetAIPlayerManager().m_AttackTeam.GetPitcher();
-		this.AttackLineUpList[9].transform.Find("Index").GetComponent<UILabel>().text = num.ToString();
+		this.AttackLineUpList[9].transform.Find("Index").GetComponent<UILabel>().text = pitcherNumber.ToString();
 		this.AttackLineUpList[9].transform.Find("Name").GetComponent<UILabel>().text = aiplayer.GetCardBaseInfo().GetName();
 		this.AttackLineUpList[9].transform.Find("Position").GetComponent<UILabel>().text = Utility.GetDefPositionString((BPLAYER_DEF_POSITION)aiplayer.m_AIPlayerData.GetPlayerCardInfo().GetCurrGameDefensePosition());
 		this.AttackLineUpList[9].transform.Find("Grade").GetComponent<UISprite>().spriteName = IconConverter.GetKindImage(aiplayer.GetCardBaseInfo().GetKind(), aiplayer.GetCardBaseInfo().IsSeCard());

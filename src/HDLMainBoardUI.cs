@@ -126,19 +126,19 @@ public class HDLMainBoardUI
 
 	public void SetInningText(int nInning, int start)
 	{
-		string text = null;
+		string inningText = null;
 		BCommonStringTBL bcommonStringTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;
 		// start 0 picks one string id and any other value picks the other; both take the inning
 		// number as {0}.
 		if (start == 0)
 		{
-			text = string.Format(bcommonStringTBL.GetString(220236U), nInning.ToString());
+			inningText = string.Format(bcommonStringTBL.GetString(220236U), nInning.ToString());
 		}
 		else
 		{
-			text = string.Format(bcommonStringTBL.GetString(220237U), nInning.ToString());
+			inningText = string.Format(bcommonStringTBL.GetString(220237U), nInning.ToString());
 		}
-		this.m_InningText.GetComponent<UILabel>().text = text;
+		this.m_InningText.GetComponent<UILabel>().text = inningText;
 	}
 
 	public void SetTeamText(int Team, string TeamName)

@@ -43,13 +43,13 @@ public class RankData
 		this.m_MissionRank = new Dictionary<MISSION_GROUP, MissionRankListGroup>();
 		// Ranking rows are read from this UID upward until the first one the table does not have,
 		// so any gap in the UIDs ends the scan early.
-		uint num = 44000001u;
+		uint rankingUID = 44000001u;
 		BRankingTBL bRankingTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_RANKING_TBL) as BRankingTBL;
 		BEmblemTBL bEmblemTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_EMBLEM_TBL) as BEmblemTBL;
 		BRanking bRanking = null;
 		while (true)
 		{
-			bRankingTBL.FindFromTBL(num, out bRanking);
+			bRankingTBL.FindFromTBL(rankingUID, out bRanking);
 			if (bRanking == null)
 			{
 				break;
@@ -63,27 +63,27 @@ public class RankData
 				missionRankListGroup = new MissionRankListGroup();
 				missionRankListGroup.m_group = (MISSION_GROUP)bRanking.m_Type;
 				// The group icon comes from the first emblem UID seen for that group only.
-				missionRankListGroup.m_icon = "Texture/" + bEmblemTBL.GetEmblemIcon(num, 100);
-				RankGroup item = new RankGroup();
-				missionRankListGroup.m_list.Add(item);
-				MissionPreveiw item2 = new MissionPreveiw
+				missionRankListGroup.m_icon = "Texture/" + bEmblemTBL.GetEmblemIcon(rankingUID, 100);
+				RankGroup rankGroup = new RankGroup();
+				missionRankListGroup.m_list.Add(rankGroup);
+				MissionPreveiw preview = new MissionPreveiw
 				{
-					m_emblenUID = num
+					m_emblenUID = rankingUID
 				};
-				missionRankListGroup.m_preveiwList.Add(item2);
+				missionRankListGroup.m_preveiwList.Add(preview);
 				this.m_MissionRank.Add(missionRankListGroup.m_group, missionRankListGroup);
 			}
 			else
 			{
-				RankGroup item3 = new RankGroup();
-				missionRankListGroup.m_list.Add(item3);
-				MissionPreveiw item4 = new MissionPreveiw
+				RankGroup rankGroup = new RankGroup();
+				missionRankListGroup.m_list.Add(rankGroup);
+				MissionPreveiw preview = new MissionPreveiw
 				{
-					m_emblenUID = num
+					m_emblenUID = rankingUID
 				};
-				missionRankListGroup.m_preveiwList.Add(item4);
+				missionRankListGroup.m_preveiwList.Add(preview);
 			}
-			num += 1u;
+			rankingUID += 1u;
 		}
 	}
 	/// <summary>

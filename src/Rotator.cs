@@ -109,15 +109,15 @@ public class Rotator : UnityEngine.MonoBehaviour
         }
         // Elapsed time drives progress, so the turn takes the same time at any frame rate.
         this.m_Timer.Time += UnityEngine.Time.deltaTime;
-        float num = 1f;
+        float t = 1f;
 
         if (this.m_RotSequance == Rotator.ROT_SEQ.eRD_1STMODE)
         {
             if (this.m_Timer.Time < this.m_fSpeed)
             {
                 // Example: with speed 0.2 and 0.05 s elapsed, t is 0.25 of the way.
-                num = this.m_Timer.Time / this.m_fSpeed;
-                base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qStart, this.m_qEnd, num);
+                t = this.m_Timer.Time / this.m_fSpeed;
+                base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qStart, this.m_qEnd, t);
             }
             else
             {
@@ -129,8 +129,8 @@ public class Rotator : UnityEngine.MonoBehaviour
         {
             if (this.m_Timer.Time < this.m_fSpeed)
             {
-                num = this.m_Timer.Time / this.m_fSpeed;
-                base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qStart, this.m_qMiddle, num);
+                t = this.m_Timer.Time / this.m_fSpeed;
+                base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qStart, this.m_qMiddle, t);
             }
             else
             {
@@ -144,8 +144,8 @@ public class Rotator : UnityEngine.MonoBehaviour
         }
         else if (this.m_Timer.Time < this.m_fSpeed)
         {
-            num = this.m_Timer.Time / this.m_fSpeed;
-            base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qMiddle, this.m_qEnd, num);
+            t = this.m_Timer.Time / this.m_fSpeed;
+            base.transform.rotation = UnityEngine.Quaternion.Lerp(this.m_qMiddle, this.m_qEnd, t);
         }
         else
         {

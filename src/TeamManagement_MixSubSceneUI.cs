@@ -29,17 +29,17 @@ internal class TeamManagement_MixSubSceneUI
 	/// </summary>
 	private void SetPrice()
 	{
-		uint num = 1U;
+		uint maxKind = 1U;
 		for (int i = 0; i < this.m_Parent.m_MixCardListL.Count; i++)
 		{
-			if (num < this.m_Parent.m_MixCardListL[i].m_PlayerCard_BaseInfo.GetKind())
+			if (maxKind < this.m_Parent.m_MixCardListL[i].m_PlayerCard_BaseInfo.GetKind())
 			{
-				num = this.m_Parent.m_MixCardListL[i].m_PlayerCard_BaseInfo.GetKind();
+				maxKind = this.m_Parent.m_MixCardListL[i].m_PlayerCard_BaseInfo.GetKind();
 			}
 		}
 		BGameCommonTBL bgameCommonTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_GAME_COMMON_TBL) as BGameCommonTBL;
-		this.m_CashCost = bgameCommonTBL.GetStarMixValue((PLAYERCARD_KIND)num);
-		this.m_GoldCost = bgameCommonTBL.GetGoldMixValue((PLAYERCARD_KIND)num);
+		this.m_CashCost = bgameCommonTBL.GetStarMixValue((PLAYERCARD_KIND)maxKind);
+		this.m_GoldCost = bgameCommonTBL.GetGoldMixValue((PLAYERCARD_KIND)maxKind);
 	}
 
 	private void OnGold(GameObject go)

@@ -51,26 +51,26 @@ public class TextureData
 		}
 		MemoryStream memoryStream = new MemoryStream(textAsset.bytes);
 		StreamReader streamReader = new StreamReader(memoryStream, Encoding.UTF8);
-		string text = null;
+		string line = null;
 		while (!streamReader.EndOfStream)
 		{
-			text = streamReader.ReadLine();
+			line = streamReader.ReadLine();
 			// Each line needs at least 10 fields: ID, name, folder and seven texture names. A
 			// shorter line, a non-numeric ID or a duplicate ID throws and stops the load.
-			string[] array = text.Split(new char[]
+			string[] fields = line.Split(new char[]
 			{
 				','
 			});
-			int num = 0;
+			int index = 0;
 			TEXTURE_DATA textureData = new TEXTURE_DATA();
-			textureData.m_ID = uint.Parse(array[num++]);
-			textureData.m_Name = array[num++];
-			textureData.m_Folder = array[num++];
+			textureData.m_ID = uint.Parse(fields[index++]);
+			textureData.m_Name = fields[index++];
+			textureData.m_Folder = fields[index++];
 			// The loop runs while the mesh value is below 7, so eTM_START must be 0 for all seven
 			// slots to be filled.
 			for (TEXTURE_MESH mesh = TEXTURE_MESH.eTM_START; (int)mesh < 7; mesh++)
 			{
-				textureData.m_TextureName[(int)mesh] = array[num++];
+				textureData.m_TextureName[(int)mesh] = fields[index++];
 			}
 			this.m_TDataDictionary.Add(textureData.m_ID, textureData);
 		}
