@@ -8,10 +8,10 @@
 /// </summary>
 public static class CLASS_TYPE
 {
-	public const int CT_HITLOCALSCENE					= 2;	// HitLocalSceneManager; HitLocalSceneUI compares 2
+	public const int CT_HITLOCALSCENE					= 2;	// HitLocalSceneManager
 	public const int CT_LOGO_SCENE_MGR					= 3;
 	public const int CT_SCENE_UI						= 5;	// scene UIs
-	public const int CT_HDLSceneManager					= 6;	// HitLocalSceneUI compares 6
+	public const int CT_HDLSceneManager					= 6;
 	public const int CT_HITMODE_LOBBY					= 9;
 	public const int CT_LEAGUE_RANK_SCENE_MGR			= 10;
 	public const int CT_SCENE_MANAGER_SCHEDULE			= 11;	// LeagueScheduleSceneManager

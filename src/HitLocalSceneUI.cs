@@ -390,7 +390,7 @@ public class HitLocalSceneUI : SceneUI
 			return;
 		}
 		// Both branches make the same call.
-		if (this.m_SceneManager.GetClassType() == 2)
+		if (this.m_SceneManager.GetClassType() == CLASS_TYPE.CT_HITLOCALSCENE)
 		{
 			this.AdjustContactBox(mousePos, bCenter);
 		}
@@ -423,7 +423,7 @@ public class HitLocalSceneUI : SceneUI
 		num6 += this.LEVEL_MANAGER.m_GameConfig.GetData(GAME_CONFIG.eGC_SZONE_YHEIGHT);
 		Camera camera = null;
 		float num7 = 0f;
-		if (this.m_SceneManager.GetClassType() == 2)
+		if (this.m_SceneManager.GetClassType() == CLASS_TYPE.CT_HITLOCALSCENE)
 		{
 			num7 = (this.m_SceneManager as HitLocalSceneManager).m_PlayerBatter.m_AIPlayerData.BatterPower();
 			camera = (this.m_SceneManager as HitLocalSceneManager).m_MainCamera;
@@ -554,7 +554,7 @@ public class HitLocalSceneUI : SceneUI
 		// m_fSecPrtMeter. For example, a distance of 18 with 0.5 gives 129600.
 		float num = data * 3600f / hitLocalSceneManager.m_fSecPrtMeter;
 		MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
-		if (gameManager.GetClassType() == 6)
+		if (gameManager.GetClassType() == CLASS_TYPE.CT_HDLSceneManager)
 		{
 			HDLSceneManager hDLSceneManager = gameManager as HDLSceneManager;
 			if (hDLSceneManager.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)
