@@ -427,6 +427,7 @@ public class TeamCreateSceneUI
         {
             SetNextBtn(false);
             SetNickNameExplain(BCommonStringTBL.GetStringG(1000007), Color.white);
+            m_strTeamNickName = string.Empty;
         }
 
         return newChar;
@@ -440,7 +441,8 @@ public class TeamCreateSceneUI
             SetNextBtn(false);
             return;
         }
-        // The same text is only sent once, whether its last check passed or failed.
+        // The same text is only sent once, whether its last check passed or failed, until an edit
+        // hides Next after a passed check.
         if (m_strTeamNickName == m_TeamName.value)
         {
             return;

@@ -96,6 +96,34 @@ public class LoginTests
 		GameHost.Stop();
 	}
 
+	// A checked name, edited by a key and its backspace back to the same name: the edit hides Next, and
+	// checking that name again shows it again. The keyboard runs the input's validators on each key, as
+	// NGUI does; the host's typing only sets the text.
+	[Fact]
+	public void NameEditedBackToTheCheckedOneCanBeCheckedAgain()
+	{
+		GameHost.Start();
+		Assert.True(GameHost.AwaitServer(() => PlayerHost.LoadedLevel == "PreLoadingScene"), GameHost.Screen());
+		GameHost.Run(1.5f);
+		GameHost.Click("GameStart");
+		Assert.True(GameHost.RunUntil(() => GlobalData.GetGameManager() is TeamCreateSceneManager, 10f), GameHost.Screen());
+		GameHost.Run(0.5f);
+		GameHost.Click("NextBtn");
+		GameHost.Run(0.5f);
+		GameHost.Type("Input", "Hawks");
+		GameHost.Click("DuplicationBtn");
+		Assert.True(GameHost.AwaitServer(() => Program.FindActive("NextBtn") != null), GameHost.Screen());
+		UIInput input = Program.FindActive("Input").GetComponent<UIInput>();
+		input.validator(input.value, 'x');
+		GameHost.Type("Input", "Hawksx");
+		Assert.Null(Program.FindActive("NextBtn"));
+		input.validatorBackspace(input.value, '\b');
+		GameHost.Type("Input", "Hawks");
+		GameHost.Click("DuplicationBtn");
+		Assert.True(GameHost.AwaitServer(() => Program.FindActive("NextBtn") != null), GameHost.Screen());
+		GameHost.Stop();
+	}
+
 	// A server that takes the connection and never answers: after 20 s the logo says so, and its OK quits
 	// the game, as the host decides (the start ends its run; here the world plays on).
 	[Fact]
