@@ -308,9 +308,9 @@ public class HDLMainUI
 	}
 
 	/// <summary>
-	/// Back closes the option pop-up, then closes the substitution pop-up if it is open, or else
-	/// toggles the main menu. With both option and substitution pop-ups open, one press closes
-	/// both.
+	/// Back closes the option pop-up as its close button does, back to the main menu, then closes
+	/// the substitution pop-up if it is open; without either open, it toggles the main menu. With
+	/// both option and substitution pop-ups open, one press closes both.
 	/// </summary>
 	public void OnBackBtn()
 	{
@@ -319,7 +319,10 @@ public class HDLMainUI
 
 		if (m_OptionPopUp != null && m_OptionPopUp.gameObject.activeSelf)
 		{
-			m_OptionPopUp.OnExit();
+			// As its close button: keeps the choices and brings the main menu back.
+			m_OptionPopUp.OnClose(null);
+			if (m_ChangePlayerPopUp == null || !m_ChangePlayerPopUp.gameObject.activeSelf)
+				return;
 		}
 
 		if (m_ChangePlayerPopUp != null && m_ChangePlayerPopUp.gameObject.activeSelf)
