@@ -200,8 +200,6 @@ public class TextBroadCast_CurPlayerUI
         }
         else
         {
-            // This branch overwrites the contact chosen above with the R value for these batters.
-            Contact = (int)Batter.BatterContactR();
             m_CurBatter.GetComponent<TweenPosition>().from = new Vector3(-223f, -270f, 0);
             m_CurBatter.GetComponent<TweenPosition>().to = new Vector3(-223f, -142f, 0);
             m_TodayRecordTween.GetComponent<TweenPosition>().to = new Vector3(226f, 0, 0);

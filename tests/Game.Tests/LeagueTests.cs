@@ -551,4 +551,74 @@ public class LeagueTests
 		Assert.Equal(gold + int.Parse(total.Replace(" GOLD", "")), Storage.m_PersonalInfo.m_nPoint);
 		GameHost.Stop();
 	}
+
+	// The player's second starter, who throws left, swapped to the top of the rotation in team management:
+	// on the first day's match on auto, the text broadcast's batter panel shows each batter's contact
+	// against that hand, the left-hand value for right-handed and switch hitters too, as the match's own
+	// batter panels pick it.
+	[Fact]
+	public void BroadcastShowsBattersContactAgainstTheLeftHandedStarter()
+	{
+		GameHost.ToMainMenu("Leaguers");
+		CloseTutorial();
+		GameHost.Click("MyTeamButton");
+		Assert.True(GameHost.RunUntil(() => Showing<TeamManagementSceneManager>(), 30f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("PitcherBtn");
+		PlayerCard[] pitchers;
+		GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetEquipPitcherCardList(out pitchers);
+		PlayerCard second = pitchers[1];
+		foreach (string pos in new string[] { "PitchercardPos1", "PitchercardPos1", "PitchercardPos2", "PitchercardPos2" })
+			GameHost.Click(pos);
+		Assert.True(GameHost.RunUntil(() =>
+		{
+			GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetEquipPitcherCardList(out pitchers);
+			return pitchers[0] == second;
+		}, 10f), GameHost.Screen());
+		GameHost.Click("HomeBtn");
+		Assert.True(GameHost.RunUntil(() => Showing<SinglePlayMenuSceneManager>(), 30f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("LeagueButton");
+		GameHost.Run(1);
+		GameHost.Click("EventPopUpGroup/InFrame/OkCancel_Cancel");
+		Assert.True(GameHost.RunUntil(() => Showing<LeagueIntroSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		GameHost.Click("ProgressBtn");
+		Assert.True(GameHost.RunUntil(() => Showing<LeagueSettingSceneManager>(), 10f), GameHost.Screen());
+		GameHost.Run(1);
+		foreach (string button in new string[] { "1/3TimeToggle", "EasyToggle", "Goal1Toggle", "ProgressBtn", "ProgressBtn" })
+		{
+			GameHost.Click(button);
+			GameHost.Run(0.5f);
+		}
+		Assert.True(GameHost.AwaitServer(() => Showing<LeagueMainSceneManager>()), GameHost.Screen());
+		GameHost.Run(1);
+		CloseTutorial();
+		GameHost.Click("VSButton");
+		GameHost.Run(1);
+		GameHost.Click("AIPlayBtn");
+		GameHost.Run(1);
+		GameHost.Click("PlayBallButton");
+		Assert.True(GameHost.RunUntil(() => Showing<HDLSceneManager>(), 20f), GameHost.Screen());
+		HDLSceneManager hdl = (HDLSceneManager)GlobalData.GetGameManager();
+		Assert.Equal(BPLAYER_HAND.eBPH_LTLH, hdl.m_HDLHitScene.m_PlayerPitcher.GetCardBaseInfo().GetHand());
+		AISimulationManager sim = Storage.m_AILeagueSimulationManager;
+		PlayerCardDisPlay_s shown = GameObject.Find("CurrentBatterCard").GetComponentInChildren<PlayerCardDisPlay_s>();
+		int checkedBatters = 0;
+		PlayerCard last = null;
+		GameHost.RunUntil(() =>
+		{
+			if (!Showing<HDLSceneManager>() || Program.FindActive("CurrentBatter") == null || shown.m_PlayerCard == last)
+				return !Showing<HDLSceneManager>() || sim.m_Inning >= 4;
+			last = shown.m_PlayerCard;
+			AISimulationPlayer batter = sim.m_Team.SelectMany(t => t.m_BatterLineup).First(b => b.GetPlayerCardInfo() == last);
+			BPLAYER_HAND hand = batter.GetPlayerCardBaseInfo().GetHand();
+			if (hand != BPLAYER_HAND.eBPH_LTLH && hand != BPLAYER_HAND.eBPH_RTLH)
+				checkedBatters++;
+			Assert.True(((int)batter.BatterContactL()).ToString() == Label("BatterContact"), batter.GetPlayerCardBaseInfo().GetName() + " " + hand + ": " + Label("BatterContact"));
+			return false;
+		}, 600f);
+		Assert.True(checkedBatters > 0);
+		GameHost.Stop();
+	}
 }
