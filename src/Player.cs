@@ -395,6 +395,8 @@ public class Player
 						string		backNameTexture,
 						string		FirstFileName,
 						string		SecondFileName,
+						string		NumberFirstFileName,
+						string		NumberSecondFileName,
 						BPlayerTeamColor	colorStroke,
 						BPlayerTeamColor	colorNumber,
 						BPlayerTeamColor	colorNumber2,
@@ -441,14 +443,14 @@ public class Player
 			}
 			else if ( mr.materials[index].name.Contains("Uniform_BNM_R") )
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(SecondFileName), SecondFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(NumberSecondFileName), NumberSecondFileName, false) as Texture;
 
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber.m_RValue, 	colorNumber.m_GValue, 	colorNumber.m_BValue, 	1 ) );	
 				mr.materials[index].SetTexture ("_MainTex", texture);
 			}
 			else if ( mr.materials[index].name.Contains("Uniform_BNM_L") )
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(NumberFirstFileName), NumberFirstFileName, false) as Texture;
 
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber.m_RValue, 	colorNumber.m_GValue, 	colorNumber.m_BValue, 	1 ) );	
 				
@@ -459,7 +461,7 @@ public class Player
 			// back-number and a chest-number texture.
 			if ( mr.materials[index].name.Contains("Uniform_CNM_R")) 
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(SecondFileName), SecondFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(NumberSecondFileName), NumberSecondFileName, false) as Texture;
 
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber2.m_RValue, 	colorNumber2.m_GValue, 	colorNumber2.m_BValue, 	1 ) );	
 
@@ -467,7 +469,7 @@ public class Player
 			}
 			else if ( mr.materials[index].name.Contains("Uniform_CNM_L") )
 			{
-				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(FirstFileName), FirstFileName, false) as Texture;
+				texture = AssetBundleManager.LoadAssetBundleDataNew2("AssetBundle_BTexture_" + System.IO.Path.GetFileName(NumberFirstFileName), NumberFirstFileName, false) as Texture;
 				
 				mr.materials[index].SetColor("_Color", new Color	( colorNumber2.m_RValue, 	colorNumber2.m_GValue, 	colorNumber2.m_BValue, 	1 ) );	
 				
@@ -536,6 +538,8 @@ public class Player
 						backNameTexture,
 						cachedStringFirst,
 						cachedStringSecond,
+						numberStringFirst,
+						numberStringSecond,
 						colorStroke,
 						colorNumber,
 						colorNumber2,
@@ -549,6 +553,8 @@ public class Player
 							backNameTexture,
 							cachedStringFirst,
 							cachedStringSecond,
+							numberStringFirst,
+							numberStringSecond,
 							colorStroke,
 							colorNumber,
 							colorNumber2,
@@ -560,6 +566,8 @@ public class Player
 							backNameTexture,
 							cachedStringFirst,
 							cachedStringSecond,
+							numberStringFirst,
+							numberStringSecond,
 							colorStroke,
 							colorNumber,
 							colorNumber2,
