@@ -457,7 +457,7 @@ public class AmazonUtil
 
         if (method == "PUT")
         {
-            httpRequest.Headers.Add("x-amz-acl", "public-read-write");
+            httpRequest.Headers.Add("x-amz-acl", "private");
         }
 
         return httpRequest;
