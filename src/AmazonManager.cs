@@ -178,7 +178,7 @@ public class amazon
 
             AmazonUtil.AddAuthorization(BUCKET, itemName, request);
 
-            Stream download = request.GetRequestStream();
+            Stream download = request.GetRequestStreamAsync().GetAwaiter().GetResult(); // throws the WebException itself, which GetRequestStream wraps in an AggregateException
 
             try
             {

@@ -162,6 +162,39 @@ public class OptionTests
 		GameHost.Stop();
 	}
 
+	// An upload while the store cannot be reached says that it failed and ends the loading.
+	[Fact]
+	public void AnUploadThatCannotReachTheStoreSaysSo()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "gametest-s3-" + System.Guid.NewGuid().ToString("N"));
+		GameServer.S3Server store = new GameServer.S3Server(0) { Folder = folder };
+		store.Start();
+		GameHost.ToMainMenu("Offline");
+		amazon.AWS_S3_URL = "http://127.0.0.1:" + store.Port + "/savedata-bucket/";
+		GameHost.Click("RalratiaLiverButton");
+		Assert.True(GameHost.AwaitServer(() => !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		ToOptions();
+		GameHost.Click("DataUploadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("The save was uploaded. The game will close.", PopupText());
+		GameHost.Click("Ok_OK");
+		Assert.True(GameHost.AwaitServer(() => GameHost.Manager<SinglePlayMenuSceneManager>() != null && !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		GameHost.Run(1.5f);
+
+		store.Stop();
+		ToOptions();
+		GameHost.Click("DataUploadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("A cloud save already exists. Overwrite it?", PopupText());
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("No cloud save was found.", PopupText());
+		Assert.False(GameUI.s_IsActive_LoadingUI);
+		GameHost.Stop();
+	}
+
 	[Fact]
 	public void ResettingTheLeagueReturnsItToItsIntro()
 	{
