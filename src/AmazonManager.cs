@@ -167,7 +167,7 @@ public class amazon
                 return AMAZON_RESULT.NOT_EXIST_LOCAL_FILE;
             }
 
-            Stream upload = (Stream)File.OpenRead(path + "/" + itemName);
+            using Stream upload = (Stream)File.OpenRead(path + "/" + itemName);
 
             HttpWebRequest request = AmazonUtil.GetRequest(AWS_S3_URL + itemName, "PUT", -1, "text/plain", (long)((FileStream)upload).Length);
 
@@ -221,12 +221,12 @@ public class amazon
             AmazonUtil.AddAuthorization(BUCKET, itemName, request);
 
             // Receive request
-            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+            using HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 
             Stream upload = response.GetResponseStream();
 
             // Create Stream
-            Stream download = (Stream)File.Create(path + "/" + itemName);
+            using Stream download = (Stream)File.Create(path + "/" + itemName);
 
             // Stream To File
             return AmazonUtil.TransferStream(upload, download);

@@ -162,9 +162,10 @@ public class OptionTests
 		GameHost.Stop();
 	}
 
-	// An upload while the store cannot be reached says that it failed and ends the loading.
+	// An upload while the store cannot be reached says that it failed and ends the loading; once the store is
+	// back, a download of the save stored before still restores it.
 	[Fact]
-	public void AnUploadThatCannotReachTheStoreSaysSo()
+	public void AnUploadThatCannotReachTheStoreSaysSoAndADownloadAfterItWorks()
 	{
 		string folder = Path.Combine(Path.GetTempPath(), "gametest-s3-" + System.Guid.NewGuid().ToString("N"));
 		GameServer.S3Server store = new GameServer.S3Server(0) { Folder = folder };
@@ -192,6 +193,15 @@ public class OptionTests
 		GameHost.Run(0.5f);
 		Assert.Equal("No cloud save was found.", PopupText());
 		Assert.False(GameUI.s_IsActive_LoadingUI);
+		GameHost.Click("Ok_OK");
+
+		store = new GameServer.S3Server(store.Port) { Folder = folder };
+		store.Start();
+		GameHost.Click("DataDownloadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("The save was downloaded. The game will restart.", PopupText());
+		store.Stop();
 		GameHost.Stop();
 	}
 
