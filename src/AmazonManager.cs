@@ -247,7 +247,7 @@ public class amazon
 
             AmazonUtil.AddAuthorization(BUCKET, itemName, request);
 
-            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+            using HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 
             Stream download = response.GetResponseStream();
         }
@@ -276,7 +276,7 @@ public class amazon
             // Add Authorization
             AmazonUtil.AddAuthorization(BUCKET, itemName, request);
 
-            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+            using HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 
             Stream upload = response.GetResponseStream();
         }
