@@ -182,7 +182,14 @@ public class amazon
 
             try
             {
-                return AmazonUtil.TransferStream(upload, download);
+                AMAZON_RESULT result = AmazonUtil.TransferStream(upload, download);
+
+                if (result == AMAZON_RESULT.SUCCESS)
+                {
+                    request.GetResponse().Close();
+                }
+
+                return result;
             }
             finally
             {

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -202,6 +204,54 @@ public class OptionTests
 		GameHost.Run(0.5f);
 		Assert.Equal("The save was downloaded. The game will restart.", PopupText());
 		store.Stop();
+		GameHost.Stop();
+	}
+
+	// A store that answers every request with 403, as S3 answers one whose date is more than 15 minutes off its
+	// clock; on a free loopback port.
+	static HttpListener RefusingStore(out int port)
+	{
+		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		port = ((IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		HttpListener store = new HttpListener();
+		store.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		store.Start();
+		new System.Threading.Thread(() =>
+		{
+			try
+			{
+				while (true)
+				{
+					HttpListenerContext context = store.GetContext();
+					context.Request.InputStream.CopyTo(Stream.Null);
+					context.Response.StatusCode = 403;
+					context.Response.Close();
+				}
+			}
+			catch (HttpListenerException) { }
+			catch (System.ObjectDisposedException) { }
+		}) { IsBackground = true }.Start();
+		return store;
+	}
+
+	// An upload that the store refuses says that it failed and keeps the save on the device.
+	[Fact]
+	public void AnUploadThatTheStoreRefusesSaysSoAndKeepsTheSave()
+	{
+		HttpListener store = RefusingStore(out int port);
+		GameHost.ToMainMenu("Refused");
+		amazon.AWS_S3_URL = "http://127.0.0.1:" + port + "/savedata-bucket/";
+		GameHost.Click("RalratiaLiverButton");
+		Assert.True(GameHost.AwaitServer(() => !GameUI.s_IsActive_LoadingUI), GameHost.Screen());
+		ToOptions();
+		GameHost.Click("DataUploadBtn");
+		GameHost.Click("OkCancel_OK");
+		GameHost.Run(0.5f);
+		Assert.Equal("No cloud save was found.", PopupText());
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "garlania", "mlb2014", "$4836" + Game.m_GameDataStorage.m_PersonalInfo.m_nGameIndex + "123")));
+		store.Close();
 		GameHost.Stop();
 	}
 
