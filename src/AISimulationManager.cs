@@ -1350,7 +1350,7 @@ public class AISimulationManager
                 num4 = UnityEngine.Random.Range(this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_X_PUSH_LEFT_MIN), this.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_X_PUSH_LEFT_MAX) + 1f);
             }
         }
-        else if (num11 >= -num7 + num8)
+        else if (num11 >= -20f)
         {
             if ((float)num < num7)
             {

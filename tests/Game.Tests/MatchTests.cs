@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -129,6 +130,54 @@ public class MatchTests
 			last = now;
 			return GlobalData.GetGameManager() is LeagueMatchResultSceneManager;
 		}, 1200f), GameHost.Screen());
+		GameHost.Stop();
+	}
+
+	// Auto play's batted balls: the pitcher's strikeout stat less the batter's contact picks the band of
+	// angles (AISimulationData): 20 or more the push band, -20 to 20 the centre band, below -20 the pull
+	// band, each split right/centre/left by the same weights. The centre band's ranges lie 2.5 to 5
+	// degrees right of the pull band's (centre -15..15 against -20..10), so over many balls from
+	// match-ups with a gap of -20 to 6 the mean angle (mirrored for left-handed batters) is the centre
+	// band's: about +1 for a contact of 70 or more, about -4 below (the pull band's: -2.7 and -7.4).
+	[Fact]
+	public void AutoPlayEvenMatchUpsHitToTheCentreBand()
+	{
+		ToLeagueMatch("AIPlayBtn");
+		AISimulationManager match = GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager;
+		// a manager of its own, out of the broadcast (which sends each pitch's stamina to the server)
+		AISimulationManager sim = new AISimulationManager();
+		sim.Initialize(match.m_Team[1].m_UID, match.m_Team[0].m_UID, 0, 0);
+		FieldInfo ballPos = typeof(AISimulationManager).GetField("m_BallPos", BindingFlags.Instance | BindingFlags.NonPublic);
+		float contactLine = sim.m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_X_CONTACT);
+		List<float>[] angles = { new List<float>(), new List<float>() };	// contact below the line, at or over it
+		UnityEngine.Random.seed = 5;
+		foreach (int t in new int[] { 0, 1 })
+		{
+			AISimulationPlayer pitcher = sim.m_Team[1 - t].m_Pitcher;
+			BPLAYER_HAND hand = pitcher.GetPlayerCardBaseInfo().GetHand();
+			bool leftPitcher = hand == BPLAYER_HAND.eBPH_LTLH || hand == BPLAYER_HAND.eBPH_LTRH;
+			foreach (AISimulationPlayer batter in sim.m_Team[t].m_BatterLineup)
+			{
+				float contact = batter.GetBatterContact(leftPitcher), gap = pitcher.GetStrikeOutStat() - contact;
+				if (gap < -20f || gap >= 6f)
+					continue;
+				hand = batter.GetPlayerCardBaseInfo().GetHand();
+				float mirror = hand == BPLAYER_HAND.eBPH_LTLH || hand == BPLAYER_HAND.eBPH_RTLH ? -1f : 1f;
+				List<float> list = angles[contact >= contactLine ? 1 : 0];
+				for (int n = list.Count + 2000; list.Count < n; )
+				{
+					// a home run leaves the ball where it was: only the balls that land count
+					ballPos.SetValue(sim, Vector3.zero);
+					sim.OnHit(batter, pitcher);
+					Vector3 pos = (Vector3)ballPos.GetValue(sim);
+					if (pos != Vector3.zero)
+						list.Add(mirror * Mathf.Atan2(pos.x, pos.z) * Mathf.Rad2Deg);
+				}
+			}
+		}
+		Assert.True(angles[0].Count > 0 && angles[1].Count > 0);
+		Assert.InRange(angles[0].Average(), -5.5f, -2.5f);
+		Assert.InRange(angles[1].Average(), -0.8f, 2.5f);
 		GameHost.Stop();
 	}
 
