@@ -2193,7 +2193,7 @@ public class HDLHitScene : ClassObject
             return (m_GlobalConstTBL.GetGlobalconstValue(GLOBAL_CONST_TYPE.cfAIPitchingControl2stWidth));
         }
         else if (fControln < m_GlobalConstTBL.GetGlobalconstValue(GLOBAL_CONST_TYPE.cfAIPitchingControl2stRange) &&
-                 fControln >= m_GlobalConstTBL.GetGlobalconstValue(GLOBAL_CONST_TYPE.cfAIPitchingControl1stRange))
+                 fControln >= m_GlobalConstTBL.GetGlobalconstValue(GLOBAL_CONST_TYPE.cfAIPitchingControl3stRange))
         {
             return (m_GlobalConstTBL.GetGlobalconstValue(GLOBAL_CONST_TYPE.cfAIPitchingControl3stWidth));
         }
