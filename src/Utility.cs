@@ -620,8 +620,8 @@ public class Utility
 
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.BATTING] /= (batterCount * 3);
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.PITCHING] /= (pitcherCount * 3);
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= batterCount;
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= (batterCount * 2);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= (batterCount * 2);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= batterCount;
 	}
 
 	/// <summary>

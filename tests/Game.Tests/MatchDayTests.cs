@@ -174,6 +174,32 @@ public class MatchDayTests
 		GameHost.Stop();
 	}
 
+	// The loading screen gauges both teams' batting, fielding, pitching and running (0 to 1 for a rating
+	// of 0 to 100). The AI team's are rated from its table line-up, each the average of the stats that
+	// went in: fielding of the nine batters' defence and throw, running of their speed, so each lies
+	// between the lowest and the highest of those stats.
+	[Fact]
+	public void LoadingGaugesRateTheAITeamByItsBattersAverages()
+	{
+		ToLobby();
+		GameHost.Click("PlayBallBtn");
+		Assert.True(GameHost.RunUntil(() => PlayerHost.LoadedLevel == "LoadingScene", 60f), GameHost.Screen());
+		BTeam team;
+		Assert.True((GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL).FindFromTBL((uint)MD.AITeam, out team));
+		BPlayerCardBaseInfo card = new BPlayerCardBaseInfo();
+		int[][] batters = team.m_StartingBatterLineUp.Select(id =>
+		{
+			card.initialize(id);
+			return new int[] { card.GetCommonDefence(), card.GetCommonThrow(), card.GetCommonSpeed() };
+		}).ToArray();
+		string side = GlobalData.IsMyHomeGround() ? "Away" : "Home";
+		Func<int, float> gauge = n => PlayerHost.AllObjects.Last(g => g != null && Program.PathOf(g).EndsWith("TeamGauge/" + side + n))
+			.GetComponent<UISlider>().value * 100f;
+		Assert.InRange(gauge(2), batters.Min(b => Math.Min(b[0], b[1])), batters.Max(b => Math.Max(b[0], b[1])));
+		Assert.InRange(gauge(4), batters.Min(b => b[2]), batters.Max(b => b[2]));
+		GameHost.Stop();
+	}
+
 	// The device's back key, to the menu.
 	static void BackToMenu()
 	{
