@@ -709,8 +709,8 @@ public class Utility
 		// These divisors count only the cards that were actually added.
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.BATTING] /= (batterCount * 3);
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.PITCHING] /= (pitcherCount * 3);
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= batterCount;
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= (batterCount * 3);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= (batterCount * 3);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= batterCount;
 	}
 
 	/// <summary>
@@ -781,8 +781,8 @@ public class Utility
 
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.BATTING] /= (batterCount * 3);
 		teamRate.m_TeamAbility[(int)TEAM_ABLITY.PITCHING] /= (pitcherCount * 3);
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= batterCount;
-		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= (batterCount * 3);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.FIELDING] /= (batterCount * 3);
+		teamRate.m_TeamAbility[(int)TEAM_ABLITY.RUNNING] /= batterCount;
 	}
 
 	/// <summary>

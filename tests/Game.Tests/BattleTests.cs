@@ -129,6 +129,24 @@ public class BattleTests
 		GameHost.Stop();
 	}
 
+	// The match's popup gauges both teams' batting, fielding, pitching and running, 0 to 1 for a
+	// rating of 0 to 100, each the average of the stats that went in (GameRule.CalcStat keeps a stat
+	// from 40 to 100): my team's and the opponent's gauges stay on their bars, running's from 0.4.
+	[Fact]
+	public void MatchPopupGaugesBothTeamsOnTheirBars()
+	{
+		ToLobby();
+		GameHost.Click("MatchingBtn");
+		Assert.True(GameHost.RunUntil(() => Program.FindActive("PlayGroup") != null, 10f), GameHost.Screen());
+		foreach (string side in new string[] { "Home", "Away" })
+		{
+			float[] gauges = Enumerable.Range(1, 4).Select(n => Program.FindActive(side + n).GetComponent<UISlider>().value).ToArray();
+			Assert.All(gauges, g => Assert.InRange(g, 0.01f, 1f));
+			Assert.InRange(gauges[3], 0.4f, 1f);
+		}
+		GameHost.Stop();
+	}
+
 	// A lost match opens a revenge on that team: its row shows that team's rating, as the match's
 	// row in the history does.
 	[Fact]
