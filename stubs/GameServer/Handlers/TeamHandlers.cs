@@ -392,8 +392,8 @@ namespace GameServer
 			if (batters > 0)
 			{
 				batting /= batters * 3;
-				running /= batters * 2;
-				fielding /= batters;
+				running /= batters;
+				fielding /= batters * 2;
 			}
 			if (pitchers > 0)
 				pitching /= pitchers * 3;
